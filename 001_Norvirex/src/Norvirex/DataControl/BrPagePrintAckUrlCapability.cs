@@ -1,0 +1,13 @@
+namespace Norvirex.DataControl
+{
+    /// <summary>
+    /// Acknowledgement address capability. The base class reads it by the Name returned here.
+    /// </summary>
+    public class BrPagePrintAckUrlCapability : BrAckUrlCapabilityElement
+    {
+        protected override string Name
+        {
+            get { return "PagePrintAckUrl"; }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Norvirex.DataControl
+{
+    public class BrSubCommandAckUrlCapability : BrAckUrlCapabilityElement
+    {
+        protected override string Name
+        {
+            get { return "SubCommandAckUrl"; }
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using Rendatix.DataControl;
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Xml.Serialization;
+
+namespace Rendatix.Connection.Network.DataControlHttp
+{
+    public class BrXmlHttpContent : ByteArrayContent
+    {
+        private BrXmlHttpContent(Byte[] content) : base(content)
+        {
+        }
+        /// <summary>
+        /// The root element is named localName whatever the type's own root name, and ns supplies
+        /// the namespace prefixes. No Content-Type header is set here.
+        /// </summary>
+        public static BrXmlHttpContent Create<T>(XmlSerializerNamespaces ns, String localName, T root) where T : BrXmlRootElement
+        {
+            XmlSerializer xs = new XmlSerializer(typeof(T), new XmlRootAttribute(localName));
+            using (MemoryStream stream = new MemoryStream())
+            {
+                xs.Serialize(stream, root, ns);
+                // ToArray copies the bytes, so the stream can be disposed before the content is
+                // sent.
+                byte[] data = stream.ToArray();
+                return new BrXmlHttpContent(data);
+            }
+        }
+    }
+}

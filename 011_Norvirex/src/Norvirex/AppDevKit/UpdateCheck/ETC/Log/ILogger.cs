@@ -1,0 +1,7 @@
+namespace Norvirex.AppDevKit.UpdateCheck.ETC.Log
+{
+    public interface ILogger
+    {
+        void WriteXML(string xml, string title);
+    }
+}

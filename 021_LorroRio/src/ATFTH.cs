@@ -1,0 +1,19 @@
+#region
+
+using System.Globalization;
+
+#endregion
+
+namespace LorroRio
+{
+    internal class ATFTH : ATSendCommand
+    {
+        public bool Send(int flag, int status)
+        {
+            string strTX;
+            strTX = "AT+FTH={0}\r";
+            Systemcommon.SetTXString(string.Format(CultureInfo.CurrentCulture, strTX, flag));
+            return parentClass.sendComand.ProcessWrite(status);
+        }
+    }
+}

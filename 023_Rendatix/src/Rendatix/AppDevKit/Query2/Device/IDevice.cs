@@ -1,0 +1,55 @@
+using Rendatix.AppDevKit.Query2.Device.DeviceInfo;
+using Rendatix.AppDevKit.Query2.Device.DeviceInfo.FirmwareInfo;
+using Rendatix.AppDevKit.Query2.Device.ScanCountInfo;
+using Rendatix.AppDevKit.Query2.Device.StatusInfo;
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Rendatix.AppDevKit.Query2.Device
+{
+  /// <summary>
+  /// I/F of query target device's instance.
+  /// </summary>
+  public interface IDevice : IDisposable
+  {
+    /// <summary>
+    /// Get of device information.
+    /// </summary>
+    DeviceInformation DeviceInformation { get; }
+
+    /// <summary>
+    /// Query the status of device. The face status of this method is asynchronous,
+    /// and the entity is synchronous method. If you have to use the cancellation,
+    /// you should use task's 'WaitableAsynchonous' method.
+    /// </summary>
+    /// <param name="token">cancellation token. if you do not want to add cancellation</param>
+    /// <returns>the status information results</returns>
+    Task<StatusInformation?> QueryStatus(CancellationToken? token = null);
+
+    /// <summary>
+    /// Query the firmware version of device. The face status of this method is asynchronous,
+    /// and the entity is synchronous method. If you have to use the cancellation,
+    /// you should use task's 'WaitableAsynchonous' method.
+    /// </summary>
+    /// <param name="token">cancellation token. if you do not want to add cancellation</param>
+    /// <returns>the firmware version of information results</returns>
+    Task<FirmwareInformation?> QueryFirmwareInformation(CancellationToken? token = null);
+
+    /// <summary>
+    /// Query the scan count of device. The face status of this method is asynchronous,
+    /// and the entity is synchronous method. If you have to use the cancellation,
+    /// you should use task's 'WaitableAsynchonous' method.
+    /// </summary>
+    /// <param name="token">cancellation token. if you do not want to add cancellation</param>
+    /// <returns>the scan count of information results</returns>
+    Task<List<ScanCountInformation>?> QueryScanCount(CancellationToken? token = null);
+
+    /// <summary>
+    /// query scan count supported or not.
+    /// </summary>
+    /// <returns>query scan count supported this device,return true</returns>
+    bool IsSupportedScanCount();
+  }
+}

@@ -1,0 +1,32 @@
+using System.Linq;
+using System.Windows;
+using Elravo.Common.Log;
+using Elravo.UI.Wpf.Views.Helper;
+
+namespace Elravo.UI.Wpf.Views;
+
+public partial class PrinterDriverRequiredDialogView
+{
+    public PrinterDriverRequiredDialogView()
+    {
+        InitializeComponent();
+        // Disables transitions on the first MetroContentControl in the tree only; if there is
+        // none, nothing changes.
+        Loaded += (s, e) =>
+                  {
+                      MahApps.Metro.Controls.MetroContentControl? f = this.Descendants<MahApps.Metro.Controls.MetroContentControl>().FirstOrDefault();
+                      if (f != null)
+                      {
+                          f.TransitionsEnabled = false;
+                      }
+                  };
+    }
+
+    /// <summary>
+    /// Writes a trace entry each time the window loads.
+    /// </summary>
+    private async void MetroWindow_Loaded(object sender, RoutedEventArgs e)
+    {
+        await LogOutput.GetInstance().WriteAsync(LogOutput.Event.TraceView);
+    }
+}

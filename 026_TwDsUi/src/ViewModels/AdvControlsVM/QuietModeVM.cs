@@ -1,0 +1,22 @@
+using System.Diagnostics.CodeAnalysis;
+using TwDsUi.Models;
+using TwDsUiSample.TwUiIfDefines;
+
+namespace TwDsUi.ViewModels.AdvControlsVM
+{
+    [ExcludeFromCodeCoverage]
+    public class QuietModeVM : PageVM
+    {
+        [NotPublicAPI]
+        public AdvancedSettingsModel model { get; set; }
+
+        public void Initialize()
+        {
+        }
+
+        public QuietModeVM(AdvancedSettingsModel model)
+        {
+            this.model = model;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace TwDsUi.Views.AdvControls
+{
+    /// <summary>
+    /// JPEGCompression.xaml の相互作用ロジック
+    /// </summary>
+    public partial class JPEGCompression : UserControl
+    {
+        /// <summary>
+        /// Loads the markup; the panel has no code-behind logic, only its slider.
+        /// </summary>
+        public JPEGCompression()
+        {
+            InitializeComponent();
+        }
+    }
+}
