@@ -1,0 +1,9 @@
+namespace Norvirex.AppDevKit.Common
+{
+    public enum ConnectionType
+    {
+        Network,
+        USB,
+        IPv4Network
+    }
+}
