@@ -323,9 +323,7 @@ namespace FaxHistoryManagerLib
         /// <param name="writer"></param>
         public void WriteXml(XmlWriter writer)
         {
-            //RootNode（全体から見た最初に来るElement）を作る
-            writer.WriteStartDocument();
-            writer.WriteStartElement(XMLNodeConst.XmlRoot);
+            //RootNode（FaxHistorys）はXmlSerializerが書くので、その下から書く
             writer.WriteStartElement(XMLNodeConst.XmlHistoryManagerElement);
 
             //History情報を書く
@@ -343,6 +341,7 @@ namespace FaxHistoryManagerLib
                 writer.WriteAttributeString(XMLNodeConst.UploadStatusId, item.UploadStatusId);
                   
                 writer.WriteStartElement(XMLNodeConst.UserNode);
+                writer.WriteAttributeString(XMLNodeConst.UserName, Environment.UserName);
                 writer.WriteAttributeString(XMLNodeConst.UnRead, item.UnRead.ToString()); //既読、未読(ユーザー依存)
                 writer.WriteAttributeString(XMLNodeConst.Flag, item.Flag.ToString()); //フラグ情報記憶(ユーザー依存)
                 //それぞれを同ユーザーが複数持っているのはおかしい
@@ -361,8 +360,6 @@ namespace FaxHistoryManagerLib
                 writer.WriteEndElement();
             }
             writer.WriteEndElement();
-            writer.WriteEndElement(); //RootNodeを終結させる
-            writer.WriteEndDocument();
         }
 
 
