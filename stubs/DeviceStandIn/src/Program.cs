@@ -1,0 +1,91 @@
+// DeviceStandIn: stand-in for a network printer/MFP, the device that the suite's programs talk to.
+// Not the device's firmware: a plain program that answers on 127.0.0.1 only, with values from a text table:
+//   SNMPv1 agent (UDP, default 161), raw print + PJL (TCP, default 9100), LPR (TCP, default 515).
+// Usage: mono DeviceStandIn.exe [--table FILE] [--jobs DIR] [--snmp-port N] [--raw-port N] [--lpr-port N]
+//                              [--community LIST] [--set-community LIST]
+// A port 0 takes a free port; "off" leaves the service out. The "ready" line names the ports taken.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+
+namespace DeviceStandIn
+{
+    public static class Program
+    {
+        const string Usage =
+@"DeviceStandIn - printer/MFP stand-in on 127.0.0.1
+  --table FILE          OID/PJL table (default: device.txt beside the exe); SETs are written back to it
+  --jobs DIR            folder for received print jobs (default: ./jobs)
+  --snmp-port N|off     SNMP agent, UDP (default 161)
+  --raw-port N|off      raw print + PJL, TCP (default 9100)
+  --lpr-port N|off      LPR, TCP (default 515)
+  --community LIST      communities for GET/GETNEXT, comma separated (default public)
+  --set-community LIST  communities for SET (and GET), comma separated (default public,internal,private)
+A port 0 takes a free port. Once listening it prints one line:
+  DeviceStandIn ready snmp=<port> raw=<port> lpr=<port> table=<file> jobs=<dir>";
+
+        public static int Main(string[] args)
+        {
+            var opt = new Dictionary<string, string>
+            {
+                ["--table"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "device.txt"),
+                ["--jobs"] = "jobs",
+                ["--snmp-port"] = "161",
+                ["--raw-port"] = "9100",
+                ["--lpr-port"] = "515",
+                ["--community"] = "public",
+                ["--set-community"] = "public,internal,private",
+            };
+            for (int i = 0; i < args.Length; i++)
+            {
+                var a = args[i];
+                string value = null;
+                int eq = a.IndexOf('=');
+                if (eq > 0) { value = a.Substring(eq + 1); a = a.Substring(0, eq); }
+                if (!opt.ContainsKey(a) || (value == null && i + 1 >= args.Length))
+                {
+                    Console.Error.WriteLine((a == "--help" || a == "-h" ? "" : "unknown or incomplete option: " + args[i] + "\n") + Usage);
+                    return a == "--help" || a == "-h" ? 0 : 2;
+                }
+                opt[a] = value ?? args[++i];
+            }
+
+            try
+            {
+                var table = new DeviceTable(opt["--table"]);
+                var jobs = new JobStore(opt["--jobs"]);
+                string snmp = "off", raw = "off", lpr = "off";
+                if (Port(opt["--snmp-port"]) is int sp)
+                {
+                    var agent = new SnmpAgent(table, sp, opt["--community"].Split(','), opt["--set-community"].Split(','));
+                    agent.Start();
+                    snmp = agent.Port.ToString();
+                }
+                if (Port(opt["--raw-port"]) is int rp)
+                {
+                    var server = new RawPrintServer(table, jobs, rp);
+                    server.Start();
+                    raw = server.Port.ToString();
+                }
+                if (Port(opt["--lpr-port"]) is int lp)
+                {
+                    var server = new LprServer(jobs, lp);
+                    server.Start();
+                    lpr = server.Port.ToString();
+                }
+                Console.Out.WriteLine($"DeviceStandIn ready snmp={snmp} raw={raw} lpr={lpr} table={Path.GetFullPath(opt["--table"])} jobs={jobs.Folder}");
+                Console.Out.Flush();
+            }
+            catch (Exception e) when (e is IOException || e is FormatException || e is System.Net.Sockets.SocketException || e is UnauthorizedAccessException)
+            {
+                Console.Error.WriteLine("DeviceStandIn: " + e.Message);
+                return 1;
+            }
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
+        }
+
+        static int? Port(string text) => text.Equals("off", StringComparison.OrdinalIgnoreCase) ? (int?)null : int.Parse(text);
+    }
+}
