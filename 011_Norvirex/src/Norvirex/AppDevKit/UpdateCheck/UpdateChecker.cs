@@ -10,6 +10,7 @@ using Norvirex.AppDevKit.UpdateCheck.Models.Applications;
 using Norvirex.AppDevKit.UpdateCheck.Models.Devices;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -37,6 +38,15 @@ namespace Norvirex.AppDevKit.UpdateCheck
         /// アップデートチェックサーバのURL(for アップデートファイル・ファームウェア)
         /// </summary>
         private const string UpdateCheckServerURL_ForFirmware = @"https://firmverup.example/kne_bh7_update_nt_ssl/ifax2.asmx/fileUpdate";
+
+        /// <summary>
+        /// 設定 UpdateCheckServer（呼び出し側の .config の appSettings）があれば、URLのスキームとホストをその値に置き換える
+        /// </summary>
+        private static string ServerURL(string url)
+        {
+            var server = ConfigurationManager.AppSettings["UpdateCheckServer"];
+            return string.IsNullOrEmpty(server) ? url : server.TrimEnd('/') + new Uri(url).PathAndQuery;
+        }
 
         /// <summary>
         /// ロガー
@@ -84,10 +94,10 @@ namespace Norvirex.AppDevKit.UpdateCheck
             // アップデートチェック
             IEnumerable<KeyValuePair<FirmwareVersion, RequestInfoForFirmware>> RequestInfoForFirmareList
                 = RequestInfoHelperForFirmare.ToRequestInfoForFirmware(
-                    firmwareInformation: firmInfo,
-                    osEnviroment: osEnviroment,
+                    firmInfo: firmInfo,
+                    os: osEnviroment,
                     prefixModelName: prefixModelName,
-                    inspectMode: mode);
+                    mode: mode);
 
             // This holds one entry per requested firmware version, in request order, whether or
             // not an update exists. A version the server reports nothing for gets an empty
@@ -207,12 +217,12 @@ namespace Norvirex.AppDevKit.UpdateCheck
 
             /* リクエスト情報の作成 */
 
-            RequestInfoForUpdateTool requestInfo
+            RequestInfo requestInfo
                 = new RequestInfoForUpdateToolCreater().CreateRequestInfo(
-                    firmList: firmwareInformationWithOrderNumber,
-                    appliList: applicationInformationWithOrderNumber,
+                    firmwareInformationList: firmwareInformationWithOrderNumber,
+                    applicationInformationList: applicationInformationWithOrderNumber,
                     osEnviroment: osEnviroment,
-                    inspectMode: InspectMode.Off);
+                    mode: InspectMode.Off);
 
             /* サーバ通信 */
 
@@ -229,7 +239,7 @@ namespace Norvirex.AppDevKit.UpdateCheck
             // item.
             var responseInfoXml
                 = await new ServerCommunicator().SendAsync(
-                    url: UpdateCheckServerURL_ForUpdateTool,
+                    url: ServerURL(UpdateCheckServerURL_ForUpdateTool),
                     sendString: requestInfoXml,
                     proxy: proxy,
                     token: token)
@@ -249,13 +259,13 @@ namespace Norvirex.AppDevKit.UpdateCheck
             /* レスポンス情報の展開 */
 
             IEnumerable<FirmwareUpdateInformation> firmwareUpdateInformationList
-                = firmwareInformationWithOrderNumber.ToUpdateInformation(responseInfoForUpdateTool: responseInfo);
+                = firmwareInformationWithOrderNumber.ToUpdateInformation(responseInfo: responseInfo);
 
             // Results are matched back through the order numbers assigned above. The same numbered
             // lists must be used here as were put into the request, or replies would pair with the
             // wrong items.
             IEnumerable<ApplicationsUpdateInformation> applicationsUpdateInformationList
-                = applicationInformationWithOrderNumber.ToUpdateInformation(responseInfoForUpdateTool: responseInfo);
+                = applicationInformationWithOrderNumber.ToUpdateInformation(responseInfo: responseInfo);
 
             // 戻り値
             return new UpdateCheckResult(firmwareUpdateInformationList, applicationsUpdateInformationList);
@@ -319,9 +329,9 @@ namespace Norvirex.AppDevKit.UpdateCheck
             // アップデートチェック
             IEnumerable<KeyValuePair<ApplicationVersion, RequestInfoForAppliUpdateFile>> requestInfoForAppli
                 = RequestInfoHelperForApplication.ToRequestInfoForAppliUpdateFile(
-                    applicationsInformation: applicationInformation,
-                    osEnviroment: osEnviroment,
-                    inspectMode: mode);
+                    application: applicationInformation,
+                    os: osEnviroment,
+                    mode: mode);
 
             // This holds one entry per application version, in request order. A missing or
             // non-UpdateExists reply is stored as an empty UpdateInformation, so the count always
@@ -409,7 +419,7 @@ namespace Norvirex.AppDevKit.UpdateCheck
             // overload therefore never share one instance.
             var responseInfoXml
                 = await new ServerCommunicator().SendAsync(
-                        url: UpdateCheckServerURL_ForUpdateFile,
+                        url: ServerURL(UpdateCheckServerURL_ForUpdateFile),
                         sendString: requestInfoXml,
                         proxy: proxy,
                         token: token)
@@ -458,7 +468,7 @@ namespace Norvirex.AppDevKit.UpdateCheck
             // and update-tool URLs.
             var responseInfoXml
                 = await new ServerCommunicator().SendAsync(
-                        url: UpdateCheckServerURL_ForFirmware,
+                        url: ServerURL(UpdateCheckServerURL_ForFirmware),
                         sendString: requestInfoXml,
                         proxy: proxy,
                         token: token)

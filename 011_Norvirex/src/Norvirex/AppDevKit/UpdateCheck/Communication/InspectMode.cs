@@ -6,6 +6,12 @@ namespace Norvirex.AppDevKit.UpdateCheck.Communication
         /// The integer values are sent as-is in the request's InspectMode elements.
         /// </summary>
         On = 1,
-        Off = 0
+        Off = 0,
+        Test = On,
+        IsInspectionMode = On,
+        Release = Off,
+        NormalMode = Off,
+        Automatic = Off,
+        ForceCheck = Off
     }
 }

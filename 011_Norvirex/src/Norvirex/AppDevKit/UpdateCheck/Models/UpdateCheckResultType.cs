@@ -11,6 +11,11 @@ namespace Norvirex.AppDevKit.UpdateCheck.Models
         UpdateExists,
 
         /// <summary>
+        /// The check succeeded in finding an update (same as UpdateExists).
+        /// </summary>
+        Success = UpdateExists,
+
+        /// <summary>
         /// The app manifest indicates no updates are available.
         /// </summary>
         UpdateDoesnotExist,

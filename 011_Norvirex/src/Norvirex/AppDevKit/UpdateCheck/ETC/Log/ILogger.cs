@@ -2,6 +2,6 @@ namespace Norvirex.AppDevKit.UpdateCheck.ETC.Log
 {
     public interface ILogger
     {
-        void WriteXML(string xml, string title);
+        void WriteXML(string xml, string messageDirection);
     }
 }
