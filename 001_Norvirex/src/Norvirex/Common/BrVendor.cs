@@ -12,6 +12,12 @@ namespace Norvirex.Common
         JL = 0x17EF,
         EF = 0x550,
         /// <summary>
+        /// The names the discovery (004) uses for the vendor IDs above.
+        /// </summary>
+        Rendatix = BR,
+        Lenovo = JL,
+        FujiXerox = EF,
+        /// <summary>
         /// UInt16.MaxValue is the largest value the underlying type allows.
         /// </summary>
         All = UInt16.MaxValue

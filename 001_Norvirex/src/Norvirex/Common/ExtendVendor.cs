@@ -10,9 +10,9 @@ namespace Norvirex.Common
         /**
          *  \brief BRベンダーおよびOEMベンダーのリスト
          */
-        public static readonly List<BrVendor> VendorBrAndOems = new List<BrVendor> { BrVendor.kBrVendor_Official_OEM_Gestetner,
-                                                                       BrVendor.kBrVendor_Official_OEM_Kyocera,
-                                                                       BrVendor.kBrVendor_Official_OEM_Zebra_Technologies,
+        public static readonly List<BrVendor> VendorBrAndOems = new List<BrVendor> { BrVendor.BR,
+                                                                       BrVendor.JL,
+                                                                       BrVendor.EF,
                                                                         };
     }
 }

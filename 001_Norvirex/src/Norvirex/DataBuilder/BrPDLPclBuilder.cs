@@ -1,4 +1,3 @@
-using Norvirex.Bll.Builder;
 using Norvirex.Common;
 using Norvirex.Common.Device;
 using Norvirex.Common.DeviceControl;
@@ -141,7 +140,7 @@ namespace Norvirex.DataBuilder
             pages.Add(blockEnd);
 
             //Clone
-            if ((parameters.collate == BrCollate.Off) && parameters.copyCount > 1)
+            if ((parameters.collate == BrPrintCollate.OFF) && parameters.copyCount > 1)
             {
                 int pageCount = pages.Count;
 
@@ -398,7 +397,7 @@ namespace Norvirex.DataBuilder
             pages.Add(blockEnd);
 
             //Clone
-            if ((parameters.collate == BrCollate.Off) && parameters.copyCount > 1)
+            if ((parameters.collate == BrPrintCollate.OFF) && parameters.copyCount > 1)
             {
                 int pageCount = pages.Count;
 
@@ -650,7 +649,7 @@ namespace Norvirex.DataBuilder
 
                 // With collation off, the copies are produced by resending whole blocks, so the
                 // PCL copy count must stay 1 or each page would be multiplied twice.
-                if (mParameters.collate == BrCollate.Off)
+                if (mParameters.collate == BrPrintCollate.OFF)
                 {
                     // If Collate is turned off, the device will create
                     // the copies, so we must specify 1 for copies here.
@@ -857,7 +856,7 @@ namespace Norvirex.DataBuilder
             public static int getOutputResolution(BrPrintParameters param)
             {
                 // Only Normal quality gives 300 dpi; every other quality value gives 600.
-                if (param.quality == BrPrintQuality.Normal)
+                if (param.quality == BrPrintOutputQuality.Normal)
                 {
                     return OUTPUT_RESOLUTION_NORMALQUALITY;
                 }

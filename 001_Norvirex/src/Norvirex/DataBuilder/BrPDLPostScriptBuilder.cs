@@ -72,7 +72,7 @@ namespace Norvirex.DataBuilder
 			printFilesList = PrintableFileList(parameters, totalPages, pageImages);
 
 			// Face-up output without duplex: reverse the page order
-			if (deviceSpec.PrinterSpec.SupportPrintOutputFaceDirection == BrPrintOutputFaceDirection.FaceUp && parameters.duplex == BrDuplex.None)
+			if (deviceSpec.PrinterSpec.SupportPrintOutputFaceDirection == BrPrintOutputFaceDirection.FaceUp && parameters.duplex == BrDuplex.Simplex)
 				printFilesList.Reverse();
 
 			for (int page_index = 0; page_index < totalPages; page_index++)
@@ -108,10 +108,10 @@ namespace Norvirex.DataBuilder
 				}
 			}
 
-			if (parameters.collate == BrCollate.Collate)
+			if (parameters.collate == BrPrintCollate.ON)
 			{
 				// duplex with an odd page count: add a blank page so each copy starts on a new sheet
-				if (parameters.duplex != BrDuplex.None && totalPages % 2 == 1 && parameters.copyCount > 1)
+				if (parameters.duplex != BrDuplex.Simplex && totalPages % 2 == 1 && parameters.copyCount > 1)
 				{
 					int blankWidth = 1;
 					int blankHeight = 1;
@@ -325,7 +325,7 @@ namespace Norvirex.DataBuilder
 			streamBuilder.OnDataBlockCreated(end);
 			StatementList.Add(end);
 
-			if (parameters.collate == BrCollate.Collate)
+			if (parameters.collate == BrPrintCollate.ON)
 			{
 				int pageElementNum = StatementList.Count;
 				for (int copies = parameters.copyCount, c = 1; c < copies; c++)
@@ -545,7 +545,7 @@ namespace Norvirex.DataBuilder
 				// copy; otherwise the printer makes copyCount copies.
 				int copies = mParameters.copyCount;
 
-				if (mParameters.collate == BrCollate.Collate)
+				if (mParameters.collate == BrPrintCollate.ON)
 				{
 					//Mutiple Copy only, Copy count is only 1 to printer.
 					copies = 1;

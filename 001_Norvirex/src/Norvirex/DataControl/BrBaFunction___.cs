@@ -97,7 +97,7 @@ namespace Norvirex.DataControl
             // An absent or unrecognized quality gives unknown, which is replaced by the caller's
             // default.
             var t = BrVcardQuality.valueOf(baQuality);
-            if (t == BrVcardQualityType.unknown) {
+            if (t == BrVcardQualityType.UNKNOWN) {
                 return defaultQualityType;
             }
             return t;
@@ -215,7 +215,7 @@ namespace Norvirex.DataControl
             // Treats an absent or unrecognized quality as unknown, then falls back to the caller's
             // default.
             var t = BrVcardQuality.valueOf(baQuality);
-            if (t == BrVcardQualityType.unknown) {
+            if (t == BrVcardQualityType.UNKNOWN) {
                 return defaultQualityType;
             }
             return t;

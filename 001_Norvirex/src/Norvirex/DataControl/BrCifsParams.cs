@@ -115,7 +115,7 @@ namespace Norvirex.DataControl
         /// </summary>
         public void setAuthMethod(BrAuthMethod authMethod)
         {
-            this.authMethod = (authMethod != BrAuthMethod.none) ? BrEnumDictionaries.AuthMethodTable[authMethod] : null;
+            this.authMethod = (authMethod != BrAuthMethod.UNKNOWN) ? BrEnumDictionaries.AuthMethodTable[authMethod] : null;
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Norvirex.Json;
 
 namespace Norvirex.DataControl
 {

@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using Norvirex.DataControl.UCP;
 using System.Collections.Concurrent;
 
 namespace Norvirex.DataControl

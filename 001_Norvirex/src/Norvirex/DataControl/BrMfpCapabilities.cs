@@ -170,9 +170,9 @@ namespace Norvirex.DataControl
             BrJsonObject obj = new BrJsonObject();
             foreach(BrPhoneBookType phoneBookType in  Enum.GetValues(typeof(BrPhoneBookType)))
             {
-                // NONE is skipped because it is not a real book; every other enum value gets a
+                // UNKNOWN is skipped because it is not a real book; every other enum value gets a
                 // key, null when the device lacks that book.
-                if (BrPhoneBookType.NONE == phoneBookType) continue;
+                if (BrPhoneBookType.UNKNOWN == phoneBookType) continue;
                 IBrPhoneBookCaps phoneBookCaps = getPhoneBook(phoneBookType);
                 obj.put(phoneBookType.ToString(), phoneBookCaps==null?null:phoneBookCaps.toJsonObject());
             }

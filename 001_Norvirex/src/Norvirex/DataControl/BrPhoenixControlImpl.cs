@@ -130,6 +130,15 @@ namespace Norvirex.DataControl
         }
 
         /// <summary>
+        /// node and ua go into the given config (user and password kept), or into a new one when
+        /// it is null.
+        /// </summary>
+        public BrPhoenixControlImpl(string node, string ua, IBrSerioControlConfig configMaybeNull)
+          : this((configMaybeNull ?? new BrSerioControlImpl.Config()).setNodeName(node).setUA(ua), true)
+        {
+        }
+
+        /// <summary>
         /// These hold the name of the type, group or enumeration still being collected; empty means
         /// nothing is pending. They are never reset, so a second getDeviceCapabilities call starts
         /// with the last values of the previous one.

@@ -1,17 +1,6 @@
 namespace Norvirex.DataControl
 {
     /// <summary>
-    /// Says which of the BrEnlargeReduce fields holds the setting; the other fields keep default
-    /// values.
-    /// </summary>
-    public enum BrEnlargeReduceType
-    {
-        UNKNOWN,
-        Ratio,
-        FitToPage,
-        PaperSizeScale,
-    }
-    /// <summary>
     /// Holds one scaling choice; read only the field that EnlargeReduceType names.
     /// </summary>
     public class BrEnlargeReduce

@@ -3,16 +3,6 @@ using System.Collections.Generic;
 namespace Norvirex.DataControl
 {
     /// <summary>
-    /// Severity of a device status reason; Warning means the device can keep working.
-    /// </summary>
-    public enum BrErrorLv {
-      UNKNOWN,
-      Normal,
-      Error,
-      Warning
-    }
-
-    /// <summary>
     /// MSW2034_SeriosubSet.h の Serio の定義を移植してきます。
     /// </summary>
     public class BrSerioReasonDetail

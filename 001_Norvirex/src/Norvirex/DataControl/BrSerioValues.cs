@@ -2,13 +2,6 @@ using System;
 
 namespace Norvirex.DataControl
 {
-    /// <summary>
-    /// Marker interface for the protocol value classes; it declares no members.
-    /// </summary>
-    public interface IBrSerioDataTypesBase
-    {
-    }
-
     public static class BrSerioTypesUtility
     {
 

@@ -21,6 +21,10 @@ namespace Norvirex.DataControl {
         public const string BR_BA = "http://schemas.rendatix.info/mfc/controller/phx/2013/04/addressbookschemakeywords";
         public const string BR_FAX = "http://schemas.rendatix.info/mfc/controller/phx/2013/04/faxschemakeywords";
         public const string IETF_VCARD = "urn:ietf:params:xml:ns:vcard-4.0";
+        /// <summary>Namespace of the fax-feed extension elements (prefix "bf").</summary>
+        public const string W3_RENDATIX_ACTUAL_KEY = BR_FAX;
+        /// <summary>Print schema framework namespace under the name the Psf classes use.</summary>
+        public const string BrXmlNSPsf = MS_PSF;
         /// <summary>
         /// Sentinel for an absent integer value; BrBdiFax.toJsonObject passes -1 as the default for
         /// a missing ReceivedFaxMaxCount.

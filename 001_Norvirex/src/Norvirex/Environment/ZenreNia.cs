@@ -2,8 +2,6 @@ using System;
 using System.Net.Sockets;
 using Norvirex.DataControl;
 using Norvirex.Common.DeviceControl;
-using Norvirex.Common.Utility;
-using Norvirex.DataControl.Utility;
 using System.Security.Cryptography.X509Certificates;
 using Norvirex.Common;
 using Norvirex.IO;

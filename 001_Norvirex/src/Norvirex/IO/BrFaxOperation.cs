@@ -1,4 +1,4 @@
-using Norvirex.Common.BrDeviceMasterData;
+using static Norvirex.Common.BrDeviceMasterData;
 using System;
 using Norvirex.Common;
 using Norvirex.Common.DeviceControl;

@@ -58,4 +58,127 @@ namespace Norvirex.IO
         /// a new file. This requires CreateFileRights.AppendData permission.
         Append = 6
     }
+
+    /// <summary>
+    /// Socket option names, mapped to System.Net.Sockets.SocketOptionName through
+    /// BrSocketOption.socketOptionNameDic (each member is its own key there).
+    /// </summary>
+    public enum BrSocketOptionName
+    {
+        AcceptConnection,
+        AddMembership,
+        AddSourceMembership,
+        BlockSource,
+        Broadcast,
+        BsdUrgent,
+        ChecksumCoverage,
+        Debug,
+        DontFragment,
+        DontLinger,
+        DontRoute,
+        DropMembership,
+        DropSourceMembership,
+        Error,
+        ExclusiveAddressUse,
+        Expedited,
+        HeaderIncluded,
+        HopLimit,
+        IPOptions,
+        IPProtectionLevel,
+        IPv6Only,
+        IpTimeToLive,
+        KeepAlive,
+        Linger,
+        MaxConnections,
+        MulticastInterface,
+        MulticastLoopback,
+        MulticastTimeToLive,
+        NoChecksum,
+        NoDelay,
+        OutOfBandInline,
+        PacketInformation,
+        ReceiveBuffer,
+        ReceiveLowWater,
+        ReceiveTimeout,
+        ReuseAddress,
+        SendBuffer,
+        SendLowWater,
+        SendTimeout,
+        Type,
+        TypeOfService,
+        UnblockSource,
+        UpdateAcceptContext,
+        UpdateConnectContext,
+        UseLoopback
+    }
+
+    /// <summary>
+    /// Address families, mapped to System.Net.Sockets.AddressFamily through
+    /// ZenreNiaClientFactory.AddressFamilyDic (Ipx/NS and Osi/Iso are separate keys there).
+    /// </summary>
+    public enum BrAddressFamily
+    {
+        Unknown = -1,
+        Unspecified,
+        Unix,
+        InterNetwork,
+        ImpLink,
+        Pup,
+        Chaos,
+        Ipx,
+        NS,
+        Osi,
+        Iso,
+        Ecma,
+        DataKit,
+        Ccitt,
+        Sna,
+        DecNet,
+        DataLink,
+        Lat,
+        HyperChannel,
+        AppleTalk,
+        NetBios,
+        VoiceView,
+        FireFox,
+        Banyan,
+        Atm,
+        InterNetworkV6,
+        Cluster,
+        Ieee12844,
+        Irda,
+        NetworkDesigners,
+        Max
+    }
+
+    /// <summary>
+    /// The values follow the IANA protocol numbers up to Raw (255). Ipx, Spx and SpxII follow
+    /// System.Net.Sockets.ProtocolType, and -1 is added for Unknown.
+    /// </summary>
+    public enum BrProtocolType
+    {
+        Unknown = -1,
+        IP = 0,
+        Icmp = 1,
+        Igmp = 2,
+        Ggp = 3,
+        IPv4 = 4,
+        Tcp = 6,
+        Pup = 12,
+        Udp = 17,
+        Idp = 22,
+        IPv6 = 41,
+        IPv6RoutingHeader = 43,
+        IPv6FragmentHeader = 44,
+        IPSecEncapsulatingSecurityPayload = 50,
+        IPSecAuthenticationHeader = 51,
+        IcmpV6 = 58,
+        IPv6NoNextHeader = 59,
+        IPv6DestinationOptions = 60,
+        ND = 77,
+        Raw = 255,
+        Ipx = 1000,
+        Spx = 1256,
+        SpxII = 1257
+    }
 }

@@ -1,5 +1,5 @@
 using Norvirex.Common;
-using Norvirex.Common.BrDeviceMasterData;
+using static Norvirex.Common.BrDeviceMasterData;
 using Norvirex.Common.Device;
 using Norvirex.Common.DeviceControl;
 using Norvirex.IO;
@@ -144,7 +144,7 @@ namespace Norvirex.Imaging
             BrPrintScale printScale;
             switch(faxParam.Scale)
             {
-                case BrFaxScaling.FixedScale:
+                case BrFaxScaling.NoScalingAtOrigin:
                     printScale = BrPrintScale.NoScaling;
                     break;
                 case BrFaxScaling.FitToPaper:
@@ -171,7 +171,7 @@ namespace Norvirex.Imaging
             var normalDpi  = FAX_BASE_DPI;
             var scaledDpiH = FAX_BASE_DPI * scaleH;
 
-            BrPoint paperOffset = new BrPoint();
+            BrPoint paperOffset = new BrPoint(0, 0);
             // The horizontal offset always uses the 200 dpi base. Only the vertical axis follows
             // the fax resolution. Example: A4 offset 0.185 inch * 200 = 37 px.
             paperOffset.X = (int)(imageInchOffset.X * normalDpi);
@@ -386,7 +386,7 @@ namespace Norvirex.Imaging
                 paperInchSize.Height - imageInchOffset.Y * 2);
             var scaledDpiH = FAX_BASE_DPI * scaleH;
 
-            BrPoint paperOffset = new BrPoint();
+            BrPoint paperOffset = new BrPoint(0, 0);
             // This mirrors the layout in CreateFaxImageWithCustomHeader but reserves
             // HeaderAreaHeight * scaleH for the header. It does not ask the subclass for a
             // rendered header.

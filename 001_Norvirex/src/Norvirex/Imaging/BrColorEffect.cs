@@ -1,4 +1,3 @@
-using Norvirex.Common.Printer;
 
 namespace Norvirex.Imaging
 {

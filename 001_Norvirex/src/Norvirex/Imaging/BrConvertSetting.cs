@@ -1,6 +1,4 @@
 using Norvirex.Common.Device;
-using Norvirex.Common.Media;
-using Norvirex.Common.Printer;
 
 namespace Norvirex.Imaging
 {

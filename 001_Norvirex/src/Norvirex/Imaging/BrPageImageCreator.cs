@@ -2,20 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using Norvirex.Core;
-using Norvirex.Common.Socket;
-using Norvirex.Common.Data;
-using Norvirex.Common.Log;
 using Norvirex.Common.Device;
-using Norvirex.Common.Databinding;
-using Norvirex.Core.Device.Printer;
-using Norvirex.Core.Encryption;
 using System.Drawing.Imaging;
-using Norvirex.Core;
 using Norvirex.IO;
-using Norvirex.Core.IO;
 using System.Collections.Concurrent;
-using EncryptionForFile = Norvirex.Core.Encryption.BREncryption_OneParamModeForFile;
 
 namespace Norvirex.Imaging
 {

@@ -1,7 +1,7 @@
 using System;
 using Norvirex.Common;
 using Norvirex.Common.DeviceControl;
-using Norvirex.Common.BrDeviceMasterData;
+using static Norvirex.Common.BrDeviceMasterData;
 using Norvirex.IO;
 
 namespace Norvirex.Imaging

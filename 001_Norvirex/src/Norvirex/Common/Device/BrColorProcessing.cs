@@ -10,7 +10,8 @@ namespace Norvirex.Common.Device
         /// </summary>
         BlackAndWhite, // Black and White
         Grayscale,    // Gray scale
-        FullColor   // Full color
+        FullColor,   // Full color
+        AutomaticGrayscale // Gray scale chosen automatically
     }
 
 }

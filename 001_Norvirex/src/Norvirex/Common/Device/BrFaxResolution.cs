@@ -6,6 +6,7 @@ namespace Norvirex.Common.Device
         /// Standard is value 0, so an unset field reads as Standard.
         /// </summary>
         Standard,
-        Fine
+        Fine,
+        Superfine
     }
 }

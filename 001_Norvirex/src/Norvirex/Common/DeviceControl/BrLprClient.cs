@@ -82,6 +82,18 @@ namespace Norvirex.Common.DeviceControl
             }
         }
 
+        /// <summary>
+        /// LPR (RFC 1179) command bytes: receive_job opens a job on the queue, the other three are
+        /// its subcommands.
+        /// </summary>
+        public enum LprCommand : byte
+        {
+            abort_job = 0x01,
+            receive_job = 0x02,
+            receive_control_file = 0x02,
+            receive_data_file = 0x03
+        }
+
         public class LprContext
         {
             // Job id

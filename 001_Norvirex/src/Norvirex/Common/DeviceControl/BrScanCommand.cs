@@ -355,7 +355,7 @@ namespace Norvirex.Common.DeviceControl {
 
 			protected static string convertDuplexType(BrDuplex type) {
 				string ret = "SIN";
-				if (type != BrDuplex.None)
+				if (type != BrDuplex.Simplex)
 					ret = "DUP";
 				return ret;
 			}

@@ -27,7 +27,7 @@ namespace Norvirex.Common.DeviceControl
                 try
                 {
                     MemoryStream stream = new MemoryStream();
-                    stream.WriteByte(ESC);
+                    stream.WriteByte(Escape);
 					stream.WriteByte(E);
 					stream.WriteByte((byte)'\n');
 

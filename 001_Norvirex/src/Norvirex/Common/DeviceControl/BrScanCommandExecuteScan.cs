@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Norvirex.Common.DeviceControl
 {
 	using Norvirex.IO;
+	using Norvirex.Common.Device;
 	using System;
 	using System.Collections;
 	using System.Collections.Generic;
@@ -97,12 +98,12 @@ namespace Norvirex.Common.DeviceControl
 					throw new ArgumentException($"This library does not support {BrScanMode.C256} mode.");
 				}
 				if (context.scanProtocol < BrScanProtocolGeneration.ScanProtocol_2005
-					&& context.duplex != BrScanDuplex.Single)
+					&& context.duplex != BrDuplex.Simplex)
 				{
 					throw new ArgumentException("The scan protocol before 2005 does not support Duplex Scan.");
 				}
 				if (context.scanProtocol < BrScanProtocolGeneration.ScanProtocol_2009
-					&& context.Special != BrScanSpecialMode.NORMALSCAN)
+					&& context.Special != BrScanSpecialMode.NORMAL_SCAN)
 				{
 					throw new ArgumentException("The scan protocol before 2005 does not support Special Mode Scan.");
 				}
@@ -189,7 +190,7 @@ namespace Norvirex.Common.DeviceControl
 							paramb1 = Encoding.UTF8.GetBytes(params1);
 							ms.Write(paramb1, 0, paramb1.Length);
 
-							if (mContext.Special != BrScanSpecialMode.NORMALSCAN)
+							if (mContext.Special != BrScanSpecialMode.NORMAL_SCAN)
 							{
 								params1 = string.Format("S={0}", mContext.Special.ToString()) + "\n";
 								paramb1 = Encoding.UTF8.GetBytes(params1);
@@ -459,7 +460,7 @@ namespace Norvirex.Common.DeviceControl
 							return false;
 						}
 
-						if (header.Compression == BrScanDataCompression.JPEG || header.Compression == BrScanDataCompression.THRU)
+						if (header.Compression == BrScanDataCompression.JPEG || header.Compression == BrScanDataCompression.NONE)
 						{
 							if (!TryReadDataBlock(stream, length, out byte[] data))
 							{
@@ -591,7 +592,7 @@ namespace Norvirex.Common.DeviceControl
 							}
 
 							if (header.Compression == BrScanDataCompression.JPEG
-								|| header.Compression == BrScanDataCompression.THRU)
+								|| header.Compression == BrScanDataCompression.NONE)
 							{
 								if (!TryReadDataBlock(stream, length, out byte[] data))
 								{

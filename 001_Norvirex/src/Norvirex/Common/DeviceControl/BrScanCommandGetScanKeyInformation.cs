@@ -75,11 +75,11 @@ namespace Norvirex.Common.DeviceControl
 					MemoryStream mem = new MemoryStream();
 					
 					// Command Body
-					mem.WriteByte((byte)ESC);
+					mem.WriteByte((byte)Escape);
 					// The request is ESC 'K' LF followed by the separator, with no parameters.
 					mem.WriteByte((byte)K);
 					mem.WriteByte((byte)LF);
-					mem.WriteByte((byte)DataSeparator);
+					mem.WriteByte((byte)Terminator);
 					
 					cmd = mem.ToArray();
 				}

@@ -69,7 +69,7 @@ namespace Norvirex.Common.DeviceControl
 				{
 					MemoryStream mem = new MemoryStream();
 
-					mem.WriteByte((byte)ESC);
+					mem.WriteByte((byte)Escape);
 					mem.WriteByte((byte)I);
 					mem.WriteByte((byte)LF);
 					// Resolution goes as "R=width,height", e.g. 300 x 600 gives "R=300,600".
@@ -94,7 +94,7 @@ namespace Norvirex.Common.DeviceControl
 						mem.Write(data, 0, data.Length);
 					}
 
-					mem.WriteByte((byte)DataSeparator);
+					mem.WriteByte((byte)Terminator);
 
 					cmd = mem.ToArray();
 				}

@@ -44,7 +44,7 @@ namespace Norvirex.Common.DeviceControl
 
                 case BrAsn1ProtocolDataUnit.Function.GetRequest:
                 case BrAsn1ProtocolDataUnit.Function.GetNextRequest:
-                case BrAsn1ProtocolDataUnit.Function.Response:
+                case BrAsn1ProtocolDataUnit.Function.GetResponse:
                 default:
                     return CommunityNameInfo.Get ?? givenCommunityName;
             }

@@ -2,7 +2,6 @@ using Norvirex.Common.Device;
 using Norvirex.Common.DeviceControl;
 using static Norvirex.Common.DeviceControl.BrOID;
 using Norvirex.IO;
-using Norvirex.Log;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -245,7 +244,7 @@ namespace Norvirex.Connection.Network
                                             if (recvPacket.IsValidPacket())
                                             {
                                                 if (recvPacket.GetError() !=
-                                                    BrSnmpErrorCode.SNMP_ERROR_NONE)
+                                                    BrSnmpPacket.SnmpPacketError.NoError)
                                                 {
                                                     continue;
                                                 }
@@ -544,9 +543,9 @@ namespace Norvirex.Connection.Network
         protected virtual IBrUdpSocket CreateUdpSocket()
         {
             return Environment.Current.NetworkClientFactory.CreateUdpSocket(
-                family: BrAddressFamily.InterNetwork,
-                type: BrSocketType.Dgram,
-                protocol: BrProtocolType.Udp);
+                addressFamily: BrAddressFamily.InterNetwork,
+                socketType: BrSocketType.Dgram,
+                protocolType: BrProtocolType.Udp);
         }
         protected virtual BrDns CreateDns()
         {

@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using Norvirex.Common.Device;
 using Norvirex.Common.DeviceControl;
 using Norvirex.DataControl;
-using Norvirex.DataControl.Phoenix.MIB;
 using Norvirex.IO;
 
 namespace Norvirex.Connection.Network

@@ -5,16 +5,15 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Drawing.Imaging;
 
-using Rendatix.Common;
-using Rendatix.Common.DeviceControl;
-using Rendatix.Common.DeviceControl.IO;
-using Rendatix.Common.Device;
-using Rendatix.Common.BrDeviceMasterData;
-using Rendatix.IO;
-using Rendatix.Imaging;
-using Rendatix.Common.Util;
+using Norvirex.Common;
+using Norvirex.Common.DeviceControl;
+using Norvirex.Common.Device;
+using static Norvirex.Common.BrDeviceMasterData;
+using Norvirex.IO;
+using Norvirex.Imaging;
+using Norvirex.Common.Util;
 
-namespace Rendatix.DataBuilder
+namespace Norvirex.DataBuilder
 {
 	/// <summary>
 	/// This class is used to create a PDL data stream for jpeg printing.
@@ -55,12 +54,13 @@ namespace Rendatix.DataBuilder
         /// <param name="imagesList">An image file for usage</param>
         /// <param name="cacheDir">temp directory</param>
         /// <param name="streamBuilder">A PDL stream builder.</param>
-        protected override void BuildDataBlocksInternal(BrDeviceSpec deviceSpec, BrPrintParameters parameters, List<IBrFileInfo> imagesList, IBrDirectoryInfo cacheDir, IBrPDLStreamBuilder streamBuilder)
+        protected override void BuildDataBlocksInternal(BrDeviceSpec deviceSpec, BrPrintParameters parameters, List<IBrFileInfo> imagesList, IBrDirectoryInfo cacheDir, IBrPDLDataBlockCreateCallback streamBuilder)
         {
             RendatixJpegCommand cmd = new RendatixJpegCommand(deviceSpec, parameters);
 
-            // create job start data block
-            streamBuilder.AddDataBlock(new BrPDLDataBlockJob(cmd.jobStart()));
+            // create a cancel command on a data stream, then the job start data block
+            streamBuilder.InitializeForProcessCancel(new BrPDLDataBlockCancel(cmd.jobCancel(), true));
+            streamBuilder.OnDataBlockCreated(new BrPDLDataBlockJob(cmd.jobStart()));
 
             int width = 0;
             int height = 0;
@@ -117,13 +117,13 @@ namespace Rendatix.DataBuilder
                     throw (new IOException("Creation should not be continued more."));
                 }
 
-                NotifyCreationProgress(progressPosition.coordinateValueInRange(25));
+                NotifyCreationProgress(progressPosition.coordinateValueInRange(25), pageNo);
 
                 // firstOrientation is passed by ref so the orientation chosen for the first page
                 // carries over to every later page of the job.
                 PrintableData printableData = CreatePrintableData(deviceSpec, parameters, files, pageNo, cacheDir, ref firstOrientation);
 
-                NotifyCreationProgress(progressPosition.coordinateValueInRange(50));
+                NotifyCreationProgress(progressPosition.coordinateValueInRange(50), pageNo);
 
                 // create page start & end
                 BrPDLDataBlockPage pageDataBlock = new BrPDLDataBlockPage(
@@ -136,9 +136,9 @@ namespace Rendatix.DataBuilder
                 // those loops run.
                 pageDataBlocks.Add(pageDataBlock);
 
-                streamBuilder.AddDataBlock(pageDataBlock);
+                streamBuilder.OnDataBlockCreated(pageDataBlock);
 
-                NotifyCreationProgress(progressPosition.coordinateValueInRange(100));
+                NotifyCreationProgress(progressPosition.coordinateValueInRange(100), pageNo);
 
                 dpi = printableData.mDpi;
                 width = printableData.mWidth;
@@ -149,19 +149,19 @@ namespace Rendatix.DataBuilder
                 {
                     // Collate off with simplex: each page is repeated copyCount times right after
                     // itself. Copy 1 is the block just added, so the loop starts at j = 1.
-                    if (parameters.duplex == BrDuplex.OFF)
+                    if (parameters.duplex == BrDuplex.Simplex)
                     {
                         for (int j = 1; j < parameters.copyCount; j++)
                         {
-                            streamBuilder.AddDataBlock(new BrPDLDataBlockPage(pageDataBlock));
+                            streamBuilder.OnDataBlockCreated(new BrPDLDataBlockPage(pageDataBlock));
                         }
                     }
                     else if (pageNo % 2 == 1)
                     {
                         for (int j = 1; j < parameters.copyCount; j++)
                         {
-                            streamBuilder.AddDataBlock(new BrPDLDataBlockPage(pageDataBlocks[pageDataBlocks.Count - 2] as BrPDLDataBlockPage));
-                            streamBuilder.AddDataBlock(new BrPDLDataBlockPage(pageDataBlocks[pageDataBlocks.Count - 1] as BrPDLDataBlockPage));
+                            streamBuilder.OnDataBlockCreated(new BrPDLDataBlockPage(pageDataBlocks[pageDataBlocks.Count - 2] as BrPDLDataBlockPage));
+                            streamBuilder.OnDataBlockCreated(new BrPDLDataBlockPage(pageDataBlocks[pageDataBlocks.Count - 1] as BrPDLDataBlockPage));
                         }
                     }
                 }
@@ -169,11 +169,11 @@ namespace Rendatix.DataBuilder
 
             // notice odd page for duplex ...
             // PJL code does this by itself...
-            if (parameters.duplex != BrDuplex.OFF && pageCount % 2 == 1)
+            if (parameters.duplex != BrDuplex.Simplex && pageCount % 2 == 1)
             {
-                if (deviceSpec.PrinterSpec.PDLType == BrPrinterPDL.Jpeg_BHS13 ||
-                    deviceSpec.PrinterSpec.PDLType == BrPrinterPDL.RendatixCommonPDL_ManualPageFlip ||
-                    deviceSpec.PrinterSpec.PDLType == BrPrinterPDL.RendatixCommonPDL_AutoPageFlip)
+                if (parameters.encoding == BrPrinterPDL.Jpeg_BHS13 ||
+                    parameters.encoding == BrPrinterPDL.BrCommonPDL_ManualPageFlip ||
+                    parameters.encoding == BrPrinterPDL.BrCommonPDL_AutoPageFlip)
                 {
                     IBrFileInfo whiteJpeg = cacheDir.CreateNewFile(Path.GetRandomFileName());
 
@@ -186,7 +186,7 @@ namespace Rendatix.DataBuilder
                         cmd.pageStart(width, height, dpi),
 						cmd.pageEnd(),
                         new BrSimplePDLFileInfo(commandJpegFile));
-                    streamBuilder.AddDataBlock(lastEmptyPageDataBlock);
+                    streamBuilder.OnDataBlockCreated(lastEmptyPageDataBlock);
                     pageDataBlocks.Add(lastEmptyPageDataBlock);
                 }
 
@@ -200,12 +200,12 @@ namespace Rendatix.DataBuilder
                         // in-loop copying skipped because its pageNo was even.
                         if (pageDataBlocks.Count < 2)
                         {
-                            streamBuilder.AddDataBlock(new BrPDLDataBlockPage(pageDataBlocks[0] as BrPDLDataBlockPage));
+                            streamBuilder.OnDataBlockCreated(new BrPDLDataBlockPage(pageDataBlocks[0] as BrPDLDataBlockPage));
                         }
                         else
                         {
-                            streamBuilder.AddDataBlock(new BrPDLDataBlockPage(pageDataBlocks[pageDataBlocks.Count - 2] as BrPDLDataBlockPage));
-                            streamBuilder.AddDataBlock(new BrPDLDataBlockPage(pageDataBlocks[pageDataBlocks.Count - 1] as BrPDLDataBlockPage));
+                            streamBuilder.OnDataBlockCreated(new BrPDLDataBlockPage(pageDataBlocks[pageDataBlocks.Count - 2] as BrPDLDataBlockPage));
+                            streamBuilder.OnDataBlockCreated(new BrPDLDataBlockPage(pageDataBlocks[pageDataBlocks.Count - 1] as BrPDLDataBlockPage));
                         }
                     }
                 }
@@ -222,16 +222,13 @@ namespace Rendatix.DataBuilder
                 {
                     for (int j = 0; j < blockCount; j++)
                     {
-                        streamBuilder.AddDataBlock(new BrPDLDataBlockPage(pageDataBlocks[j] as BrPDLDataBlockPage));
+                        streamBuilder.OnDataBlockCreated(new BrPDLDataBlockPage(pageDataBlocks[j] as BrPDLDataBlockPage));
                     }
                 }
             }
 
             // create job end datablock
-            streamBuilder.AddDataBlock(new BrPDLDataBlockJob(cmd.jobEnd()));
-
-            // create a cancel command on a data stream.
-            streamBuilder.SetCancelBlock(new BrPDLDataBlockCancel(cmd.jobCancel(), true));
+            streamBuilder.OnDataBlockCreated(new BrPDLDataBlockJob(cmd.jobEnd()));
         }
 
         /// <summary>
@@ -284,7 +281,7 @@ namespace Rendatix.DataBuilder
                 try
                 {                   
                     // create data jpeg
-                    if (deviceSpec.PrinterSpec.PDLType == BrPrinterPDL.Jpeg_BHS13)
+                    if (parameters.encoding == BrPrinterPDL.Jpeg_BHS13)
                     {
                         if (mediaSize == BrMediaSize.NA_Letter ||
                             mediaSize == BrMediaSize.ISO_A4 ||
@@ -305,7 +302,7 @@ namespace Rendatix.DataBuilder
                             }
                         }
                     }
-                    else if (deviceSpec.PrinterSpec.PDLType == BrPrinterPDL.RendatixCommonPDL_ManualPageFlip)
+                    else if (parameters.encoding == BrPrinterPDL.BrCommonPDL_ManualPageFlip)
                     {
                         // Under manual page flip, the back sides of short-edge duplex are turned
                         // 180 degrees. Front sides and other duplex modes are left as rendered.
@@ -350,7 +347,7 @@ namespace Rendatix.DataBuilder
             }
         }
 
-        protected override async Task BuildDataBlocksInternalAsync(BrDeviceSpec deviceSpec, BrPrintParameters parameters, List<IBrFileInfo> imagesList, IBrDirectoryInfo cacheDir, IBrPDLStreamBuilder streamBuilder)
+        protected override async Task BuildDataBlocksInternalAsync(BrDeviceSpec deviceSpec, BrPrintParameters parameters, List<IBrFileInfo> imagesList, IBrDirectoryInfo cacheDir, IBrPDLDataBlockCreateCallback streamBuilder)
         {
             // The synchronous builder runs on a thread-pool thread. ConfigureAwait(false) avoids
             // resuming on the caller's context.
@@ -550,8 +547,8 @@ namespace Rendatix.DataBuilder
                 using (MemoryStream stream = new MemoryStream())
                 {
                     // PJL
-                    if (mdeviceSpec.PrinterSpec.PDLType == BrPrinterPDL.RendatixCommonPDL_ManualPageFlip ||
-                        mdeviceSpec.PrinterSpec.PDLType == BrPrinterPDL.RendatixCommonPDL_AutoPageFlip)
+                    if (mParameters.encoding == BrPrinterPDL.BrCommonPDL_ManualPageFlip ||
+                        mParameters.encoding == BrPrinterPDL.BrCommonPDL_AutoPageFlip)
                     {
                         byte[] pjlJobStart = BrJPCPJL.jobStart(mParameters);
                         stream.Write(pjlJobStart, 0, pjlJobStart.Length);
@@ -580,8 +577,8 @@ namespace Rendatix.DataBuilder
                     stream.Write(mPrinterInit, 0, mPrinterInit.Length);
 
                     // PJL
-                    if (mdeviceSpec.PrinterSpec.PDLType == BrPrinterPDL.RendatixCommonPDL_ManualPageFlip ||
-                        mdeviceSpec.PrinterSpec.PDLType == BrPrinterPDL.RendatixCommonPDL_AutoPageFlip)
+                    if (mParameters.encoding == BrPrinterPDL.BrCommonPDL_ManualPageFlip ||
+                        mParameters.encoding == BrPrinterPDL.BrCommonPDL_AutoPageFlip)
                     {
                         byte[] pjlJobEnd = BrJPCPJL.jobEnd();
                         stream.Write(pjlJobEnd, 0, pjlJobEnd.Length);
@@ -617,8 +614,8 @@ namespace Rendatix.DataBuilder
                     stream.Write(mSetColor, 0, mSetColor.Length);
                     stream.Write(mPrintDirection, 0, mPrintDirection.Length);
                     // The paper-thickness command is left out for the common PDL types.
-                    if (mdeviceSpec.PrinterSpec.PDLType != BrPrinterPDL.RendatixCommonPDL_ManualPageFlip &&
-                        mdeviceSpec.PrinterSpec.PDLType != BrPrinterPDL.RendatixCommonPDL_AutoPageFlip)
+                    if (mParameters.encoding != BrPrinterPDL.BrCommonPDL_ManualPageFlip &&
+                        mParameters.encoding != BrPrinterPDL.BrCommonPDL_AutoPageFlip)
                     {
                         stream.Write(mPaperThickness, 0, mPaperThickness.Length);
                     }
@@ -631,13 +628,13 @@ namespace Rendatix.DataBuilder
                     // The duplex command is sent only when duplex is on and the PDL type is not
                     // one of the listed older types. The orientation byte is added only with
                     // automatic page flip.
-                    if (mdeviceSpec.PrinterSpec.PDLType != BrPrinterPDL.Jpeg_BH11 &&
-                        mdeviceSpec.PrinterSpec.PDLType != BrPrinterPDL.Jpeg_BHmini11 &&
-                        mdeviceSpec.PrinterSpec.PDLType != BrPrinterPDL.Jpeg_BH9 &&
-                        mParameters.duplex != BrDuplex.OFF)
+                    if (mParameters.encoding != BrPrinterPDL.Jpeg_BH11 &&
+                        mParameters.encoding != BrPrinterPDL.Jpeg_BHmini11 &&
+                        mParameters.encoding != BrPrinterPDL.Jpeg_BH9 &&
+                        mParameters.duplex != BrDuplex.Simplex)
                     {
                         stream.Write(mDuplex, 0, mDuplex.Length);
-                        if (mdeviceSpec.PrinterSpec.PDLType == BrPrinterPDL.RendatixCommonPDL_AutoPageFlip)
+                        if (mParameters.encoding == BrPrinterPDL.BrCommonPDL_AutoPageFlip)
                         {
                             stream.Write(mDuplexOrientation, 0, mDuplexOrientation.Length);
                         }
@@ -714,7 +711,7 @@ namespace Rendatix.DataBuilder
             {
                 // Selects the job-in version byte for each PDL type. Unlisted types fall to the
                 // default value.
-                switch (mdeviceSpec.PrinterSpec.PDLType)
+                switch (mParameters.encoding)
                 {
                     case BrPrinterPDL.Jpeg_BH9:
                     default:
@@ -727,14 +724,14 @@ namespace Rendatix.DataBuilder
                     case BrPrinterPDL.Jpeg_BHS13:
                         mJobIn[4] = 0x0D;
                         break;
-                    case BrPrinterPDL.RendatixCommonPDL_ManualPageFlip:
-                    case BrPrinterPDL.RendatixCommonPDL_AutoPageFlip:
+                    case BrPrinterPDL.BrCommonPDL_ManualPageFlip:
+                    case BrPrinterPDL.BrCommonPDL_AutoPageFlip:
                         mJobIn[4] = 0xF0;
                         break;
                 }
 
-                if (mdeviceSpec.PrinterSpec.PDLType == BrPrinterPDL.RendatixCommonPDL_ManualPageFlip || 
-                    mdeviceSpec.PrinterSpec.PDLType == BrPrinterPDL.RendatixCommonPDL_AutoPageFlip)
+                if (mParameters.encoding == BrPrinterPDL.BrCommonPDL_ManualPageFlip || 
+                    mParameters.encoding == BrPrinterPDL.BrCommonPDL_AutoPageFlip)
                 {
                     // Without constraint data the resolution bytes fall back to 240 in both axes.
                     // That is the same value GetHorizontalGraphicResolution returns for an unknown
@@ -764,7 +761,7 @@ namespace Rendatix.DataBuilder
                             break;
                     }
                     mPrintDirection[1] = 0xF0;
-                    if (mParameters.color == BrColorProcessing.OFF || mParameters.color == BrColorProcessing.Grayscale)
+                    if (mParameters.color == BrColorProcessing.BlackAndWhite || mParameters.color == BrColorProcessing.Grayscale)
                     {
                         mSetColor[1] = 0xF0;
                     }
@@ -780,7 +777,7 @@ namespace Rendatix.DataBuilder
                         case BrPrintMediaType.Photographic:
                             mDocumentResolution[1] = 0x03;
                             mDocumentResolution[2] = 0x04;
-                            if (mdeviceSpec.PrinterSpec.PDLType == BrPrinterPDL.Jpeg_BH9)
+                            if (mParameters.encoding == BrPrinterPDL.Jpeg_BH9)
                             {
                                 mPaperKind[2] = 0x07;
                             }
@@ -790,12 +787,12 @@ namespace Rendatix.DataBuilder
                             }
                             break;
                         case BrPrintMediaType.Plain:
-                            if (mdeviceSpec.PrinterSpec.PDLType == BrPrinterPDL.Jpeg_BH11 || mdeviceSpec.PrinterSpec.PDLType == BrPrinterPDL.Jpeg_BHmini11)
+                            if (mParameters.encoding == BrPrinterPDL.Jpeg_BH11 || mParameters.encoding == BrPrinterPDL.Jpeg_BHmini11)
                             {
                                 mDocumentResolution[1] = 0x03;
                                 mDocumentResolution[2] = 0x03;
                             }
-                            else if (mdeviceSpec.PrinterSpec.PDLType == BrPrinterPDL.Jpeg_BHS13)
+                            else if (mParameters.encoding == BrPrinterPDL.Jpeg_BHS13)
                             {
                                 mDocumentResolution[1] = 0x03;
                                 mDocumentResolution[2] = 0x04;
@@ -815,7 +812,7 @@ namespace Rendatix.DataBuilder
                     }
                     // Only monochrome changes the color byte for these types. Color jobs keep the
                     // template value.
-                    if (mParameters.color == BrColorProcessing.OFF || mParameters.color == BrColorProcessing.Grayscale)
+                    if (mParameters.color == BrColorProcessing.BlackAndWhite || mParameters.color == BrColorProcessing.Grayscale)
                     {
                         mSetColor[1] = 0x30;
                     }
@@ -831,7 +828,7 @@ namespace Rendatix.DataBuilder
                         mPaperSize[1] = 0x18;
                         break;
                     case BrMediaSize.NA_Letter:
-                        if (mdeviceSpec.PrinterSpec.PDLType == BrPrinterPDL.Jpeg_BHS13)
+                        if (mParameters.encoding == BrPrinterPDL.Jpeg_BHS13)
                         {
                             mPaperSize[1] = 0x2B;
                         }
@@ -841,7 +838,7 @@ namespace Rendatix.DataBuilder
                         }
                         break;
                     case BrMediaSize.ISO_A4:
-                        if (mdeviceSpec.PrinterSpec.PDLType == BrPrinterPDL.Jpeg_BHS13)
+                        if (mParameters.encoding == BrPrinterPDL.Jpeg_BHS13)
                         {
                             mPaperSize[1] = 0x2A;
                         }
@@ -868,7 +865,7 @@ namespace Rendatix.DataBuilder
                         break;
                     case BrMediaSize.ISO_B5:
                     case BrMediaSize.JIS_B5:
-                        if (mdeviceSpec.PrinterSpec.PDLType == BrPrinterPDL.Jpeg_BHS13)
+                        if (mParameters.encoding == BrPrinterPDL.Jpeg_BHS13)
                         {
                             mPaperSize[1] = 0x2D;
                         }
@@ -1000,7 +997,7 @@ namespace Rendatix.DataBuilder
 
                 // The duplex side byte alternates between 0x01 for even page indexes and 0x02 for
                 // odd ones. The index counts pageStart calls on this instance from zero.
-                if (mParameters.duplex != BrDuplex.OFF)
+                if (mParameters.duplex != BrDuplex.Simplex)
                 {
                     if (mPageIndex % 2 == 0)
                     {

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Rendatix.Common;
-using Rendatix.Common.DeviceControl;
-using Rendatix.IO;
+using Norvirex.Common;
+using Norvirex.Common.DeviceControl;
+using Norvirex.IO;
 
-namespace Rendatix.DataBuilder
+namespace Norvirex.DataBuilder
 {
     /// <summary>
     /// Base for builders that fill a data stream from ImageFiles; subclasses supply the data blocks
@@ -45,14 +45,8 @@ namespace Rendatix.DataBuilder
          */
         public BrPDLStream BuildStream()
         {
-            NotifyCreationProgress(PROGRESS_START);
-
             var builder = new PDLStreamBuilder();
-            // Progress stays at PROGRESS_START until the subclass reports more, and PROGRESS_END
-            // is reported only if this returns without throwing.
-            this.BuildDataBlocksInternal(builder);
-
-            NotifyCreationProgress(PROGRESS_END);
+            BuildDataBlocks(builder);
             return builder.build();
         }
 
@@ -61,13 +55,47 @@ namespace Rendatix.DataBuilder
          */
         public async Task<BrPDLStream> BuildStreamAsync()
         {
-            NotifyCreationProgress(PROGRESS_START);
-
             var builder = new PDLStreamBuilder();
-            await this.BuildDataBlocksInternalAsync(builder);
-
-            NotifyCreationProgress(PROGRESS_END);
+            await BuildDataBlocksAsync(builder).ConfigureAwait(false);
             return builder.build();
+        }
+
+        /// <summary>
+        /// Hands the blocks to callback as they are made (e.g. a BrPDLDataBlocks that a print
+        /// client reads while the job is built) and reports the end state to it.
+        /// </summary>
+        public void BuildDataBlocks(IBrPDLDataBlockCreateCallback callback)
+        {
+            NotifyCreationProgress(PROGRESS_START, 0);
+            // Progress stays at PROGRESS_START until the subclass reports more, and PROGRESS_END
+            // is reported only if this returns without throwing.
+            try
+            {
+                this.BuildDataBlocksInternal(callback);
+            }
+            catch
+            {
+                callback.OnStateUpdated(IsCanceled() ? BrPDLDataBlockCreateState.Cancelled : BrPDLDataBlockCreateState.ErrorByInvalidArgument);
+                throw;
+            }
+            callback.OnStateUpdated(BrPDLDataBlockCreateState.Completed);
+            NotifyCreationProgress(PROGRESS_END, 0);
+        }
+
+        public async Task BuildDataBlocksAsync(IBrPDLDataBlockCreateCallback callback)
+        {
+            NotifyCreationProgress(PROGRESS_START, 0);
+            try
+            {
+                await this.BuildDataBlocksInternalAsync(callback).ConfigureAwait(false);
+            }
+            catch
+            {
+                callback.OnStateUpdated(IsCanceled() ? BrPDLDataBlockCreateState.Cancelled : BrPDLDataBlockCreateState.ErrorByInvalidArgument);
+                throw;
+            }
+            callback.OnStateUpdated(BrPDLDataBlockCreateState.Completed);
+            NotifyCreationProgress(PROGRESS_END, 0);
         }
 
         /**
@@ -83,44 +111,59 @@ namespace Rendatix.DataBuilder
             return mCancel;
         }
 
-        protected void NotifyCreationProgress(int value)
+        protected void NotifyCreationProgress(int value, int page)
         {
             // The callback is optional; with null, progress is silently dropped.
             if (mCallback != null)
             {
-                mCallback.OnUpdateProcessProgress(value);
+                mCallback.OnUpdateProcessProgress(value, page);
+            }
+        }
+
+        /// <summary>
+        /// A page's data is made: the process is still alive.
+        /// </summary>
+        protected void NotifyImageCreated(int page)
+        {
+            if (mCallback != null)
+            {
+                mCallback.OnNotifyProcessAlive();
             }
         }
 
         /**
          * ビットマップ形式からPDL形式への変換、そして印刷実行ストリームのPDLデータ列作成を実装してください.
          */
-        protected abstract void BuildDataBlocksInternal(IBrPDLStreamBuilder builder);
+        protected abstract void BuildDataBlocksInternal(IBrPDLDataBlockCreateCallback builder);
 
         /**
          * ビットマップ形式からPDL形式への変換、そして印刷実行ストリームのPDLデータ列作成を実装してください.
          */
-        protected abstract Task BuildDataBlocksInternalAsync(IBrPDLStreamBuilder builder);
+        protected abstract Task BuildDataBlocksInternalAsync(IBrPDLDataBlockCreateCallback builder);
 
 
-        private class PDLStreamBuilder : IBrPDLStreamBuilder
+        private class PDLStreamBuilder : IBrPDLDataBlockCreateCallback
         {
 
             private List<BrPDLDataBlock> mDataBlocks = new List<BrPDLDataBlock>();
             /// <summary>
-            /// Stays null unless a subclass calls SetCancelBlock; a later call replaces an earlier
-            /// one.
+            /// Stays null unless a subclass calls InitializeForProcessCancel; a later call replaces
+            /// an earlier one.
             /// </summary>
             private BrPDLDataBlockCancel mCancelBlock;
 
-            public void AddDataBlock(BrPDLDataBlock block)
+            public void OnDataBlockCreated(BrPDLDataBlock block)
             {
                 mDataBlocks.Add(block);
             }
 
-            public void SetCancelBlock(BrPDLDataBlockCancel block)
+            public void InitializeForProcessCancel(BrPDLDataBlockCancel block)
             {
                 mCancelBlock = block;
+            }
+
+            public void OnStateUpdated(BrPDLDataBlockCreateState state)
+            {
             }
 
             public BrPDLStream build()
