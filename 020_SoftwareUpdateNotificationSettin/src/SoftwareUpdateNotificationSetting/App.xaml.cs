@@ -1,4 +1,3 @@
-using CommonLibrary.Models._Language.Models;
 using CommonLibrary.Models._LangID;
 using MessageLibrary._Language;
 using System;

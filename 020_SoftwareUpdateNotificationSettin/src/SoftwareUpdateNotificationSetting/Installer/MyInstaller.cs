@@ -1,5 +1,4 @@
 using CommonLibrary.Models._CommandLine;
-using CommonLibrary.Models._Installer;
 using SoftwareUpdateNotificationSetting.Installer._Registry;
 using SoftwareUpdateNotificationSetting.Models;
 using System.Collections;

@@ -18,11 +18,15 @@ namespace SoftwareUpdateNotificationSetting.ViewModels
                 .WindowMessageAsObservable
                 .Subscribe((WindowMessageData messageData) =>
                 {
-                    // A process message with wParam zero closes the tool. Any other wParam is
-                    // ignored.
+                    // A process message with wParam zero closes the tool; ShowThisApp, posted by a
+                    // second start, brings it to the front.
                     if (messageData.wParam == IntPtr.Zero)
                     {
                         Shutdown();
+                    }
+                    else if (messageData.wParam == (IntPtr)(int)SoftwareUpdateNotificationMessanger.ProcessOperation.ShowThisApp)
+                    {
+                        Application.Current.MainWindow?.Activate();
                     }
                 });
 

@@ -1,7 +1,6 @@
 using CommonLibrary.Models._ApplicationSettings;
 using CommonLibrary.Models._ApplicationSettings._Registry;
 using CommonLibrary.Models._CommandLine;
-using CommonLibrary.Models._Installer;
 using Microsoft.Win32;
 using System;
 using CommonWindowLibrary.Models;

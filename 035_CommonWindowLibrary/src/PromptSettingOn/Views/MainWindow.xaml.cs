@@ -20,7 +20,11 @@ namespace PromptSettingOn.Views
             // The language dialog and culture setting run before the view model and this window's
             // content are created.
             DoCommandLine();
-            var viewModel = new MainWindowViewModel(new CommonWindowLibrary.WindowMessageReceiveWindow(CONST.WindowTitles.PromptSettingOn));
+            // The receiver is shown (zero size, not activated) so that it has a window handle and
+            // title to be found by, and its message hook is installed.
+            var receiver = new CommonWindowLibrary.WindowMessageReceiveWindow(CONST.WindowTitles.PromptSettingOn);
+            receiver.Show();
+            var viewModel = new MainWindowViewModel(receiver);
             this.DataContext = viewModel;
 
             InitializeComponent();
