@@ -26,9 +26,11 @@ namespace Lanranix.BfLog.Lib.Net
             safetyManagedThreadRun(() => {
                 var log = new Dictionary<string, string>() {
                     {"common.menuId", "FinalizeApp"},
-                    {"common.functionId", "LoggerAdded"}
+                    {"common.functionId", "LoggerAdded"},
+                    {TRACK_ID_KEY, Guid.NewGuid().ToString()}
                 };
-                WriteLog(log);
+                // Sent on this thread, so the entry reaches the collector before FINALIZE.
+                sendLogWithDefaultValues(log);
                 PipeController.SendFinalizeApp(CallerInfo.ProcessID);
             });
         }

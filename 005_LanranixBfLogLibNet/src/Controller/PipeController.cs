@@ -113,7 +113,7 @@ namespace Lanranix.BfLog.Lib.Net.Controller
             string mutexName = string.Format(@"/{0}/BfLogPipeConnectiong", Environment.UserName);
             using (Mutex running = new Mutex(false, mutexName))
             {
-                using (NamedPipeClientStream namedPipeClientStream = new NamedPipeClientStream("localhost", getPipeName(), PipeDirection.Out, PipeOptions.None, System.Security.Principal.TokenImpersonationLevel.Impersonation))
+                using (NamedPipeClientStream namedPipeClientStream = new NamedPipeClientStream(".", getPipeName(), PipeDirection.Out, PipeOptions.None, System.Security.Principal.TokenImpersonationLevel.Impersonation))
                 {
                     using (StreamWriter writer = new StreamWriter(namedPipeClientStream, System.Text.Encoding.Unicode))
                     {
@@ -127,7 +127,15 @@ namespace Lanranix.BfLog.Lib.Net.Controller
                             writer.Flush();
                             // Waits until the collector has read everything, so the next sender
                             // cannot interleave with this message.
-                            namedPipeClientStream.WaitForPipeDrain();
+                            try
+                            {
+                                namedPipeClientStream.WaitForPipeDrain();
+                            }
+                            catch (PlatformNotSupportedException)
+                            {
+                                // Mono cannot wait for the drain; the collector reads each
+                                // connection to its end before it takes the next one.
+                            }
                             running.ReleaseMutex();
                         }
                     }
