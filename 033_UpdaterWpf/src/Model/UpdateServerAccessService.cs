@@ -4,7 +4,6 @@ using Norvirex.AppDevKit.UpdateCheck.Communication.Proxy;
 using Norvirex.AppDevKit.UpdateCheck.Enviroment;
 using Norvirex.AppDevKit.UpdateCheck.Models;
 using Norvirex.AppDevKit.UpdateCheck.Models.Applications;
-using Norvirex.AppDevKit.UpdateCheck.Storages;
 using System;
 using System.Globalization;
 using System.Threading.Tasks;

@@ -64,7 +64,7 @@ namespace Updater.Wpf.View
                     case DownloadProgressView.DownloadResultState.Completed:
                         // インストール開始確認（Integrated モードではスキップ）
                         bool willInstall = true;
-                        if (this.callerSource == Model.UpdCommand.CallerSourceType.Console)
+                        if (this.callerSource == Model.UpdCommand.CallerSourceType.iPS)
                         {
                             var viewConfimr = new ConfirmSetupView();
                             viewConfimr.ShowDialog();

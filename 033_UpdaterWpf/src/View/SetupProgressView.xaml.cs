@@ -135,7 +135,7 @@ namespace Updater.Wpf.View
                     // 終了
                     this.Dispatcher.BeginInvoke(new Action(() =>
                     {
-                        if (this.callerSource == UpdCommand.CallerSourceType.Console
+                        if (this.callerSource == UpdCommand.CallerSourceType.iPS
                             && this.SetupResult == SetupResultState.Completed)
                         {
                             OpenApplication(); // iPrint&Scan の起動
