@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using EvvaVel;
+using ZenreNia;
 using BRUsb;
 
 

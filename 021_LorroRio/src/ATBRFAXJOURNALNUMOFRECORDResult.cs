@@ -28,9 +28,7 @@ namespace LorroRio
                 {
                     string RXString = Systemcommon.GetOldestString();
 
-                    // Substring(0, 2) throws on replies shorter than two characters, which then
-                    // surfaces as MyException.
-                    string chkstr = RXString.Substring(0, 2);
+                    string chkstr = RXString.Length >= 2 ? RXString.Substring(0, 2) : RXString;
 
                     //正常受信
                     if (chkstr.Length == SystemState.RXstringOK.Length)

@@ -158,11 +158,11 @@ namespace LorroRio
                     // The status field holds either an RXstatus or a TXstatus. Every later switch
                     // casts it back to the enum for the current fax method, so the two must never
                     // be mixed within one job.
-                    status = RXstatus.RXstatusWaitINIT;
+                    status = (int)RXstatus.RXstatusWaitINIT;
                 }
                 else
                 {
-                    status = TXstatus.TXstatusWaitINIT;
+                    status = (int)TXstatus.TXstatusWaitINIT;
                 }
                 Systemcommon.SleepTime = SleepTimeSpan.Common;
                 Systemcommon.TimeoutCount = TimeoutSpan.NoResponse;
@@ -195,7 +195,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atF.Send(0);
-                            status = TXstatus.TXstatusWaitATF;
+                            status = (int)TXstatus.TXstatusWaitATF;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_FAIL).ToString(CultureInfo.CurrentCulture);
@@ -213,7 +213,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atF.Send(1);
-                            status = TXstatus.TXstatusWaitATF;
+                            status = (int)TXstatus.TXstatusWaitATF;
                             break;
                         case AtResult.Error:
                          
@@ -230,7 +230,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atE.Send(0, 2);
-                            status = TXstatus.TXstatusWaitATE;
+                            status = (int)TXstatus.TXstatusWaitATE;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -245,7 +245,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atM.Send(0, (int)TXstatus.TXstatusWaitATE);
-                            status = TXstatus.TXstatusWaitATM;
+                            status = (int)TXstatus.TXstatusWaitATM;
                             break;
                         case AtResult.Error:
                              TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -260,7 +260,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atL.Send(0, (int)TXstatus.TXstatusWaitATM);
-                            status = TXstatus.TXstatusWaitATL;
+                            status = (int)TXstatus.TXstatusWaitATL;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -276,7 +276,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:                       
                             atclass.Send((int)TXstatus.TXstatusWaitATL);
-                            status = TXstatus.TXstatusFCLASS;
+                            status = (int)TXstatus.TXstatusFCLASS;
                                                
                             break;
                         case AtResult.Error:
@@ -292,7 +292,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atFis.SendQuery(6);
-                            status = TXstatus.TXstatusWaitFISQ;
+                            status = (int)TXstatus.TXstatusWaitFISQ;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_FAIL).ToString(CultureInfo.CurrentCulture);
@@ -321,7 +321,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atFbo.Send(0, (int)TXstatus.TXstatusWaitFISQ);
-                            status = TXstatus.TXstatusWaitFBO;
+                            status = (int)TXstatus.TXstatusWaitFBO;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -336,7 +336,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atFCR.Send(1, (int)TXstatus.TXstatusWaitFBO);
-                            status = TXstatus.TXstatusWaitFCR;
+                            status = (int)TXstatus.TXstatusWaitFCR;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -351,7 +351,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atFnr.Send(10);
-                            status = TXstatus.TXstatusWaitFNR;
+                            status = (int)TXstatus.TXstatusWaitFNR;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -366,7 +366,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atFIS.Send((int)TXstatus.TXstatusWaitFNR);
-                            status = TXstatus.TXstatusWaitFIS;
+                            status = (int)TXstatus.TXstatusWaitFIS;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -381,7 +381,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atFlo.Send(2, (int)TXstatus.TXstatusWaitFIS);
-                            status = TXstatus.TXstatusWaitFLO;
+                            status = (int)TXstatus.TXstatusWaitFLO;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() +"_"+ ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -410,7 +410,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atH.Send(0, 0);
-                            status = RXstatus.RXstatusWaitATH;
+                            status = (int)RXstatus.RXstatusWaitATH;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_FAIL).ToString(CultureInfo.CurrentCulture);
@@ -425,7 +425,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atz.Send(0, 1);
-                            status = RXstatus.RXstatusWaitATZ;
+                            status = (int)RXstatus.RXstatusWaitATZ;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -440,7 +440,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atF.Send(2);
-                            status = RXstatus.RXstatusWaitATF;
+                            status = (int)RXstatus.RXstatusWaitATF;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -455,7 +455,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atE.Send(0, 3);
-                            status = RXstatus.RXstatusWaitATE;
+                            status = (int)RXstatus.RXstatusWaitATE;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -470,7 +470,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atM.Send(0, (int)RXstatus.RXstatusWaitATE);
-                            status = RXstatus.RXstatusWaitATM;
+                            status = (int)RXstatus.RXstatusWaitATM;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -485,7 +485,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atL.Send(0, (int)RXstatus.RXstatusWaitATM);
-                            status = RXstatus.RXstatusWaitATL;
+                            status = (int)RXstatus.RXstatusWaitATL;
 
                             break;
                         case AtResult.Error:
@@ -501,7 +501,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atFis.SendQuery((int)RXstatus.RXstatusWaitATL);
-                            status = RXstatus.RXstatusWaitFISQUERY;
+                            status = (int)RXstatus.RXstatusWaitFISQUERY;
                         
                             break;
                         case AtResult.Error:
@@ -525,7 +525,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atclass.Send((int)RXstatus.RXstatusWaitFISQUERY);
-                            status = RXstatus.RXstatusWaitCLASS;
+                            status = (int)RXstatus.RXstatusWaitCLASS;
 
                             break;
                         case AtResult.Error:
@@ -541,7 +541,7 @@ namespace LorroRio
                     switch (atResult)
                     {
                         case AtResult.Ok:
-                            status = RXstatus.RXstatusWaitRING;
+                            status = (int)RXstatus.RXstatusWaitRING;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_FAIL).ToString(CultureInfo.CurrentCulture);
@@ -561,7 +561,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atFbo.Send(0, (int)RXstatus.RXstatusWaitRING);
-                            status = RXstatus.RXstatusWaitFBO;
+                            status = (int)RXstatus.RXstatusWaitFBO;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString( CultureInfo.CurrentCulture);
@@ -581,7 +581,7 @@ namespace LorroRio
                             // TXstatusWaitFBO is 9 and RXstatusWaitFBO is 9, so the number is the
                             // same.
                             atFCR.Send(1, (int)TXstatus.TXstatusWaitFBO);
-                            status = RXstatus.RXstatusWaitFCR;
+                            status = (int)RXstatus.RXstatusWaitFCR;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -596,7 +596,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atFnr.Send(8);
-                            status = RXstatus.RXstatusWaitFNR;
+                            status = (int)RXstatus.RXstatusWaitFNR;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -611,7 +611,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atFlo.Send(2, (int)RXstatus.RXstatusWaitFNR);
-                            status = RXstatus.RXstatusWaitFLO;
+                            status = (int)RXstatus.RXstatusWaitFLO;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -626,7 +626,7 @@ namespace LorroRio
                     {
                         case AtResult.Ok:
                             atFms.Send(13);
-                            status = RXstatus.RXstatusWaitFMS;
+                            status = (int)RXstatus.RXstatusWaitFMS;
                             break;
                         case AtResult.Error:
                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -648,7 +648,7 @@ namespace LorroRio
                     switch (atResult)
                     {
                         case AtResult.Ok:
-                            status = RXstatus.RXstatusWaitRING;
+                            status = (int)RXstatus.RXstatusWaitRING;
                             TopClass.faxJobInfo.EndTime = DateTime.Now;
                             // After hanging up, the state returns to waiting for a ring with an
                             // unlimited timeout, so the receiver keeps listening for the next
@@ -696,7 +696,7 @@ namespace LorroRio
                                 // are ready before the first page transfer starts.
                                 data.ReadInFaxFile();
                                 atDT.Send(12);
-                                status = TXstatus.TXstatusWaitATDT;
+                                status = (int)TXstatus.TXstatusWaitATDT;
                                 break;
                             case AtResult.Error:
                                 TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
@@ -711,7 +711,7 @@ namespace LorroRio
                         {
                             case AtResult.Ok:
                                 atFdt.Send(13);
-                                status = TXstatus.TXstatusWaitFDT;
+                                status = (int)TXstatus.TXstatusWaitFDT;
                                 break;
                             case AtResult.Error:
                                 return false;
@@ -727,7 +727,7 @@ namespace LorroRio
                         {
                             case AtResult.Ok:
                                 data.Send();
-                                status = TXstatus.TXstatusWaitDATA;
+                                status = (int)TXstatus.TXstatusWaitDATA;
                                 break;
                             case AtResult.Error:
                                 // Here and in the receive path the raw codes 2008, 2009 and 2010
@@ -762,7 +762,7 @@ namespace LorroRio
                             case AtResult.Loop:
                                 data.IncrementPageCount();
                                 atFdt.Send(15);
-                                status = TXstatus.TXstatusWaitFDT;
+                                status = (int)TXstatus.TXstatusWaitFDT;
                                 break;
                             default:
                                 break;
@@ -810,7 +810,7 @@ namespace LorroRio
                         {
                             case AtResult.Ok:
                                 atFIS.Send((int)RXstatus.RXstatusWaitFMS);
-                                status = RXstatus.RXstatusWaitFIS;
+                                status = (int)RXstatus.RXstatusWaitFIS;
                                 break;
                             case AtResult.Error:
                                 TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2008.ToString(CultureInfo.CurrentCulture);
@@ -825,7 +825,7 @@ namespace LorroRio
                         {
                             case AtResult.Ok:
                                 atATA.Send(11);
-                                status = RXstatus.RXstatusWaitATA;
+                                status = (int)RXstatus.RXstatusWaitATA;
                                 // A middle-length timeout applies while the call is being
                                 // answered. Once a page starts, it is switched to the
                                 // data-transfer timeout with a longer sleep time.
@@ -847,7 +847,7 @@ namespace LorroRio
                         {
                             case AtResult.Ok:
                                 atFdr.Send(15);
-                                status = RXstatus.RXstatusWaitFDR;
+                                status = (int)RXstatus.RXstatusWaitFDR;
 
 
                                 break;
@@ -868,7 +868,7 @@ namespace LorroRio
                         {
                             case AtResult.Ok:
                                 atdc2.Send(16);
-                                status = RXstatus.RXstatusWaitData;
+                                status = (int)RXstatus.RXstatusWaitData;
                                 Systemcommon.SleepTime = SleepTimeSpan.Long;
                                 Systemcommon.TimeoutCount = TimeoutSpan.DataProcess;
                                 break;
@@ -879,12 +879,12 @@ namespace LorroRio
                             // asks for the next page without moving through the data state.
                             case AtResult.End:
                                 atH.Send(0, 16);
-                                status = RXstatus.RXstatusWaitATH2;
+                                status = (int)RXstatus.RXstatusWaitATH2;
 
                                 break;
                             case AtResult.Loop:
                                 atFdr.Send(16);
-                                status = RXstatus.RXstatusWaitFDR;
+                                status = (int)RXstatus.RXstatusWaitFDR;
                                 break;
                             default:
                                 break;
@@ -901,7 +901,7 @@ namespace LorroRio
                         {
                             case AtResult.Ok:
                                 atFdr.Send(17);
-                                status = RXstatus.RXstatusWaitFDR;
+                                status = (int)RXstatus.RXstatusWaitFDR;
                                 // After each page, the sleep time and timeout return to the values
                                 // used for short command replies.
                                 Systemcommon.SleepTime = SleepTimeSpan.Common;

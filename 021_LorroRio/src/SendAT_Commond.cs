@@ -157,7 +157,7 @@ namespace LorroRio
                 // The byte count must match the encoding used to send the name, so it is measured
                 // with UTF-8 or the system default ANSI code page according to the SNMP server's
                 // character code.
-                if ((ZenreNia.CharRecode)ZenreNia.SnmpServer.CharCode == ZenreNia.CharRecode.UTF8)
+                if ((ZenreNia.CharRecode)ZenreNia.SnmpServer.CharCode == ZenreNia.CharRecode.Utf8)
                 {
                     byte_count = System.Text.Encoding.UTF8.GetByteCount(name);
                 }
@@ -183,7 +183,7 @@ namespace LorroRio
 
                 // The encoding chosen here must be the same one used for the byte count above, or
                 // the length field will not match the bytes sent.
-                if ((ZenreNia.CharRecode)ZenreNia.SnmpServer.CharCode == ZenreNia.CharRecode.UTF8)
+                if ((ZenreNia.CharRecode)ZenreNia.SnmpServer.CharCode == ZenreNia.CharRecode.Utf8)
                 {
                     Systemcommon.SetTXStringUTF8(TXstring2, byte_count);
                 }
@@ -239,7 +239,7 @@ namespace LorroRio
                 String name = parentClass.TopClass.faxsetting.PcName;
 
                 int byte_count = 0;
-                if ((ZenreNia.CharRecode)ZenreNia.SnmpServer.CharCode == ZenreNia.CharRecode.UTF8)
+                if ((ZenreNia.CharRecode)ZenreNia.SnmpServer.CharCode == ZenreNia.CharRecode.Utf8)
                 {
 
                     byte_count = System.Text.Encoding.UTF8.GetByteCount(name);
@@ -254,7 +254,7 @@ namespace LorroRio
                 string TXstring2 = "AT+BRFAXRECEIVEOFF1{0}\r";
 
                 TXstring2 = string.Format(CultureInfo.CurrentCulture, TXstring2, name);
-                if ((ZenreNia.CharRecode)ZenreNia.SnmpServer.CharCode == ZenreNia.CharRecode.UTF8)
+                if ((ZenreNia.CharRecode)ZenreNia.SnmpServer.CharCode == ZenreNia.CharRecode.Utf8)
                 {
                     Systemcommon.SetTXStringUTF8(TXstring2, byte_count);
                 }
@@ -293,7 +293,7 @@ namespace LorroRio
                 String name = parentClass.TopClass.faxsetting.PcName;
 
                 int byte_count = 0;
-                if ((ZenreNia.CharRecode)ZenreNia.SnmpServer.CharCode == ZenreNia.CharRecode.UTF8)
+                if ((ZenreNia.CharRecode)ZenreNia.SnmpServer.CharCode == ZenreNia.CharRecode.Utf8)
                 {
                     byte_count = System.Text.Encoding.UTF8.GetByteCount(name);
                 }
@@ -308,7 +308,7 @@ namespace LorroRio
 
                 TXstring2 = string.Format(CultureInfo.CurrentCulture, TXstring2, name);
 
-                if ((ZenreNia.CharRecode)ZenreNia.SnmpServer.CharCode == ZenreNia.CharRecode.UTF8)
+                if ((ZenreNia.CharRecode)ZenreNia.SnmpServer.CharCode == ZenreNia.CharRecode.Utf8)
                 {
                     Systemcommon.SetTXStringUTF8(TXstring2, byte_count);
                 }
