@@ -178,7 +178,7 @@ namespace Elravo.UI.Wpf.Views
 			{
 				var virtualizableItem = item as IVirtualizableImageItem;
 				// ContainerFromItem returns null for items with no generated container. Those
-				// items are skipped and do not advance i, so i counts only realized containers.
+				// items are skipped; i still counts every item, as the pinned index does.
 				var container = (FrameworkElement)listBox.ItemContainerGenerator.ContainerFromItem(virtualizableItem);
 				if (container != null)
 				{
@@ -210,8 +210,8 @@ namespace Elravo.UI.Wpf.Views
 					{
 						virtualizableItem.UnloadImage();
 					}
-					i++;
 				}
+				i++;
 			}
 		}
 
@@ -240,10 +240,10 @@ namespace Elravo.UI.Wpf.Views
 						maxAspectRatio = aspect;
 						maxAspectRatioIndex = itemIndex;
 					}
-					// Items with an empty size are not counted. Returns -1 when no item has a
-					// size, and then no item is pinned.
-					itemIndex++;
 				}
+				// Items with an empty size are never chosen. Returns -1 when no item has a
+				// size, and then no item is pinned.
+				itemIndex++;
 			}
 			return maxAspectRatioIndex;
 		}

@@ -180,7 +180,7 @@ namespace Elravo.UI.Wpf.PushScan
                     DataType = (int)SHCNamedPipeDataType.PushScanState,
                     Data = PushScanState.Serialize(state)
                 };
-                SHCNamedPipeClient client = new SHCNamedPipeClient("iPSNotifyEventPipe_LE", ".", 30000);
+                SHCNamedPipeClient client = new SHCNamedPipeClient("iPSNotifyEventPipe_YA", ".", 30000);
 
                 // Result blocks this thread until the pipe send finishes, so every notification is
                 // sent before the caller continues.

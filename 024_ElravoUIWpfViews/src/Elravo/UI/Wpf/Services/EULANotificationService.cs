@@ -1,0 +1,13 @@
+using Elravo.UI.Wpf.Views;
+
+namespace Elravo.UI.Wpf.Services
+{
+    /// <summary>Tells a process started without a window that the EULA must first be accepted; false when the user declines.</summary>
+    public class EULANotificationService
+    {
+        public bool Show()
+        {
+            return AgreementDialog.Ask(new EULANotificationDialogView(), 0);
+        }
+    }
+}
