@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Configuration;
 using System.Runtime.Serialization;
 
 namespace BolService.Data
@@ -107,6 +108,9 @@ namespace BolService.Data
 
         public static string GetClientUrl(Config config)
         {
+            // The caller's App.config may name another host: key "CapabilitiesApiHost.<Config>".
+            var host = ConfigurationManager.AppSettings["CapabilitiesApiHost." + config];
+            if (!string.IsNullOrEmpty(host)) return host;
             // An unknown Config value falls back to production.
             switch (config)
             {
