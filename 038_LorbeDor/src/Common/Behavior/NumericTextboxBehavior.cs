@@ -110,10 +110,10 @@ namespace LorbeDor.Common.Behavior
         {
             if (AssociatedObject.Text != string.Empty)
             {
-                if (int.Parse(AssociatedObject.Text) > this.MaxValue)
+                if (!int.TryParse(AssociatedObject.Text, out int value) || value > this.MaxValue)
                 {
                     // This re-raises TextChanged, and the clamped value then passes. With MaxValue
-                    // 100, typing 250 leaves 100.
+                    // 100, typing 250 leaves 100; digits beyond the int range clamp the same way.
                     AssociatedObject.Text = this.MaxValue.ToString();
                 }
                 // Requires MinValue <= MaxValue. Clamping applies per keystroke: with MinValue 10,
