@@ -23,7 +23,17 @@ namespace HttpToUsbBridgeClient
             CannotLaunchBridge,
             BridgeIsNotExist,
             ApiPortNumOutOfRange,
-            ResetSession
+            ResetSession,
+            KeyNotMatched,
+            DeviceConnecting,
+            OutOfDate,
+            NoStatus,
+            // The names that callers such as ConnectToEWS use for the codes above
+            Success = NoErrors,
+            RequestFailed = ResetSession,
+            CommObject = CannotConnect,
+            NotFoundMatch = NotFoundDevice,
+            OtherDevice = BridgeIsNotExist
         }
 
         /// <summary>
@@ -225,6 +235,22 @@ namespace HttpToUsbBridgeClient
                 else if (res.Contains("600"))
                 {
                     ret = Tuple.Create(ResultCode.ResetSession, "");
+                }
+                else if (res.Contains("401"))
+                {
+                    ret = Tuple.Create(ResultCode.KeyNotMatched, "");
+                }
+                else if (res.Contains("409"))
+                {
+                    ret = Tuple.Create(ResultCode.DeviceConnecting, "");
+                }
+                else if (res.Contains("426"))
+                {
+                    ret = Tuple.Create(ResultCode.OutOfDate, "");
+                }
+                else if (res.Trim('\0').Length == 0)
+                {
+                    ret = Tuple.Create(ResultCode.NoStatus, "");
                 }
                 else
                 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using QualeNia.Model.Log;
 
 namespace QualeNia.Model.SettingManagement
 {

@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using QualeNia.Model.Log;
 
 namespace QualeNia.Model.SettingManagement.Entry
 {

@@ -1,4 +1,3 @@
-using QualeNia.Model.Log;
 using System;
 using System.Diagnostics;
 
