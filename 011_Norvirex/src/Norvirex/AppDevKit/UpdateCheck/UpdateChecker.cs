@@ -44,7 +44,7 @@ namespace Norvirex.AppDevKit.UpdateCheck
         /// </summary>
         private static string ServerURL(string url)
         {
-            var server = ConfigurationManager.AppSettings["UpdateCheckServer"];
+            var server = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["UpdateCheckServer"]?.Value;
             return string.IsNullOrEmpty(server) ? url : server.TrimEnd('/') + new Uri(url).PathAndQuery;
         }
 
