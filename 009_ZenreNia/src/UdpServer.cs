@@ -90,7 +90,14 @@ namespace ZenreNia
                 // Passing false turns off connection-reset reports, so ReceiveFrom does not throw
                 // after an ICMP port-unreachable reply.
                 uint SIO_UDP_CONNRESET = (uint)IOC_IN | IOC_VENDOR | 12;
-                sock.IOControl((int)SIO_UDP_CONNRESET, new byte[] { Convert.ToByte(false) }, null);
+                // Windows only: where the socket has no such control (Mono), replies go on as they are.
+                try
+                {
+                    sock.IOControl((int)SIO_UDP_CONNRESET, new byte[] { Convert.ToByte(false) }, null);
+                }
+                catch (SocketException)
+                {
+                }
                 while (!done)
                 {
                     byte[] data = new byte[256];

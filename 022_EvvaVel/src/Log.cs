@@ -67,7 +67,7 @@ namespace EvvaVel
                     return true;
                 }
                 //在ProgramData下存放日志
-                string assemblyPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), LOGENABLEPATH.Substring(9, 7) + @"\EvvaVel");
+                string assemblyPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), LOGENABLEPATH.Substring(9, 8) + @"\EvvaVel");
 
                 //获取日志文件名
 
