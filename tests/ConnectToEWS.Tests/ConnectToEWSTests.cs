@@ -134,8 +134,8 @@ namespace ConnectToEWS.Tests
         {
             List<string> boxes = MessageBoxes(() => Call("Main"));
 
-            Assert.Equal(new[] { "Web Based Management|The operation could not be completed." + Environment.NewLine +
-                "Check the device and the installation, then try again." + Environment.NewLine + "CODE : 40100" }, boxes);
+            Assert.Equal(new[] { "Web Based Management|The operation could not be completed. Check the device and the installation, then try again." +
+                Environment.NewLine + "CODE : 40100" }, boxes);
         }
 
         [Theory]
