@@ -10,6 +10,9 @@ namespace Norvirex.AppDevKit.Common
         DocumentScanner = 2,
         Thermal = 3,
         Unclassified = -1,
-        Demonstration = -2
+        Demonstration = -2,
+        Printer = 4,
+        PrinterWithMfcCom = 5,
+        Laser = LaserOrLED
     }
 }

@@ -1,13 +1,16 @@
-using Rendatix.AppDevKit.Query2.Device.DeviceInfo;
-using Rendatix.AppDevKit.Query2.Device.DeviceInfo.FirmwareInfo;
-using Rendatix.AppDevKit.Query2.Device.ScanCountInfo;
-using Rendatix.AppDevKit.Query2.Device.StatusInfo;
+using Norvirex.AppDevKit.Query2.Device.DeviceInfo;
+using Norvirex.AppDevKit.Query2.Device.DeviceInfo.FirmwareInfo;
+using Norvirex.AppDevKit.Query2.Device.ScanCountInfo;
+using Norvirex.AppDevKit.Query2.Device.StatusInfo;
+using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.FaxMemoryInformationMIB;
+using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.SecureFunctionLockMIB;
+using Norvirex.AppDevKit.Query2.LibraryInterface;
 using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace Rendatix.AppDevKit.Query2.Device
+namespace Norvirex.AppDevKit.Query2.Device
 {
   /// <summary>
   /// I/F of query target device's instance.
@@ -46,10 +49,13 @@ namespace Rendatix.AppDevKit.Query2.Device
     /// <returns>the scan count of information results</returns>
     Task<List<ScanCountInformation>?> QueryScanCount(CancellationToken? token = null);
 
+    Task<FaxMemoryInformation> QueryFaxMemoryInformation(CancellationToken? token = null);
+
+    Task<SecureFucntionLockInformation> QuerySecureFunctionLockInformation(CancellationToken? token = null);
+
     /// <summary>
-    /// query scan count supported or not.
+    /// The queries this device answers.
     /// </summary>
-    /// <returns>query scan count supported this device,return true</returns>
-    bool IsSupportedScanCount();
+    IEnumerable<QueryParam> QueryCapabilities { get; }
   }
 }

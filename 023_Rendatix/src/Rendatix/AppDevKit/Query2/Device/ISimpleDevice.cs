@@ -1,10 +1,10 @@
-using Rendatix.AppDevKit.Query2.Device.DeviceInfo.FirmwareInfo;
-using Rendatix.AppDevKit.Query2.LibraryInterface.ETC.Diagnosis;
+using Norvirex.AppDevKit.Query2.Device.DeviceInfo.FirmwareInfo;
+using Norvirex.AppDevKit.Query2.LibraryInterface.ETC.Diagnosis;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace Rendatix.AppDevKit.Query2.Device
+namespace Norvirex.AppDevKit.Query2.Device
 {
   /// <summary>
   /// I/F of simple query target device's instance.
@@ -28,5 +28,7 @@ namespace Rendatix.AppDevKit.Query2.Device
     /// <param name="token">cancellation token. if you do not want to add cancellation</param>
     /// <returns>the diagnosis method results</returns>
     Task<DiagnosisData?> QueryDiagnosisInformation(CancellationToken? token = null);
+
+    Task<bool> SetCurrentTime(CancellationToken? token = null);
   }
 }

@@ -1,11 +1,11 @@
-using Rendatix.AppDevKit.Query2.Device.DeviceInfo.FirmwareInfo;
-using Rendatix.AppDevKit.Query2.LibraryInterface.ETC.Diagnosis;
+using Norvirex.AppDevKit.Query2.Device.DeviceInfo.FirmwareInfo;
+using Norvirex.AppDevKit.Query2.LibraryInterface.ETC.Diagnosis;
 using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace Rendatix.AppDevKit.Query2.LibraryInterface
+namespace Norvirex.AppDevKit.Query2.LibraryInterface
 {
   /// <summary>
   /// Query service mode for query exexuting device.
@@ -18,7 +18,11 @@ namespace Rendatix.AppDevKit.Query2.LibraryInterface
     /// </summary>
     GetStatus = 0,
     GetFirmwareInfo = 1,
-    GetScanCount = 2
+    GetScanCount = 2,
+
+    GetFaxMemoryInfo = 3,
+
+    GetSecureFunctionLockInfo = 4
   }
 
   /// <summary>
@@ -132,5 +136,12 @@ namespace Rendatix.AppDevKit.Query2.LibraryInterface
     /// <param name="token">cancellation token</param>
     /// <returns>Device information</returns>
     Task<DiagnosisData?> QueryDiagnosisInformation(CancellationToken? token = null);
+
+    /// <summary>
+    /// Setting the device clock to this computer's time.
+    /// </summary>
+    /// <param name="token">cancellation token</param>
+    /// <returns>true when the device took the time</returns>
+    Task<bool> SetCurrentTime(CancellationToken? token = null);
   }
 }

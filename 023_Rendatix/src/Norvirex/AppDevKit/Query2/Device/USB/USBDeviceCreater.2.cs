@@ -11,7 +11,7 @@ using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
 using Norvirex.AppDevKit.Query2.Communication.USB.Connection.Real;
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo;
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
-using Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.SyncDeviceDateTimePJL;
+using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.SyncDeviceDateTimePJL;
 using System;
 using System.Globalization;
 using System.Threading;

@@ -1,9 +1,7 @@
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo.FirmwareInfo;
 using Norvirex.AppDevKit.Query2.Device.ScanCountInfo;
 using Norvirex.AppDevKit.Query2.Device.StatusInfo;
-using Norvirex.AppDevKit.Query2.LibraryInterface.ETC.FentaRio;
 using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.FaxMemoryInformationMIB;
-using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.FaxMemoryInformationMIBC1m10;
 
 namespace Norvirex.AppDevKit.Query2.LibraryInterface.QueryXML
 {

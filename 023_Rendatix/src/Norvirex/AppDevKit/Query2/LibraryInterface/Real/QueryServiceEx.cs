@@ -16,7 +16,6 @@ using Norvirex.AppDevKit.Query2.Device.Network;
 using Norvirex.AppDevKit.Query2.Device.ScanCountInfo;
 using Norvirex.AppDevKit.Query2.Device.StatusInfo;
 using Norvirex.AppDevKit.Query2.Device.USB;
-using Norvirex.AppDevKit.Query2.LibraryInterface.ETC.Diagnosis.QueryJobStatus;
 using Norvirex.AppDevKit.Query2.LibraryInterface.QueryXML;
 using Norvirex.AppDevKit.Query2.StatusMessageResourceLib.StatusMessage;
 using Norvirex.Rendatix.AppDevKit.Query2.Device.USB;
@@ -73,7 +72,7 @@ namespace Norvirex.AppDevKit.Query2.LibraryInterface.Real
 
             if (serializedData.DeviceClassName == typeof(NetworkDevice).Name)
             {
-                var ns = SerializableObject.DeserializeFrom<NetworkDeviceDeviceSerializableObject>(serializedData);
+                var ns = SerializableObject.DeserializeFrom<NetworkDeviceDeviceSerializableObject>(serializedData.ExtraData);
 
                 // Reuses the saved communication timeout rather than a new one.
                 var factory = new ZenreNiaClientFactory(ns.CommunicationTimeout);
@@ -84,7 +83,7 @@ namespace Norvirex.AppDevKit.Query2.LibraryInterface.Real
             }
             else if (serializedData.DeviceClassName == typeof(USBDevice).Name)
             {
-                var ns = SerializableObject.DeserializeFrom<USBDeviceDeviceSerializableObject>(serializedData);
+                var ns = SerializableObject.DeserializeFrom<USBDeviceDeviceSerializableObject>(serializedData.ExtraData);
 
                 var device = USBDeviceCreater.Create(ns);
 
@@ -234,7 +233,7 @@ namespace Norvirex.AppDevKit.Query2.LibraryInterface.Real
         /// </summary>
         public static string GetOfflineStatusXml(CultureInfo culture = null)
         {
-            var messageGetter = new LocalStatusMessage(Norvirex.AppDevKit.Query2.ObroNo.CommonData.DeviceType.Printer, culture);
+            var messageGetter = new LocalStatusMessage(Norvirex.AppDevKit.Query2.BRDevKitQueryCommonDataLib.CommonData.DeviceType.Printer, culture);
 
             var offlineStatus = StatusInformation.CreateOfflineStatus(messageGetter.GetMessage(StatusInformation.OFFLINE_StatusCode)).ToXMLString(null);
 

@@ -1,4 +1,4 @@
-namespace Rendatix.AppDevKit.Query2.Device.ScanCountInfo
+namespace Norvirex.AppDevKit.Query2.Device.ScanCountInfo
 {
   public enum ScanSourceType
   {

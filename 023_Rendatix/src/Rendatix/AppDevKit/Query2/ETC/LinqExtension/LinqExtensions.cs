@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Rendatix.AppDevKit.Query2.ETC.LinqExtension
+namespace Norvirex.AppDevKit.Query2.ETC.LinqExtension
 {
     /// <summary>
     /// LINQ拡張クラス

@@ -1,4 +1,4 @@
-namespace Rendatix.AppDevKit.Query2.ETC.Logger
+namespace Norvirex.AppDevKit.Query2.ETC.Logger
 {
     public class QueryDebug
     {

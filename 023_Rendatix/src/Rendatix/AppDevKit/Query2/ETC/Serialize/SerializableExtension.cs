@@ -1,8 +1,8 @@
-using Rendatix.AppDevKit.Common;
-using Rendatix.AppDevKit.Query2.Device;
+using Norvirex.AppDevKit.Common;
+using Norvirex.AppDevKit.Query2.Device;
 using System.Xml.Serialization;
 
-namespace Rendatix.AppDevKit.Query2.ETC.Serialize
+namespace Norvirex.AppDevKit.Query2.ETC.Serialize
 {
     /// <summary>
     /// シリアライズ基底クラスの 拡張メソッドクラス

@@ -2,12 +2,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
-using Rendatix.AppDevKit.Query2.Device.ScanCountInfo;
+using Norvirex.AppDevKit.Query2.Device.ScanCountInfo;
 
-namespace Rendatix.AppDevKit.Query2.LibraryInterface.QueryXML
+namespace Norvirex.AppDevKit.Query2.LibraryInterface.QueryXML
 {
     [XmlRoot(ElementName="ScanCountInformation")]
-    public class ScanCountInformationXml {
+    public class ScanCountInformationXml : IXml {
         [XmlElement(ElementName="ScanCount")] 
         public ScanCountXml ScanCount { get; set; } 
         [XmlElement(ElementName="FormatVersion")] 

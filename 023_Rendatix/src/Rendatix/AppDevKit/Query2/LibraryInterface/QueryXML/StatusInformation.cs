@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Serialization;
-using Rendatix.AppDevKit.Query2.Device.StatusInfo;
+using Norvirex.AppDevKit.Query2.Device.StatusInfo;
 
-namespace Rendatix.AppDevKit.Query2.LibraryInterface.QueryXML
+namespace Norvirex.AppDevKit.Query2.LibraryInterface.QueryXML
 {
     /// <summary>
     /// StatusType, SupplyType and SupplyStatusType share the same shape: an ID element and a String
@@ -71,6 +71,8 @@ namespace Rendatix.AppDevKit.Query2.LibraryInterface.QueryXML
         public StatusTypeXml StatusType { get; set; } 
         [XmlElement(ElementName="Supplies")] 
         public SuppliesXml Supplies { get; set; } 
+        [XmlElement(ElementName="SecureFunctionLock")]
+        public SecureFunctionLockXml SecureFunctionLock { get; set; }
         [XmlElement(ElementName="FormatVersion")] 
         public string FormatVersion { get; set; } = "1.0";
     }

@@ -1,10 +1,10 @@
-using Rendatix.AppDevKit.Query2.IxriLioQueryCommonDataLib.CommonData;
-using Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply;
-using Rendatix.AppDevKit.Query2.Device.StatusInfo;
+using Norvirex.AppDevKit.Query2.BRDevKitQueryCommonDataLib.CommonData;
+using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
+using Norvirex.AppDevKit.Query2.Device.StatusInfo;
 using System;
 using System.Linq;
 
-namespace Rendatix.AppDevKit.Query2.LibraryInterface.QueryXML
+namespace Norvirex.AppDevKit.Query2.LibraryInterface.QueryXML
 {
     /// <summary>
     /// 標準XML出力（ステータス情報出力用）関数集
@@ -76,6 +76,29 @@ namespace Rendatix.AppDevKit.Query2.LibraryInterface.QueryXML
         }
 
         /// <summary>
+        /// XMLストラクチャへ変換（消耗品情報、新しい世代の消耗品クラス）
+        /// </summary>
+        private static readonly SuppliesDetailedType[] PaperTrays =
+        {
+            SuppliesDetailedType.Paper_Tray_1, SuppliesDetailedType.Paper_Tray_2, SuppliesDetailedType.Paper_Tray_3,
+            SuppliesDetailedType.Paper_Tray_4, SuppliesDetailedType.Paper_Tray_5, SuppliesDetailedType.Paper_Tray_6,
+        };
+
+        public static SupplyStatusXml ToXML(this ISupplyStatus self)
+        {
+            var inkToner = self as InkTonnerSupplyStatus;
+            var paper = self as PaperSupplyStatus;
+            return new SupplyStatusXml
+            {
+                CurrentNum = self.CurrentNum.ToString(),
+                MaxNum = self.MaxNum.ToString(),
+                SupplyStatusType = inkToner?.StatusType.ToXML(),
+                SupplyType = inkToner != null ? ((SuppliesDetailedType)(int)inkToner.Color).ToXML()
+                    : paper != null ? PaperTrays[(int)paper.PaperTray - 1].ToXML() : null
+            };
+        }
+
+        /// <summary>
         /// XMLストラクチャへ変換（ステータス情報のデバイスステータスタイプ）
         /// </summary>
         /// <param name="self">変換対象</param>
@@ -129,31 +152,31 @@ namespace Rendatix.AppDevKit.Query2.LibraryInterface.QueryXML
         /// </remarks>
         /// <param name="self">変換対象</param>
         /// <returns>XMLストラクチャ</returns>
-        public static SupplyTypeXml ToXML(this SupplyDetailedType self)
+        public static SupplyTypeXml ToXML(this SuppliesDetailedType self)
         {
             // Printer colors use IDs 1 to 4, scanner parts use the 100 range and paper trays use
             // the 200 range. New types should keep that grouping.
             switch (self)
             {
-                case SupplyDetailedType.Printer_Black_Color_Supply:
+                case SuppliesDetailedType.Printer_Black_Color_Supply:
                     return new SupplyTypeXml
                     {
                         ID = "1",
                         String = "Black Ink/Toner"
                     };
-                case SupplyDetailedType.Printer_Cyan_Color_Supply:
+                case SuppliesDetailedType.Printer_Cyan_Color_Supply:
                     return new SupplyTypeXml
                     {
                         ID = "2",
                         String = "Cyan Ink/Toner"
                     };
-                case SupplyDetailedType.Printer_Magenta_Color_Supply:
+                case SuppliesDetailedType.Printer_Magenta_Color_Supply:
                     return new SupplyTypeXml
                     {
                         ID = "3",
                         String = "Magenta Ink/Toner"
                     };
-                case SupplyDetailedType.Printer_Yellow_Color_Supply:
+                case SuppliesDetailedType.Printer_Yellow_Color_Supply:
                     return new SupplyTypeXml
                     {
                         ID = "4",
@@ -161,56 +184,56 @@ namespace Rendatix.AppDevKit.Query2.LibraryInterface.QueryXML
                     };
                 // Scanner consumables start at 101 so they stay distinct from the printer color
                 // IDs.
-                case SupplyDetailedType.Scanner_PickupRoller:
+                case SuppliesDetailedType.Scanner_PickupRoller:
                     return new SupplyTypeXml
                     {
                         ID = "101",
                         String = "Pickup Roller"
                     };
-                case SupplyDetailedType.Scanner_SeparationPad:
+                case SuppliesDetailedType.Scanner_SeparationPad:
                     return new SupplyTypeXml
                     {
                         ID = "102",
                         String = "Separation Pad"
                     };
                 // Tray IDs follow 200 plus the tray number, for example Paper_Tray_3 gives 203.
-                case SupplyDetailedType.Paper_Tray_1:
+                case SuppliesDetailedType.Paper_Tray_1:
                     return new SupplyTypeXml
                     {
                         ID = "201",
                         String = "Tray 1"
                     };
-                case SupplyDetailedType.Paper_Tray_2:
+                case SuppliesDetailedType.Paper_Tray_2:
                     return new SupplyTypeXml
                     {
                         ID = "202",
                         String = "Tray 2"
                     };
-                case SupplyDetailedType.Paper_Tray_3:
+                case SuppliesDetailedType.Paper_Tray_3:
                     return new SupplyTypeXml
                     {
                         ID = "203",
                         String = "Tray 3"
                     };
-                case SupplyDetailedType.Paper_Tray_4:
+                case SuppliesDetailedType.Paper_Tray_4:
                     return new SupplyTypeXml
                     {
                         ID = "204",
                         String = "Tray 4"
                     };
-                case SupplyDetailedType.Paper_Tray_5:
+                case SuppliesDetailedType.Paper_Tray_5:
                     return new SupplyTypeXml
                     {
                         ID = "205",
                         String = "Tray 5"
                     };
-                case SupplyDetailedType.Paper_Tray_6:
+                case SuppliesDetailedType.Paper_Tray_6:
                     return new SupplyTypeXml
                     {
                         ID = "206",
                         String = "Tray 6"
                     };
-                // Types without an entry return null, so the SupplyType element is omitted from
+                // Types without an entry return null, so the SuppliesType element is omitted from
                 // the output instead of failing.
                 default:
                     return null;
@@ -222,13 +245,13 @@ namespace Rendatix.AppDevKit.Query2.LibraryInterface.QueryXML
         /// </summary>
         /// <param name="self">変換対象</param>
         /// <returns>XMLストラクチャ</returns>
-        public static SupplyStatusTypeXml ToXML(this SupplyStatusType self)
+        public static SupplyStatusTypeXml ToXML(this SuppliesStatusType self)
         {
             // Here the ID is the enum member's name from ToString(), not a number, unlike the
             // device status IDs.
             switch (self)
             {
-                case SupplyStatusType.Ready:
+                case SuppliesStatusType.Ready:
                     return new SupplyStatusTypeXml
                     {
                         ID = self.ToString(),
@@ -236,8 +259,8 @@ namespace Rendatix.AppDevKit.Query2.LibraryInterface.QueryXML
                     };
                 // Both warning levels share one text, so the ID is the only way to distinguish
                 // them.
-                case SupplyStatusType.NearEmpty:
-                case SupplyStatusType.Empty_Warning:
+                case SuppliesStatusType.NearEmpty:
+                case SuppliesStatusType.Empty_Warning:
                     return new SupplyStatusTypeXml
                     {
                         ID = self.ToString(),
@@ -245,26 +268,26 @@ namespace Rendatix.AppDevKit.Query2.LibraryInterface.QueryXML
                     };
                 // Toner_Ended is reported under the same text as Empty, and only its ID tells them
                 // apart.
-                case SupplyStatusType.Empty:
-                case SupplyStatusType.Toner_Ended:
+                case SuppliesStatusType.Empty:
+                case SuppliesStatusType.Toner_Ended:
                     return new SupplyStatusTypeXml
                     {
                         ID = self.ToString(),
                         String = "Empty/Error"
                     };
-                case SupplyStatusType.NoCartridge:
+                case SuppliesStatusType.NoCartridge:
                     return new SupplyStatusTypeXml
                     {
                         ID = self.ToString(),
                         String = "No Cartridge"
                     };
-                case SupplyStatusType.CartridgeError:
+                case SuppliesStatusType.CartridgeError:
                     return new SupplyStatusTypeXml
                     {
                         ID = self.ToString(),
                         String = "Cartridge Error"
                     };
-                // Unmapped supply states return null, which leaves SupplyStatusType out of the
+                // Unmapped supply states return null, which leaves SuppliesStatusType out of the
                 // XML.
                 default:
                     return null;

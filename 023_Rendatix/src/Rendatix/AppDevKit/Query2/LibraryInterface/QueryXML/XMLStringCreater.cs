@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 using System.IO;
 
-namespace Rendatix.AppDevKit.Query2.LibraryInterface.QueryXML
+namespace Norvirex.AppDevKit.Query2.LibraryInterface.QueryXML
 {
     /// <summary>
     /// XMLストラクチャから文字列（XML）を生成するクラス

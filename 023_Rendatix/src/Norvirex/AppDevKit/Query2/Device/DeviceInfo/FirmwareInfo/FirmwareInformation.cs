@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BRDevKitQuery2.CommonDataLibrary.CommonData;
+using Norvirex.AppDevKit.Query2.BRDevKitQueryCommonDataLib.CommonData;
 
 namespace Norvirex.AppDevKit.Query2.Device.DeviceInfo.FirmwareInfo
 {

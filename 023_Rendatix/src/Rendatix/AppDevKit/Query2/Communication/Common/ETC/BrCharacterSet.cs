@@ -1,4 +1,4 @@
-namespace Rendatix.AppDevKit.Query2.Communication.Common.ETC
+namespace Norvirex.AppDevKit.Query2.Communication.Common.ETC
 {
   /// <summary>
   /// Character set for byte parse.

@@ -1,4 +1,4 @@
-namespace Rendatix.AppDevKit.Query2.Communication.Common.ETC
+namespace Norvirex.AppDevKit.Query2.Communication.Common.ETC
 {    
     /// <summary>
     /// 4096 bytes is the upper size limit for a single PJL response.

@@ -1,9 +1,9 @@
-namespace Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply
+namespace Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply
 {
   /// <summary>
   /// Supply's type.
   /// </summary>
-  public enum SupplyType
+  public enum SuppliesType
   {
     Ink_Toner,
     Scanner_Suuply,
@@ -14,7 +14,7 @@ namespace Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply
   /// <summary>
   /// Supply's detailed type
   /// </summary>
-  public enum SupplyDetailedType
+  public enum SuppliesDetailedType
   {
     /// <summary>
     /// Ink and toner values run from 1 to 4, scanner parts start at 101, and paper trays start at
@@ -35,6 +35,15 @@ namespace Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply
     /// </summary>
     Paper_Tray_5 = 206, //paper type Tray 5
     Paper_Tray_6 = 207, //paper type Tray 6
-    Unknown = -1
+    Unknown = -1,
+    // names of the same values in the newer tree
+    BlackInkToner = Printer_Black_Color_Supply,
+    CyanInkToner = Printer_Cyan_Color_Supply,
+    MagentaInkToner = Printer_Magenta_Color_Supply,
+    YellowInkToner = Printer_Yellow_Color_Supply,
+    Black = Printer_Black_Color_Supply,
+    Cyan = Printer_Cyan_Color_Supply,
+    Magenta = Printer_Magenta_Color_Supply,
+    Yellow = Printer_Yellow_Color_Supply,
   }
 }

@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply
+namespace Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply
 {
     /// <summary>
     ///Webサーバーから情報を取得し解析したあとの
@@ -13,20 +13,20 @@ namespace Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply
         /// 消耗品区分
         /// </summary>
         [DataMember]
-        public SupplyType Type { get; set; }
+        public SuppliesType Type { get; set; }
 
         /// <summary>
         /// 消耗品詳細区分
         /// </summary>
         [DataMember]
-        public SupplyDetailedType DetailedType { get; set; }
+        public SuppliesDetailedType DetailedType { get; set; }
 
         /// <summary>
         /// <see cref="SupplyBaseInformation"/>を生成します。
         /// </summary>
         /// <param name="type">消耗品区分</param>
         /// <param name="detailedType">消耗品詳細区分</param>
-        public SupplyBaseInformation(SupplyType type, SupplyDetailedType detailedType)
+        public SupplyBaseInformation(SuppliesType type, SuppliesDetailedType detailedType)
         {
             // Type is stored as given and is not checked against DetailedType; use
             // ToSupplyBaseInformation to get a consistent pair.

@@ -1,4 +1,4 @@
-namespace Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply
+namespace Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply
 {
     /// <summary>
     /// 消耗品の情報を保持するクラスです。
@@ -16,7 +16,7 @@ namespace Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply
         /// 消耗品のステータスの状態
         /// </summary>
         [System.Runtime.Serialization.DataMember]
-        public SupplyStatusType StatusType { get; set; }
+        public SuppliesStatusType StatusType { get; set; }
 
         /// <summary>
         /// 機器の最大値
@@ -38,7 +38,7 @@ namespace Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply
         /// <param name="statusType">>消耗品のステータスの状態</param>
         /// <param name="maxNum">機器の最大値</param>
         /// <param name="currentNum">現在の値</param>
-        public SupplyStatus(SupplyType type, SupplyDetailedType detailedType, SupplyStatusType statusType, int maxNum , int currentNum)
+        public SupplyStatus(SuppliesType type, SuppliesDetailedType detailedType, SuppliesStatusType statusType, int maxNum , int currentNum)
         {
             // This overload builds a new SupplyBaseInformation from the type and detailed type, so
             // the type is given by the caller and not derived.
@@ -55,7 +55,7 @@ namespace Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply
         /// <param name="statusType">消耗品のステータスの状態</param>
         /// <param name="maxNum">機器の最大値</param>
         /// <param name="currentNum">現在の値</param>
-        public SupplyStatus(SupplyBaseInformation baseInfo, SupplyStatusType statusType, int maxNum, int currentNum)
+        public SupplyStatus(SupplyBaseInformation baseInfo, SuppliesStatusType statusType, int maxNum, int currentNum)
         {
             // This overload stores the given base information reference without copying it.
             BaseInfo = baseInfo;
@@ -78,7 +78,7 @@ namespace Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply
         /// <param name="maxNum">機器の最大値</param>
         /// <param name="currentNum">現在の値</param>
         /// <returns>自クラスのコピー</returns>
-        public static SupplyStatus Renew(this SupplyStatus self, SupplyStatusType statusType, int maxNum, int currentNum)
+        public static SupplyStatus Renew(this SupplyStatus self, SuppliesStatusType statusType, int maxNum, int currentNum)
         {
             // Renew returns a new instance and leaves self unchanged; BaseInfo is the same shared
             // object, not a copy.

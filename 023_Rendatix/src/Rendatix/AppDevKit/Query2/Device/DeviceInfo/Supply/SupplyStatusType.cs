@@ -1,9 +1,9 @@
-namespace Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply
+namespace Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply
 {
   /// <summary>
   /// Type of status for supply.
   /// </summary>
-  public enum SupplyStatusType
+  public enum SuppliesStatusType
   {
     /// <summary>
     /// Zero is offline rather than a default value; Unknown is minus one.

@@ -1,6 +1,6 @@
 using Microsoft.Win32;
 
-namespace Rendatix.AppDevKit.Query2.ETC.OS.Win
+namespace Norvirex.AppDevKit.Query2.ETC.OS.Win
 {
     /// <summary>
     /// This class has no members and is internal to the assembly.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Rendatix.AppDevKit.Query2.LibraryInterface.ETC.Diagnosis
+namespace Norvirex.AppDevKit.Query2.LibraryInterface.ETC.Diagnosis
 {
     /// <summary>
     /// 診断情報

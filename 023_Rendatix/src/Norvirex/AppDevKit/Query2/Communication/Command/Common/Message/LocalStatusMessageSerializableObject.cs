@@ -2,7 +2,6 @@ using System.Runtime.Serialization;
 using System.Globalization;
 
 using Norvirex.AppDevKit.Common;
-using Norvirex.AppDevKit.QueryDeivce.Common;
 using Norvirex.AppDevKit.Query2.BRDevKitQueryCommonDataLib.CommonData;
 
 namespace Norvirex.AppDevKit.Query2.Communication.Command.Common.Message

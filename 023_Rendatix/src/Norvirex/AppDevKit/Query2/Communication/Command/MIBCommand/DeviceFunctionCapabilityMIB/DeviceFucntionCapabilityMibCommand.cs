@@ -1,6 +1,6 @@
 using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
 using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.Utility;
-using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDs;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
 using Norvirex.AppDevKit.Query2.Communication.Common.Parser.FunctionCapability;
 using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
 

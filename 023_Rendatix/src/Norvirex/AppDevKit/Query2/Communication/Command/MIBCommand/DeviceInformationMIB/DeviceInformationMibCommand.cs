@@ -8,7 +8,7 @@ using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo;
 using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.DeviceInformationMIB.LifePageCountMIB;
-using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDs;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
 using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.Utility;
 using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.DeviceInfo;
 using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.DeviceInformationMIB.SupplyCartridgeNumberMIB;

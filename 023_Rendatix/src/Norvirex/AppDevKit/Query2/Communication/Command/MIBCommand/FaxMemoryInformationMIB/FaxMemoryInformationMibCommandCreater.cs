@@ -3,7 +3,6 @@ namespace Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.FaxMemoryIn
     using System.Runtime.Serialization;
     using Norvirex.AppDevKit.Query2.Communication.Command;
     using Norvirex.AppDevKit.Common;
-    using Norvirex.AppDevKit.Query2.Communication.Common.Creater;
     using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
     using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
     using System.Threading;

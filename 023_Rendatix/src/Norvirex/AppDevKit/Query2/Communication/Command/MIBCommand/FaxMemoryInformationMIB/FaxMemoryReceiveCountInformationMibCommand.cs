@@ -1,7 +1,7 @@
 using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.Utility;
 using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
 using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
-using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDs;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
 using System.Threading;
 using System.Threading.Tasks;
 

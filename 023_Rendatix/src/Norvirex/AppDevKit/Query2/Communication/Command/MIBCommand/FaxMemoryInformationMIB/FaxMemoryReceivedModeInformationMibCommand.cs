@@ -4,7 +4,7 @@ using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
 using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
 using System.Threading;
 using System.Threading.Tasks;
-using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDs;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
 using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.Utility;
 
 namespace Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.FaxMemoryInformationMIB

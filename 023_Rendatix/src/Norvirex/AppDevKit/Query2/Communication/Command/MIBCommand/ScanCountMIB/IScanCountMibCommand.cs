@@ -2,12 +2,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 
-using Norvirex.AppDevKit.DeviceConnectInterface;
 using Norvirex.AppDevKit.Query2.Device.ScanCountInfo;
-using Norvirex.AppDevKit.Query2.Communication.Common.Parser.ScanCount;
 using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
 using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.Utility;
-using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDs;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
 using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
 
 namespace Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.ScanCountMIB

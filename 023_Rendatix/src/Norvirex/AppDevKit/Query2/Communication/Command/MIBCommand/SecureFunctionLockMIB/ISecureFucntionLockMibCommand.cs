@@ -2,9 +2,8 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
-using Norvirex.AppDevKit.QueryDeivce.Common;
 using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.Utility;
-using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDs;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
 using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
 namespace Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.SecureFunctionLockMIB
 {

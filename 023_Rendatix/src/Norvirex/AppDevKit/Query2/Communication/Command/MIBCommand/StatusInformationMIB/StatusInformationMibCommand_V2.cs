@@ -1,11 +1,11 @@
-using Norvirex.AppDevKit.Query2.BRDevKitQueryCommonDataLib;
+using CommonData = Norvirex.AppDevKit.Query2.BRDevKitQueryCommonDataLib.CommonData;
 using Norvirex.AppDevKit.Query2.Communication.Command.Common;
 using Norvirex.AppDevKit.Query2.Communication.Command.Common.Message;
 using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.StatusInformationMIB.BrInfoMaintenanceMIB;
 using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
 using Norvirex.AppDevKit.Query2.Communication.Common.Parser.FunctionCapability;
 using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
-using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDs;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
 using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore;
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo;
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB;
-using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDs;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
 using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.StatusInformationMIB.BrInfoMaintenanceMIB;
 using Norvirex.AppDevKit.Query2.Communication.Common.Parser.Common;
 using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;

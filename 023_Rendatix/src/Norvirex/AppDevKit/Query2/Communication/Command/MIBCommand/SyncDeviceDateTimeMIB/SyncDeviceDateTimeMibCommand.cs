@@ -4,8 +4,8 @@ using System.Threading.Tasks;
 using System.Linq;
 using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
 using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
-using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDs;
-using Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDSetter;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDSetter;
 using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.Utility;
 using Norvirex.AppDevKit.Query2.Communication.Common.Parser.FunctionCapability;
 
@@ -49,7 +49,7 @@ namespace Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.SyncDeviceD
 	{
 		public async Task<DateTime?> QueryAsync(IZenreNiaClientFactory factory, IBrIPAddress ipAddress, CancellationToken? token = null)
 		{
-			var mib = new OID_HrSystemDate();
+			var mib = new Network.Snmp.MIB.RendatixOIDs.OID_HrSystemDate();
 			var responseBytes = await new SingleMibCommand().SendAsync(factory, ipAddress, mib, token).ConfigureAwait(false);
 			return ConvertToDateTime(responseBytes);
 		}

@@ -3,8 +3,8 @@ using System.Threading.Tasks;
 using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
 using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
 using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB;
-using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDs;
-using Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDSetter;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDSetter;
 using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore;
 
 namespace Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.Utility

@@ -1,6 +1,6 @@
-using Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.DeviceFuncCapabilityPJL;
-using Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.LifePageCountPJL;
-using Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.SupplyMethodPJL;
+using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.DeviceFuncCapabilityPJL;
+using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.LifePageCountPJL;
+using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.SupplyMethodPJL;
 using Norvirex.AppDevKit.Query2.BRDevKitQueryCommonDataLib.CommonData;
 using Norvirex.AppDevKit.Query2.Communication.Command.Common.Message;
 using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.Common;

@@ -1,15 +1,15 @@
-using Rendatix.AppDevKit.Query2.Communication.Command.MIBCommand.Utility;
-using Rendatix.AppDevKit.Query2.Communication.Common.Factory.Network;
-using Rendatix.AppDevKit.Query2.Communication.Network.Connection.IF;
-using Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
-using Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply;
-using Rendatix.AppDevKit.Query2.ETC.Logger;
+using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.Utility;
+using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
+using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
+using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
+using Norvirex.AppDevKit.Query2.ETC.Logger;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Command.MIBCommand.DeviceInformationMIB
+namespace Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.DeviceInformationMIB
 {
   /// <summary>
   /// I/F for getting supply order

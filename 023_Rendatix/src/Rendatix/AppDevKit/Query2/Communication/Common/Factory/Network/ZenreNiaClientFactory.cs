@@ -2,10 +2,10 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using Rendatix.AppDevKit.Query2.Communication.Network.Connection.Real;
-using Rendatix.AppDevKit.Query2.Communication.Network.Connection.IF;
+using Norvirex.AppDevKit.Query2.Communication.Network.Connection.Real;
+using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Factory.Network
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network
 {
     /// <summary>
     ///  ZenreNiaClientFactoryは、以下のインスタンスを生成するファクトリークラスです。
@@ -48,7 +48,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Common.Factory.Network
         /// <returns></returns>
         public IBrIPAddress GetMyBrIPAddress()
         {
-            return Rendatix.AppDevKit.Query2.Communication.Network.Connection.Real.BrIPAddress.Create(this.GetMyIPAddress());
+            return Norvirex.AppDevKit.Query2.Communication.Network.Connection.Real.BrIPAddress.Create(this.GetMyIPAddress());
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 using System;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Factory.USB
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Factory.USB
 {
     /// <summary>
     /// BrUsbClilentFactoryへ渡す情報を保持するためのクラスです。

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
-using Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply;
+using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance
 {
     /// <summary>
     /// IEnumerable<BrInfoMaintenaceBlockData>への拡張クラス
@@ -12,7 +12,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenanc
         /// <summary>
         ///  BrInfoMaintenaceBlockDataの探索メソッド
         /// 
-        /// 　引数IDに一致する Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance.BrInfoMaintenaceBlockDataを探索。
+        /// 　引数IDに一致する Norvirex.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance.BrInfoMaintenaceBlockDataを探索。
         ///   該当するID、且つ、IsEnableがtrueのものだけを返す。
         /// </summary>
         /// <param name="self"></param>
@@ -28,7 +28,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenanc
         /// <summary>
         /// BrInfoMaintenaceBlockDataの探索メソッド
         /// 
-        /// 　引数IDsに一致する Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance.BrInfoMaintenaceBlockDataを探索。
+        /// 　引数IDsに一致する Norvirex.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance.BrInfoMaintenaceBlockDataを探索。
         ///     該当するID、且つ、IsEnableがtrueのものだけを返す。
         /// </summary>
         /// <param name="self"></param>

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply;
+using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance
 {
     /// <summary>
     /// Builds supply statuses in the caller's order, leaving out supplies that have no data in the
@@ -24,7 +24,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenanc
         private static SupplyStatus GetSupplyStatus(List<BrInfoMaintenaceBlockData> dataList, SupplyBaseInformation baseInfo)
         {
             // Model info 仕様SPECIFICATION_RENDATIX_QUERY_MODEL_INFO_ver3.4と製品機種の挙動が異なる為、以下のように独自実装した
-            if (baseInfo.Type == SupplyType.Ink_Toner)
+            if (baseInfo.Type == SuppliesType.Ink_Toner)
             {
                 // Ink and toner have two possible block layouts; every other supply type is read
                 // as a document scanner counter.
@@ -61,9 +61,9 @@ namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenanc
             int remainingValue = remainningData.Value.Value;
 
             const int maxRemainning = 100;
-            SupplyStatusType statusType = GetSupplyStatusType(dataList, supplyIdHolder);
+            SuppliesStatusType statusType = GetSupplyStatusType(dataList, supplyIdHolder);
 
-            return new SupplyStatus(new SupplyBaseInformation(SupplyType.Ink_Toner, supplyIdHolder.DetailedType), statusType, maxRemainning, remainingValue);
+            return new SupplyStatus(new SupplyBaseInformation(SuppliesType.Ink_Toner, supplyIdHolder.DetailedType), statusType, maxRemainning, remainingValue);
         }
 
         private static SupplyStatus GetSupplyStatusInkToner_V1(List<BrInfoMaintenaceBlockData> dataList, SupplyBaseInformation baseInfo)
@@ -84,7 +84,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenanc
 
             byte maxRemainning = remainningData.Value.RawData[0];
             byte remainning = remainningData.Value.RawData[1];
-            SupplyStatusType statusType = GetSupplyStatusType(dataList, supplyIdHolder);
+            SuppliesStatusType statusType = GetSupplyStatusType(dataList, supplyIdHolder);
 
             // Remaining and maximum are passed here in the reverse order of the other SupplyStatus
             // calls.
@@ -108,26 +108,26 @@ namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenanc
             int maxRemainningValue = maxRemainningData.Value.Value;
 
             //　Model info 仕様SPECIFICATION_RENDATIX_QUERY_MODEL_INFO_ver３.4と製品機種の挙動が異なる為、以下のように独自実装した
-            SupplyStatusType statusType = remainningValue >= maxRemainningValue ? SupplyStatusType.End : SupplyStatusType.Ok;
+            SuppliesStatusType statusType = remainningValue >= maxRemainningValue ? SuppliesStatusType.Empty : SuppliesStatusType.Ready;
             return new SupplyStatus(baseInfo, statusType, maxRemainningValue, remainningValue);
         }
 
-        private static SupplyStatusType GetSupplyStatusType(List<BrInfoMaintenaceBlockData> dataList, SupplyIdHodler holder)
+        private static SuppliesStatusType GetSupplyStatusType(List<BrInfoMaintenaceBlockData> dataList, SupplyIdHodler holder)
         {
             BrInfoMaintenaceBlockData stateData = dataList.FindOrNull((int)holder.StatusID);
             if (stateData == null)
             {
-                return SupplyStatusType.Unknown;
+                return SuppliesStatusType.Unknown;
             }
 
-            // Numbers outside the SupplyStatusType enum become Unknown instead of an undefined
+            // Numbers outside the SuppliesStatusType enum become Unknown instead of an undefined
             // enum value.
-            if(!Enum.IsDefined(typeof(SupplyStatusType), stateData.Value.Value))
+            if(!Enum.IsDefined(typeof(SuppliesStatusType), stateData.Value.Value))
             {
-                return SupplyStatusType.Unknown;
+                return SuppliesStatusType.Unknown;
             }
 
-            return (SupplyStatusType)stateData.Value.Value;
+            return (SuppliesStatusType)stateData.Value.Value;
         }
     }
 }

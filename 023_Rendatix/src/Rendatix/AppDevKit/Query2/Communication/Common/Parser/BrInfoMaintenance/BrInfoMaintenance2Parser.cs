@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply;
+using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance
 {
     /// <summary>
     /// Reports paper levels for trays 1 to 6 from the maintenance blocks, each out of a fixed
@@ -44,37 +44,37 @@ namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenanc
             int remainningValue = remainningData.Value.Value;
 
             const int maxRemainningValue = 100;
-            const SupplyStatusType statusType = SupplyStatusType.Unknown;
-            SupplyDetailedType supplyDetailedType = BrInfoMaitenace2ID_2_SupplyDetailedType(id);
+            const SuppliesStatusType statusType = SuppliesStatusType.Unknown;
+            SuppliesDetailedType supplyDetailedType = BrInfoMaitenace2ID_2_SupplyDetailedType(id);
             // IDs without a tray mapping are skipped instead of being reported as an unknown
             // supply.
-            if (supplyDetailedType == SupplyDetailedType.Unknown)
+            if (supplyDetailedType == SuppliesDetailedType.Unknown)
             {
                 return null;
             }
 
-            SupplyBaseInformation baseInfo = new SupplyBaseInformation(SupplyType.Paper, supplyDetailedType);
+            SupplyBaseInformation baseInfo = new SupplyBaseInformation(SuppliesType.Paper, supplyDetailedType);
             return new SupplyStatus(baseInfo, statusType, maxRemainningValue, remainningValue);
         }
 
-        private static SupplyDetailedType BrInfoMaitenace2ID_2_SupplyDetailedType(BrInfoMaitenace2ID id)
+        private static SuppliesDetailedType BrInfoMaitenace2ID_2_SupplyDetailedType(BrInfoMaitenace2ID id)
         {
             switch (id)
             {
                 case BrInfoMaitenace2ID.Tray1_Paper:
-                    return SupplyDetailedType.Paper_Tray_1;
+                    return SuppliesDetailedType.Paper_Tray_1;
                 case BrInfoMaitenace2ID.Tray2_Paper:
-                    return SupplyDetailedType.Paper_Tray_2;
+                    return SuppliesDetailedType.Paper_Tray_2;
                 case BrInfoMaitenace2ID.Tray3_Paper:
-                    return SupplyDetailedType.Paper_Tray_3;
+                    return SuppliesDetailedType.Paper_Tray_3;
                 case BrInfoMaitenace2ID.Tray4_Paper:
-                    return SupplyDetailedType.Paper_Tray_4;
+                    return SuppliesDetailedType.Paper_Tray_4;
                 case BrInfoMaitenace2ID.Tray5_Paper:
-                    return SupplyDetailedType.Paper_Tray_5;
+                    return SuppliesDetailedType.Paper_Tray_5;
                 case BrInfoMaitenace2ID.Tray6_Paper:
-                    return SupplyDetailedType.Paper_Tray_6;
+                    return SuppliesDetailedType.Paper_Tray_6;
                 default:
-                    return SupplyDetailedType.Unknown;
+                    return SuppliesDetailedType.Unknown;
             }
         }
     }

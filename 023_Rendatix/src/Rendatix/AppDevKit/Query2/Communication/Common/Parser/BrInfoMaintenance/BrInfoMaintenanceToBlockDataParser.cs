@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance
 {
     public class BrInfoMaintenanceToBlockDataParser
     {

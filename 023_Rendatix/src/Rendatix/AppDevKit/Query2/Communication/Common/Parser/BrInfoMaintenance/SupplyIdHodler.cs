@@ -1,9 +1,9 @@
-using Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply;
+using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance
 {
     /// <summary>
-    /// Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply.SupplyDetailedTypeを指定し、
+    /// Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply.SuppliesDetailedTypeを指定し、
     /// 旧m-status/u-statusを参照するためのIDとm-status/u-statusと新br-infomaitenanceを参照するための
     /// ステータスIDを保持する為のクラスです。
     /// </summary>
@@ -28,7 +28,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenanc
         /// コンストラクタ
         /// </summary>
         /// <param name="detailedType"></param>
-        public SupplyIdHodler(SupplyDetailedType detailedType)
+        public SupplyIdHodler(SuppliesDetailedType detailedType)
         {
             // Each supply type fills only the ids it has. Ink supplies get a remaining, an old
             // remaining and a status id. Scanner parts get a count and a max id, and their
@@ -38,25 +38,25 @@ namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenanc
             {
                 // For ink, RemainningID is read from the br-infomaintenance block and
                 // OldRemainningID from m-status/u-status.
-                case SupplyDetailedType.Printer_Black_Color_Supply:
+                case SuppliesDetailedType.Printer_Black_Color_Supply:
                     this.RemainningID = BrInfoMaitenaceID.LIFE_BLACK;
                     this.OldRemainningID = BrInfoMaitenaceID.INK_BLACK;
                     this.StatusID = BrInfoMaitenaceID.BLACK_STATUS;
                     break;
 
-                case SupplyDetailedType.Printer_Cyan_Color_Supply:
+                case SuppliesDetailedType.Printer_Cyan_Color_Supply:
                     this.RemainningID = BrInfoMaitenaceID.LIFE_CYAN;
                     this.OldRemainningID = BrInfoMaitenaceID.INK_CYAN;
                     this.StatusID = BrInfoMaitenaceID.CYAN_STATUS;
                     break;
 
-                case SupplyDetailedType.Printer_Magenta_Color_Supply:
+                case SuppliesDetailedType.Printer_Magenta_Color_Supply:
                     this.RemainningID = BrInfoMaitenaceID.LIFE_MAGENTA;
                     this.OldRemainningID = BrInfoMaitenaceID.INK_MAGENTA;
                     this.StatusID = BrInfoMaitenaceID.MAGENTA_STATUS;
                     break;
 
-                case SupplyDetailedType.Printer_Yellow_Color_Supply:
+                case SuppliesDetailedType.Printer_Yellow_Color_Supply:
                     this.RemainningID = BrInfoMaitenaceID.LIFE_YELLOW;
                     this.OldRemainningID = BrInfoMaitenaceID.INK_YELLOW;
                     this.StatusID = BrInfoMaitenaceID.YELLOW_STATUS;
@@ -64,12 +64,12 @@ namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenanc
 
                 // For rollers and pads, remaining wear is computed from the count id against the
                 // max id.
-                case SupplyDetailedType.Scanner_PickupRoller:
+                case SuppliesDetailedType.Scanner_PickupRoller:
                     this.RemainningID = BrInfoMaitenaceID.PICKUP_ROLLER_CNT;
                     this.MaxRemainningID = BrInfoMaitenaceID.PICKUP_ROLLER_MAX;
                     break;
 
-                case SupplyDetailedType.Scanner_SeparationPad:
+                case SuppliesDetailedType.Scanner_SeparationPad:
                     this.RemainningID = BrInfoMaitenaceID.SEPARATION_PAD_CNT;
                     this.MaxRemainningID = BrInfoMaitenaceID.SEPARATION_PAD_MAX;
                     break;
@@ -86,9 +86,9 @@ namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenanc
         }
 
         /// <summary>
-        /// 詳細SupplyDetailedTypeを取得します。
+        /// 詳細SuppliesDetailedTypeを取得します。
         /// </summary>
-        public SupplyDetailedType DetailedType { get; }
+        public SuppliesDetailedType DetailedType { get; }
 
         /// <summary>
         /// 残量参照IDを取得します。

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.BrSupplyPJL;
-using Rendatix.AppDevKit.Query2.Communication.Common.Parser.Common;
+using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.BrSupplyPJL;
+using Norvirex.AppDevKit.Query2.Communication.Common.Parser.Common;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrSupply
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.BrSupply
 {
     public class BrSupplyPJLCommandResponseParser
     {

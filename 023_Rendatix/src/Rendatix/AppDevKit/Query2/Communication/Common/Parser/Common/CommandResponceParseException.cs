@@ -1,6 +1,6 @@
 using System;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.Common
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.Common
 {
     public class CommandResponceParseException : Exception
     {
@@ -9,6 +9,10 @@ namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.Common
         /// response.
         /// </summary>
         public CommandResponceParseException(Type classOfParser) : base(classOfParser.ToString())
+        {
+        }
+
+        public CommandResponceParseException(string message) : base(message)
         {
         }
     }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.Common
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.Common
 {
     /// <summary>
     /// Turns "key=value" lines into pairs, keeping order and duplicates.

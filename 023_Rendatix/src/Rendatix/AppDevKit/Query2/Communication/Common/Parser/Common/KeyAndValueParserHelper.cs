@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.Common
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.Common
 {
     public static class KeyAndValueParserHelper
     {

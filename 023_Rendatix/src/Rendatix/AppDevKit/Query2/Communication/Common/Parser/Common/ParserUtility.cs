@@ -1,6 +1,6 @@
 using System;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.Common
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.Common
 {
     public static class ParserUtility
     {

@@ -1,4 +1,4 @@
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.Common
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.Common
 {
     public class RawDataToStatusCode
     {

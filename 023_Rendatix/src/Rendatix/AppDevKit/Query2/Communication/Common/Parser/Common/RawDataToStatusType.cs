@@ -1,7 +1,7 @@
 using System;
-using Rendatix.AppDevKit.Query2.ObroNo.CommonData;
+using Norvirex.AppDevKit.Query2.BRDevKitQueryCommonDataLib.CommonData;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.Common
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.Common
 {
     public class RawDataToStatusType
     {

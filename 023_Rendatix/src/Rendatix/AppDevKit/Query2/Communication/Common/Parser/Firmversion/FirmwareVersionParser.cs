@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Rendatix.AppDevKit.Query2.Communication.Common.Parser.Common;
-using Rendatix.AppDevKit.Query2.Device.DeviceInfo.FirmwareInfo;
+using Norvirex.AppDevKit.Query2.Communication.Common.Parser.Common;
+using Norvirex.AppDevKit.Query2.Device.DeviceInfo.FirmwareInfo;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.Firmversion
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.Firmversion
 {
     public class FirmwareVersionParser
     {

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
-using Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.BrSupplyPJL;
-using Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance;
-using Rendatix.AppDevKit.Query2.Communication.Common.Parser.BrSupply;
-using Rendatix.AppDevKit.Query2.Device.DeviceInfo;
-using Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply;
-using Rendatix.AppDevKit.Query2.ObroNo.CommonData;
+using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.BrSupplyPJL;
+using Norvirex.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance;
+using Norvirex.AppDevKit.Query2.Communication.Common.Parser.BrSupply;
+using Norvirex.AppDevKit.Query2.Device.DeviceInfo;
+using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
+using Norvirex.AppDevKit.Query2.BRDevKitQueryCommonDataLib.CommonData;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.ModelInfo
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.ModelInfo
 {
     /// <summary>
     /// Carries one raw PJL response together with the device type, whether supplies are shown, and
@@ -17,12 +17,12 @@ namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.ModelInfo
         public string ResponcePJL { get; }
         public DeviceType DeviceType { get; }
         public bool IsDisplaySupplies { get; }
-        public List<SupplyDetailedType> OrderOfSupply { get; }
+        public List<SuppliesDetailedType> OrderOfSupply { get; }
 
         /// <summary>
         /// Stores the arguments as given; none of them is checked or copied here.
         /// </summary>
-        public ModelInfoPJLData(string responcePJL, DeviceType deviceType, bool isDisplaySupplies, List<SupplyDetailedType> orderOfSupply)
+        public ModelInfoPJLData(string responcePJL, DeviceType deviceType, bool isDisplaySupplies, List<SuppliesDetailedType> orderOfSupply)
         {
             this.ResponcePJL = responcePJL;
             this.DeviceType = deviceType;

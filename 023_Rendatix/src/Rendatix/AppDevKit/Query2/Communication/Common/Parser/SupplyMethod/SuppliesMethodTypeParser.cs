@@ -1,7 +1,7 @@
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
 using System;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Common.Parser.SupplyMethod
+namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.SupplyMethod
 {
     /// <summary>
     /// Query2用インクトナー・供給方式パーサー

@@ -1,4 +1,4 @@
-namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.DeviceInfo
+namespace Norvirex.AppDevKit.Query2.Communication.Network.Snmp.DeviceInfo
 {
   /// <summary>
   /// Platen number.

@@ -2,7 +2,7 @@ using System;
 using Norvirex.Common;
 using Norvirex.Common.DeviceControl;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
+namespace Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB
 {
 	/// <summary>
 	/// Builds SNMP set requests for predefined device settings; each nested object carries the
@@ -81,9 +81,9 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
 				{
 					if (mResult != null)
 					{
-						if (mResult.State == BrSnmpResult.SnmpState.RESULT_SNMP_NoError) return FunctionState.Success;
-						else if (mResult.State == BrSnmpResult.SnmpState.RESULT_SNMP_INVALID) return FunctionState.ErrorSet;
-						else if (mResult.State == BrSnmpResult.SnmpState.RESULT_SNMP_NoSuchName) return FunctionState.ErrorTargetNotFound;
+						if (mResult.State == BrSnmpResult.SnmpState.SuccessRequest) return FunctionState.Success;
+						else if (mResult.State == BrSnmpResult.SnmpState.ErrorRequestInvalid) return FunctionState.ErrorSet;
+						else if (mResult.State == BrSnmpResult.SnmpState.ErrorRequestNoSuchName) return FunctionState.ErrorTargetNotFound;
 					}
 					return FunctionState.ErrorConnection;
 				}
@@ -149,9 +149,9 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
 				// missing or other reply means the set was not evaluated.
 				if (this.mResult != null)
 				{
-					if (this.mResult.State == BrSnmpResult.SnmpState.RESULT_SNMP_NoError ||
-						this.mResult.State == BrSnmpResult.SnmpState.RESULT_SNMP_NoSuchName ||
-						this.mResult.State == BrSnmpResult.SnmpState.RESULT_SNMP_INVALID)
+					if (this.mResult.State == BrSnmpResult.SnmpState.SuccessRequest ||
+						this.mResult.State == BrSnmpResult.SnmpState.ErrorRequestNoSuchName ||
+						this.mResult.State == BrSnmpResult.SnmpState.ErrorRequestInvalid)
 						return true;
 				}
 				return false;
@@ -166,7 +166,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
 			public StringMIBSetObject(MIBSetType mibType, string oid, string value) : base(mibType, oid)
 			{
                 //Value转换成BrAsn1OctetString类型
-				SetValue = new BrAsn1OctetString(value, Norvirex.Common.BrCharacterSet.BR_UTF_8);
+				SetValue = new BrAsn1OctetString(value, Norvirex.Common.BrCharacterSet.UTF8);
 			}
 
 			/// <summary>

@@ -1,8 +1,12 @@
-using Rendatix.AppDevKit.Query2.Communication.Network.Snmp.DeviceInfo;
-using Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore;
-using Rendatix.AppDevKit.Query2.Communication.Common.ETC;
+using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.DeviceInfo;
+using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore;
+using Norvirex.AppDevKit.Query2.Communication.Common.ETC;
+using Norvirex.Common;
+using Norvirex.Common.DeviceControl;
+using BrPaperFeedingTray = Norvirex.Common.Device.BrPaperFeedingTray;
+using BrPaperEjectionTray = Norvirex.Common.Device.BrPaperEjectionTray;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
+namespace Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB
 {
     public partial class RendatixOIDs
     {
@@ -254,7 +258,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// </summary>
             /// <param name="result">OIDからの取得結果</param>
             /// <returns>OIDからの値取得結果成否</returns>
-            internal override bool EndQuery(Communication.Network.Snmp.SnmpCore.BrSnmpResult result)
+            internal override bool EndQuery(Norvirex.Common.DeviceControl.BrSnmpResult result)
             {
                 // The result is kept only when it shows colour support. Otherwise mResult stays
                 // null and GetValue returns null, not false.
@@ -314,7 +318,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// </summary>
             /// <param name="result">OIDからの取得結果</param>
             /// <returns>OIDからの値取得結果成否</returns>
-            internal override bool EndQuery(Communication.Network.Snmp.SnmpCore.BrSnmpResult result)
+            internal override bool EndQuery(Norvirex.Common.DeviceControl.BrSnmpResult result)
             {
                 if (result.Results.Count > 0)
                 {
@@ -372,7 +376,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// </summary>
             /// <param name="result">OIDからの取得結果</param>
             /// <returns>OIDからの値取得結果成否</returns>
-            internal override bool EndQuery(Communication.Network.Snmp.SnmpCore.BrSnmpResult result)
+            internal override bool EndQuery(Norvirex.Common.DeviceControl.BrSnmpResult result)
             {
                 if (result.Results.Count > 0)
                 {
@@ -431,7 +435,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// </summary>
             /// <param name="result">OIDからの取得結果</param>
             /// <returns>OIDからの値取得結果成否</returns>
-            internal override bool EndQuery(Communication.Network.Snmp.SnmpCore.BrSnmpResult result)
+            internal override bool EndQuery(Norvirex.Common.DeviceControl.BrSnmpResult result)
             {
                 if (result.Results.Count > 0)
                 {
@@ -513,7 +517,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// </summary>
             /// <param name="result">OIDからの取得結果</param>
             /// <returns>OIDからの値取得結果成否</returns>
-            internal override bool EndQuery(Communication.Network.Snmp.SnmpCore.BrSnmpResult result)
+            internal override bool EndQuery(Norvirex.Common.DeviceControl.BrSnmpResult result)
             {
                 if (result.Results.Count > 0)
                 {
@@ -579,7 +583,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// </summary>
             /// <param name="result">OIDからの取得結果</param>
             /// <returns>OIDからの値取得結果成否</returns>
-            internal override bool EndQuery(Communication.Network.Snmp.SnmpCore.BrSnmpResult result)
+            internal override bool EndQuery(Norvirex.Common.DeviceControl.BrSnmpResult result)
             {
                 if (result.Results.Count > 0)
                 {
@@ -593,7 +597,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
                             // in row order.
                             if (mResult == null)
                             {
-                                mResult = new Communication.Network.Snmp.SnmpCore.BrSnmpResult()
+                                mResult = new Norvirex.Common.DeviceControl.BrSnmpResult()
                                 {
                                     State = BrSnmpResult.SnmpState.SuccessRequest
                                 };
@@ -661,7 +665,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// </summary>
             /// <param name="result">OIDからの取得結果</param>
             /// <returns>OIDからの値取得結果成否</returns>
-            internal override bool EndQuery(Communication.Network.Snmp.SnmpCore.BrSnmpResult result)
+            internal override bool EndQuery(Norvirex.Common.DeviceControl.BrSnmpResult result)
             {
                 // The base call stores the raw result, which may be unsuccessful. The code below
                 // replaces it with a success marker once a known name appears.
@@ -681,7 +685,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
                     {
                         if (mFeedingTrays.ContainsKey(name))
                         {
-                            mResult = new Communication.Network.Snmp.SnmpCore.BrSnmpResult()
+                            mResult = new Norvirex.Common.DeviceControl.BrSnmpResult()
                             {
                                 State = BrSnmpResult.SnmpState.SuccessRequest
                             };
@@ -766,7 +770,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// </summary>
             /// <param name="result">OIDからの取得結果</param>
             /// <returns>OIDからの値取得結果成否</returns>
-            internal override bool EndQuery(Communication.Network.Snmp.SnmpCore.BrSnmpResult result)
+            internal override bool EndQuery(Norvirex.Common.DeviceControl.BrSnmpResult result)
             {
                 base.EndQuery(result);
 
@@ -782,7 +786,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
                     {
                         if (mEjectionTray.ContainsKey(name))
                         {
-                            mResult = new Communication.Network.Snmp.SnmpCore.BrSnmpResult()
+                            mResult = new Norvirex.Common.DeviceControl.BrSnmpResult()
                             {
                                 State = BrSnmpResult.SnmpState.SuccessRequest
                             };
@@ -1371,7 +1375,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// </summary>
             /// <param name="result">OIDからの取得結果</param>
             /// <returns>OIDからの値取得結果成否</returns>
-            internal override bool EndQuery(Communication.Network.Snmp.SnmpCore.BrSnmpResult result)
+            internal override bool EndQuery(Norvirex.Common.DeviceControl.BrSnmpResult result)
             {
                 // Every integer answer is appended to one combined success result. Always false,
                 // so the query is never cut short.
@@ -1382,7 +1386,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
                     {
                         if (mResult == null)
                         {
-                            mResult = new Communication.Network.Snmp.SnmpCore.BrSnmpResult()
+                            mResult = new Norvirex.Common.DeviceControl.BrSnmpResult()
                             {
                                 State = BrSnmpResult.SnmpState.SuccessRequest
                             };
@@ -1612,7 +1616,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// コンストラクタ
             /// </summary>
             public OID_FaxMemoryReceiveCount()
-                : base(MIBQueryType.Scalar, "1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.61.2.0")
+                : base(MIBQueryType.Scalar, "1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.61.2")
             {
                 this.OidType = PredefinedOidType.OID_FaxMemoryReceiveCount;
             }
@@ -1627,7 +1631,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// コンストラクタ
             /// </summary>
             public OID_FaxMemoryReceiveNearFullCount()
-                : base(MIBQueryType.Scalar, "1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.61.3.0")
+                : base(MIBQueryType.Scalar, "1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.61.3")
             {
                 this.OidType = PredefinedOidType.OID_FaxMemoryReceiveNearFullCount;
             }
@@ -1642,7 +1646,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// コンストラクタ
             /// </summary>
             public OID_FaxMemoryReceiveMemoryFull()
-                : base(MIBQueryType.Scalar, "1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.61.4.0")
+                : base(MIBQueryType.Scalar, "1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.61.4")
             {
                 this.OidType = PredefinedOidType.OID_FaxMemoryReceiveMemoryFull;
             }
@@ -1657,7 +1661,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// コンストラクタ
             /// </summary>
             public OID_FaxNewMemoryReceiveCount()
-                : base(MIBQueryType.Scalar, "1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.61.5.0")
+                : base(MIBQueryType.Scalar, "1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.61.5")
             {
                 // Shares its OidType with the near-full count query, so both store into the same
                 // _results slot.

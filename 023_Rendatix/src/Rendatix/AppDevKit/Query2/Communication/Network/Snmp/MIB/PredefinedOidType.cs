@@ -1,6 +1,6 @@
 using System;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
+namespace Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB
 {
     public  partial class RendatixOIDs
     {
@@ -191,6 +191,17 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// 端末装置のアラート説明のバイト配列
             /// </summary>
             OID_PrtAlertDescriptionByteArray,
+            // OIDs of the newer generation (RendatixOIDs.3.cs)
+            OID_HrSystemDate,
+            OID_IsSecureFuntionLock,
+            OID_FirmwareVersionForADS3,
+            OID_BrFuncCapability,
+            OID_BrLifePagecntFunction,
+            OID_FaxReceiveModeSupportEx,
+            OID_BrInfoSupplyType,
+            OID_SupplyCartridgeNumber,
+            OID_SupplyCartridgeColor,
+            OID_BrInfoAlertStatusDescription,
         };
     }
 }

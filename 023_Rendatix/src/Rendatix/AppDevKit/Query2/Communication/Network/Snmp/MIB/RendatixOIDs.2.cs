@@ -1,7 +1,9 @@
-using Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore;
-using Rendatix.AppDevKit.Query2.Communication.Common.ETC;
+using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore;
+using Norvirex.AppDevKit.Query2.Communication.Common.ETC;
+using Norvirex.Common;
+using Norvirex.Common.DeviceControl;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
+namespace Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB
 {
     public partial class RendatixOIDs
     {

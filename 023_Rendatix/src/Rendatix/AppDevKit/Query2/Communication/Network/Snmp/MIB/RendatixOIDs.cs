@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Rendatix.AppDevKit.Query2.Communication.Network.Snmp.DeviceInfo;
-using Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore;
-using Rendatix.AppDevKit.Query2.Communication.Common.ETC;
+using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.DeviceInfo;
+using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore;
+using Norvirex.AppDevKit.Query2.Communication.Common.ETC;
+using Norvirex.Common;
+using Norvirex.Common.DeviceControl;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
+namespace Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB
 {
     public partial class RendatixOIDs
     {
@@ -18,7 +20,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
         /// <summary>
         /// クエリ実行結果を保持するテーブル
         /// </summary>
-        private Dictionary<PredefinedOidType, Communication.Network.Snmp.SnmpCore.BrSnmpResult> _results;
+        private Dictionary<PredefinedOidType, Norvirex.Common.DeviceControl.BrSnmpResult> _results;
 
         /// <summary>
         /// Wraps one SNMP client and keeps the last raw result for each query kind, so later
@@ -34,7 +36,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             }
             _client = client;
             // クエリ実行結果の格納テーブルを作成
-            _results = new Dictionary<PredefinedOidType, Communication.Network.Snmp.SnmpCore.BrSnmpResult>();
+            _results = new Dictionary<PredefinedOidType, Norvirex.Common.DeviceControl.BrSnmpResult>();
         }
 
         /// <summary>
@@ -96,14 +98,14 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
                 var oidLocalizationCharacterSet = new RendatixOIDs.OID_LocalizationCharacterSet();
 
                 // 文字指定ナンバー取得用リクエスト
-                var request = new Communication.Network.Snmp.SnmpCore.BrSnmpRequest(
+                var request = new Norvirex.Common.DeviceControl.BrSnmpRequest(
                     BrAsn1ProtocolDataUnit.Function.GetRequest, RequestID++, 0, "public");
                 // Only the character-set query is sent here. Its result is not stored in _results
                 // and is not handed to the other queries.
                 request.AddVarbind(oidLocalizationCharacterSet.Mib);
                 // If this lookup fails or the value is unusable, charSet stays UTF8. GetCharSet
                 // also falls back to UTF8 for a missing value.
-                Communication.Network.Snmp.SnmpCore.BrSnmpResult result = _client.RequestGet(request, timeout, tryCount);
+                Norvirex.Common.DeviceControl.BrSnmpResult result = _client.RequestGet(request, timeout, tryCount);
 
                 // 文字指定ナンバの取得できた場合は
                 if (oidLocalizationCharacterSet.EndQuery(result))
@@ -129,12 +131,12 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
                     {
                         // One varbind per request, so a device that reports an error for one row
                         // does not lose the other rows.
-                        var request = new Communication.Network.Snmp.SnmpCore.BrSnmpRequest(
+                        var request = new Norvirex.Common.DeviceControl.BrSnmpRequest(
                             BrAsn1ProtocolDataUnit.Function.GetRequest, RequestID++, 0, "public");
                         request.AddVarbind(m.Mib);
                         // Every string decoded later uses the character set found above. Without
                         // it, non-UTF-8 devices would give garbled text.
-                        Communication.Network.Snmp.SnmpCore.BrSnmpResult result = _client.RequestGet(request, timeout, tryCount);
+                        Norvirex.Common.DeviceControl.BrSnmpResult result = _client.RequestGet(request, timeout, tryCount);
                         // キャラクターセットの設定を引き継ぐ
                         result.CharSet = charSet;
 
@@ -188,7 +190,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// <summary>
             /// 結果
             /// </summary>
-            protected Communication.Network.Snmp.SnmpCore.BrSnmpResult mResult;
+            protected Norvirex.Common.DeviceControl.BrSnmpResult mResult;
 
             /// <summary>
             /// For a Scalar, ".0" is appended, so "1.3.6.1.2.1.1.6" is requested as
@@ -254,7 +256,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
                 return true;
             }
 
-            internal virtual bool EndQuery(Communication.Network.Snmp.SnmpCore.BrSnmpResult result)
+            internal virtual bool EndQuery(Norvirex.Common.DeviceControl.BrSnmpResult result)
             {
                 // The default accepts the first answer, whatever its state, and stops the table
                 // loop.
@@ -295,6 +297,11 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
                 : base(oid, tableCount)
             { }
 
+            /// <summary>
+            /// Value after SnmpCommunication.QueryMIBAsync has evaluated this object in <paramref name="result"/>.
+            /// </summary>
+            public string GetValue(RendatixOIDs result) { return GetValue(); }
+
             public virtual string GetValue()
             {
                 if (IsEvaluated() && mResult.State == BrSnmpResult.SnmpState.SuccessRequest)
@@ -325,6 +332,11 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// True only when the integer is exactly 1. Any other integer gives false. A
             /// non-integer answer gives null.
             /// </summary>
+            /// <summary>
+            /// Value after SnmpCommunication.QueryMIBAsync has evaluated this object in <paramref name="result"/>.
+            /// </summary>
+            public bool? GetValue(RendatixOIDs result) { return GetValue(); }
+
             public virtual bool? GetValue()
             {
                 if (IsEvaluated() && mResult.State == BrSnmpResult.SnmpState.SuccessRequest)
@@ -355,6 +367,11 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
                 : base(oid, tableCount)
             { }
 
+            /// <summary>
+            /// Value after SnmpCommunication.QueryMIBAsync has evaluated this object in <paramref name="result"/>.
+            /// </summary>
+            public int? GetValue(RendatixOIDs result) { return GetValue(); }
+
             public virtual int? GetValue()
             {
                 if (IsEvaluated() && mResult.State == BrSnmpResult.SnmpState.SuccessRequest)
@@ -384,6 +401,11 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// Collects every octet-string varbind in the result. Non-string values are skipped, so
             /// the list can be shorter than the results, or empty.
             /// </summary>
+            /// <summary>
+            /// Value after SnmpCommunication.QueryMIBAsync has evaluated this object in <paramref name="result"/>.
+            /// </summary>
+            public List<string> GetValue(RendatixOIDs result) { return GetValue(); }
+
             public virtual List<string> GetValue()
             {
                 if (IsEvaluated() && mResult.State == BrSnmpResult.SnmpState.SuccessRequest)
@@ -413,6 +435,11 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             internal IntegerArraysMIBQueryObject(string oid, int tableCount)
                 : base(oid, tableCount)
             { }
+
+            /// <summary>
+            /// Value after SnmpCommunication.QueryMIBAsync has evaluated this object in <paramref name="result"/>.
+            /// </summary>
+            public List<int> GetValue(RendatixOIDs result) { return GetValue(); }
 
             public virtual List<int> GetValue()
             {
@@ -449,6 +476,11 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// After "no such name", this returns null. If the answer is a success but not an octet
             /// string, it returns an empty array.
             /// </summary>
+            /// <summary>
+            /// Value after SnmpCommunication.QueryMIBAsync has evaluated this object in <paramref name="result"/>.
+            /// </summary>
+            public byte[] GetValue(RendatixOIDs result) { return GetValue(); }
+
             public virtual byte[] GetValue()
             {
                 if (IsEvaluated())

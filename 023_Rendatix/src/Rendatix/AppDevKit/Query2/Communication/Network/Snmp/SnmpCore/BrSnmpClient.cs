@@ -1,10 +1,11 @@
 using System;
 
-using Rendatix.AppDevKit.Query2.Communication.Network.Connection.Real;
-using Rendatix.AppDevKit.Query2.Communication.Network.Connection.IF;
-using Rendatix.AppDevKit.Query2.Communication.Network.Command.Common;
+using Norvirex.AppDevKit.Query2.Communication.Network.Connection.Real;
+using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
+using BrSnmpResult = Norvirex.Common.DeviceControl.BrSnmpResult;
+using BrSnmpRequest = Norvirex.Common.DeviceControl.BrSnmpRequest;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
+namespace Norvirex.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
 {
     /// <summary>
     /// BrSnmpClient class

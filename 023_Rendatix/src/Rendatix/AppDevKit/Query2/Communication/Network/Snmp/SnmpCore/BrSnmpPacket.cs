@@ -3,9 +3,10 @@ using System.Collections.Generic;
 
 using System.IO;
 
-using Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB;
+using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB;
+using Norvirex.Common.DeviceControl;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
+namespace Norvirex.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
 {
     public class BrSnmpPacket
     {
@@ -35,7 +36,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
         private int _requestID = 0;
         private int _error = 0;
         private int _errorIndex = 0;
-        private Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Node _packet = null;
+        private Norvirex.Common.DeviceControl.BrAsn1Node _packet = null;
 
         /// <summary>
         /// Parse errors are swallowed; only a top-level SEQUENCE is kept, so IsValidPacket is false
@@ -45,14 +46,14 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
         {
             try
             {
-                Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Node packetNode = null;
+                Norvirex.Common.DeviceControl.BrAsn1Node packetNode = null;
                 using (MemoryStream stream = new MemoryStream(packet))
                 {
                     // Only the first node is decoded; any bytes after it, such as the unused end
                     // of a 1024-byte buffer, are ignored.
-                    packetNode = Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Node.DecodeFromStream(stream);
+                    packetNode = Norvirex.Common.DeviceControl.BrAsn1Node.DecodeFromStream(stream);
                 }
-                Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence packetSequence = packetNode as Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence;
+                Norvirex.Common.DeviceControl.BrAsn1Sequence packetSequence = packetNode as Norvirex.Common.DeviceControl.BrAsn1Sequence;
                 if (null != packetSequence)
                 {
                     _packet = packetSequence;
@@ -75,14 +76,14 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
             _errorIndex = 0;
             _requestID = requestID;
 
-            Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence packet = new Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence();
+            Norvirex.Common.DeviceControl.BrAsn1Sequence packet = new Norvirex.Common.DeviceControl.BrAsn1Sequence();
             packet.AddChildren(new BrAsn1Integer(version));
             packet.AddChildren(new BrAsn1OctetString(community));
-            Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1ProtocolDataUnit pdu = new Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1ProtocolDataUnit(Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1ProtocolDataUnit.Function.GetRequest, _requestID, _error, _errorIndex);
-            Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence varBindSeq = new Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence();
+            Norvirex.Common.DeviceControl.BrAsn1ProtocolDataUnit pdu = new Norvirex.Common.DeviceControl.BrAsn1ProtocolDataUnit(Norvirex.Common.DeviceControl.BrAsn1ProtocolDataUnit.Function.GetRequest, _requestID, _error, _errorIndex);
+            Norvirex.Common.DeviceControl.BrAsn1Sequence varBindSeq = new Norvirex.Common.DeviceControl.BrAsn1Sequence();
             foreach (BrMIB mib in mibs)
             {
-                Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence varBind = new Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence();
+                Norvirex.Common.DeviceControl.BrAsn1Sequence varBind = new Norvirex.Common.DeviceControl.BrAsn1Sequence();
                 // Each variable binding is a SEQUENCE of the OID and, for a get, a NULL value
                 // placeholder.
                 varBind.AddChildren(new BrAsn1Object(mib.Octets, mib.Length));
@@ -101,7 +102,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
         /// Like the GetRequest constructor but with a caller-given PDU type and value for each OID,
         /// as needed for a set.
         /// </summary>
-        public BrSnmpPacket(BrAsn1ProtocolDataUnit.Function func, int requestID, List<KeyValuePair<BrMIB, Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Node>> varbinds, int version = 0, string community = "public")
+        public BrSnmpPacket(BrAsn1ProtocolDataUnit.Function func, int requestID, List<KeyValuePair<BrMIB, Norvirex.Common.DeviceControl.BrAsn1Node>> varbinds, int version = 0, string community = "public")
         {
             _version = version;
             _community = community;
@@ -109,14 +110,14 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
             _errorIndex = 0;
             _requestID = requestID;
 
-            Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence packet = new Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence();
+            Norvirex.Common.DeviceControl.BrAsn1Sequence packet = new Norvirex.Common.DeviceControl.BrAsn1Sequence();
             packet.AddChildren(new BrAsn1Integer(_version));
             packet.AddChildren(new BrAsn1OctetString(_community));
-            Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1ProtocolDataUnit pdu = new Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1ProtocolDataUnit(func, _requestID, _error, _errorIndex);
-            Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence varBindSeq = new Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence();
-            foreach (KeyValuePair<BrMIB, Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Node> pair in varbinds)
+            Norvirex.Common.DeviceControl.BrAsn1ProtocolDataUnit pdu = new Norvirex.Common.DeviceControl.BrAsn1ProtocolDataUnit(func, _requestID, _error, _errorIndex);
+            Norvirex.Common.DeviceControl.BrAsn1Sequence varBindSeq = new Norvirex.Common.DeviceControl.BrAsn1Sequence();
+            foreach (KeyValuePair<BrMIB, Norvirex.Common.DeviceControl.BrAsn1Node> pair in varbinds)
             {
-                Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence varBind = new Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence();
+                Norvirex.Common.DeviceControl.BrAsn1Sequence varBind = new Norvirex.Common.DeviceControl.BrAsn1Sequence();
                 varBind.AddChildren(new BrAsn1Object(pair.Key.Octets, pair.Key.Length));
                 varBind.AddChildren(pair.Value);
                 varBindSeq.AddChildren(varBind);
@@ -163,10 +164,10 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
             try
             {
                 // The PDU is always the third child: version, community, PDU.
-                Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1ProtocolDataUnit response = (Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1ProtocolDataUnit)(((Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence)_packet).Children[2]);
-                foreach (Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence varbind in response.VarBinds)
+                Norvirex.Common.DeviceControl.BrAsn1ProtocolDataUnit response = (Norvirex.Common.DeviceControl.BrAsn1ProtocolDataUnit)(((Norvirex.Common.DeviceControl.BrAsn1Sequence)_packet).Children[2]);
+                foreach (Norvirex.Common.DeviceControl.BrAsn1Sequence varbind in response.VarBinds)
                 {
-                    Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Object varbindByte = (Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Object)(varbind.Children[0]);
+                    Norvirex.Common.DeviceControl.BrAsn1Object varbindByte = (Norvirex.Common.DeviceControl.BrAsn1Object)(varbind.Children[0]);
                     bool notFound = false;
                     // Only the first length of mib bytes are compared, so a longer OID with the
                     // same start also matches; the first match wins.
@@ -198,10 +199,10 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
             try
             {
                 // A malformed packet gives an empty or partial list; the exception is swallowed.
-                Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1ProtocolDataUnit response = (Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1ProtocolDataUnit)(((Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence)_packet).Children[2]);
-                foreach (Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Node ans1node in response.VarBinds)
+                Norvirex.Common.DeviceControl.BrAsn1ProtocolDataUnit response = (Norvirex.Common.DeviceControl.BrAsn1ProtocolDataUnit)(((Norvirex.Common.DeviceControl.BrAsn1Sequence)_packet).Children[2]);
+                foreach (Norvirex.Common.DeviceControl.BrAsn1Node ans1node in response.VarBinds)
                 {
-                    var oid = (Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Object)(((Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence)ans1node).Children[0]);
+                    var oid = (Norvirex.Common.DeviceControl.BrAsn1Object)(((Norvirex.Common.DeviceControl.BrAsn1Sequence)ans1node).Children[0]);
                     BrMIB mib = BrMIB.ConvertFromByteArray(oid.Object);
                     mibs.Add(mib);
                 }
@@ -212,19 +213,19 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
             return mibs;
         }
 
-        public List<KeyValuePair<BrMIB, Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Node>> GetResults()
+        public List<KeyValuePair<BrMIB, Norvirex.Common.DeviceControl.BrAsn1Node>> GetResults()
         {
-            List<KeyValuePair<BrMIB, Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Node>> results = new List<KeyValuePair<BrMIB, Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Node>>();
+            List<KeyValuePair<BrMIB, Norvirex.Common.DeviceControl.BrAsn1Node>> results = new List<KeyValuePair<BrMIB, Norvirex.Common.DeviceControl.BrAsn1Node>>();
             try
             {
                 // Results keep the reply order; parsing stops at the first malformed variable
                 // binding and keeps what came before.
-                Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1ProtocolDataUnit response = (Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1ProtocolDataUnit)(((Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence)_packet).Children[2]);
-                foreach (Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence ans1node in response.VarBinds)
+                Norvirex.Common.DeviceControl.BrAsn1ProtocolDataUnit response = (Norvirex.Common.DeviceControl.BrAsn1ProtocolDataUnit)(((Norvirex.Common.DeviceControl.BrAsn1Sequence)_packet).Children[2]);
+                foreach (Norvirex.Common.DeviceControl.BrAsn1Sequence ans1node in response.VarBinds)
                 {
-                    var oid = (Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Object)ans1node.Children[0];
+                    var oid = (Norvirex.Common.DeviceControl.BrAsn1Object)ans1node.Children[0];
                     BrMIB mib = BrMIB.ConvertFromByteArray(oid.Object);
-                    results.Add(new KeyValuePair<BrMIB, Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Node>(mib, ans1node.Children[1]));
+                    results.Add(new KeyValuePair<BrMIB, Norvirex.Common.DeviceControl.BrAsn1Node>(mib, ans1node.Children[1]));
                 }
             }
             catch (System.Exception)
@@ -239,7 +240,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
             {
                 // For a parsed packet the ID comes from the reply, not from the field, which keeps
                 // its default of 0.
-                return (((Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1ProtocolDataUnit)((Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence)(_packet)).Children[2]).RequestID);
+                return (((Norvirex.Common.DeviceControl.BrAsn1ProtocolDataUnit)((Norvirex.Common.DeviceControl.BrAsn1Sequence)(_packet)).Children[2]).RequestID);
             }
             return _requestID;
         }
@@ -249,7 +250,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
             if (null != _packet)
             {
                 // The error status is cast straight to the enum, with no range check.
-                return (SnmpPacketError)(((Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1ProtocolDataUnit)((Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence)(_packet)).Children[2]).ErrorStatus);
+                return (SnmpPacketError)(((Norvirex.Common.DeviceControl.BrAsn1ProtocolDataUnit)((Norvirex.Common.DeviceControl.BrAsn1Sequence)(_packet)).Children[2]).ErrorStatus);
             }
             return (SnmpPacketError)_error;
         }
@@ -260,7 +261,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
             {
                 // SNMP error index: 0 when there is no error, else the 1-based position of the
                 // failing variable binding.
-                return ((Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1ProtocolDataUnit)((Rendatix.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrAsn1Sequence)(_packet)).Children[2]).ErrorIndex;
+                return ((Norvirex.Common.DeviceControl.BrAsn1ProtocolDataUnit)((Norvirex.Common.DeviceControl.BrAsn1Sequence)(_packet)).Children[2]).ErrorIndex;
             }
             return _errorIndex;
         }

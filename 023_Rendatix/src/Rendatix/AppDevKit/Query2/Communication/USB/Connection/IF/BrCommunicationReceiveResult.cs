@@ -1,4 +1,4 @@
-namespace Rendatix.AppDevKit.Query2.Communication.USB.Connection.IF
+namespace Norvirex.AppDevKit.Query2.Communication.USB.Connection.IF
 {
     /// <summary>
     /// 受信データの結果

@@ -1,4 +1,4 @@
-namespace Rendatix.AppDevKit.Query2.Communication.USB.Connection.IF
+namespace Norvirex.AppDevKit.Query2.Communication.USB.Connection.IF
 {
   /// <summary>
   /// Response results.
@@ -10,6 +10,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.USB.Connection.IF
     /// negative values are conditions found locally.
     /// </summary>
     NoError = 0, //No error
+    Success = NoError,
     ErrorExcludedByOtherCommunication = 1,//Exclusion by other communication
     Error_FailedCommunication = 2, //Communication failure
     ErrorExcludedByForcedClose = 3, //Exclusion by forced close

@@ -1,9 +1,9 @@
-using Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.Common;
+using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.Common;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace Rendatix.AppDevKit.Query2.Communication.USB.Connection.IF
+namespace Norvirex.AppDevKit.Query2.Communication.USB.Connection.IF
 {
   /// <summary>
   /// Communication by translating PJL command.

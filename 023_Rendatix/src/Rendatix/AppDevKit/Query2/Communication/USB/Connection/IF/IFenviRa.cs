@@ -1,8 +1,8 @@
-using Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.Common;
+using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.Common;
 using System;
 using System.Linq;
 
-namespace Rendatix.AppDevKit.Query2.Communication.USB.Connection.IF
+namespace Norvirex.AppDevKit.Query2.Communication.USB.Connection.IF
 {
   /// <summary>
   /// Usb by printer driver communication I/F

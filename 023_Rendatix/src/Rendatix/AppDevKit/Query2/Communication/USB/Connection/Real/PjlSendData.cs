@@ -1,11 +1,11 @@
 using System;
 using System.Reactive.Subjects;
 using System.Threading;
-using Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.Common;
-using Rendatix.AppDevKit.Query2.Communication.USB.Connection.IF;
+using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.Common;
+using Norvirex.AppDevKit.Query2.Communication.USB.Connection.IF;
 
 
-namespace Rendatix.AppDevKit.Query2.Communication.USB.Connection.Real
+namespace Norvirex.AppDevKit.Query2.Communication.USB.Connection.Real
 {
     /// <summary>
     /// PJLデータのクラスです。
@@ -21,6 +21,8 @@ namespace Rendatix.AppDevKit.Query2.Communication.USB.Connection.Real
             /// 初期値。
             /// </summary>
             Ready,
+
+            Standby = Ready,
 
             /// <summary>
             /// 送信完了。

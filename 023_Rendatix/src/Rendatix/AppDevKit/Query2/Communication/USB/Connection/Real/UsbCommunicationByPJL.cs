@@ -4,10 +4,10 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Reactive.Linq;
-using Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.Common;
-using Rendatix.AppDevKit.Query2.Communication.USB.Connection.IF;
+using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.Common;
+using Norvirex.AppDevKit.Query2.Communication.USB.Connection.IF;
 
-namespace Rendatix.AppDevKit.Query2.Communication.USB.Connection.Real
+namespace Norvirex.AppDevKit.Query2.Communication.USB.Connection.Real
 {
     /// <inheritdoc/>
     public class UsbCommunicationByPJL : ICommunicationByPJL, IDisposable

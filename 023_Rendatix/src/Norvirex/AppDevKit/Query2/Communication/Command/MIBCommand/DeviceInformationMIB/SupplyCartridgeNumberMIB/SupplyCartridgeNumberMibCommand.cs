@@ -5,7 +5,7 @@ using System.Linq;
 using System.Collections.Generic;
 
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
-using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDs;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
 using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
 using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.Utility;
 using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;

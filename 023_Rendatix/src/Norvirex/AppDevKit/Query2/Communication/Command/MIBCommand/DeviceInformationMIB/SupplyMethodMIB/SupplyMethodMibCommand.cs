@@ -1,11 +1,11 @@
 using System.Threading;
 using System.Threading.Tasks;
-using Rendatix.AppDevKit.Query2.Communication.Common.Parser.SupplyMethod;
+using Norvirex.AppDevKit.Query2.Communication.Common.Parser.SupplyMethod;
 using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
 using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
 using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.Utility;
-using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDs;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
 
 namespace Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.DeviceInformationMIB.SupplyMethodMIB
 {

@@ -5,7 +5,7 @@ using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.Utility;
 using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
 using Norvirex.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance;
 using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
-using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDs;
+using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
 
 namespace Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.StatusInformationMIB.BrInfoMaintenanceMIB

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using System.Threading;
 
 
-namespace Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.LifePageCountPJL
+namespace Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.LifePageCountPJL
 {
     public class LifePageCountPJLCommand : PJLCommandCommon, ILifePageCountPJLCommand
     {

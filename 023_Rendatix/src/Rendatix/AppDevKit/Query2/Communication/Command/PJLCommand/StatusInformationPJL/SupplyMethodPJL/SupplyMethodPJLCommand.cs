@@ -1,11 +1,11 @@
 using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.Common;
-using Rendatix.AppDevKit.Query2.Communication.Common.Parser.SupplyMethod;
+using Norvirex.AppDevKit.Query2.Communication.Common.Parser.SupplyMethod;
 using Norvirex.AppDevKit.Query2.Communication.USB.Connection.IF;
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.SupplyMethodPJL
+namespace Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.SupplyMethodPJL
 {
     public class SupplyMethodPJLCommand : PJLCommandCommon
     {

@@ -2,7 +2,7 @@ using Norvirex.AppDevKit.Query2.Communication.Common.Parser.Common;
 using System;
 using System.Globalization;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.SyncDeviceDateTimePJL
+namespace Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.SyncDeviceDateTimePJL
 {
     public class DateTimeOffsetParser
     {

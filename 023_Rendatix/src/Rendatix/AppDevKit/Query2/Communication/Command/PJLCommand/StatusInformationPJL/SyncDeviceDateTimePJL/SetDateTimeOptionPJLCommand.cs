@@ -3,7 +3,7 @@ using Norvirex.AppDevKit.Query2.Communication.USB.Connection.IF;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.SyncDeviceDateTimePJL
+namespace Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.SyncDeviceDateTimePJL
 {
     public class SetDateTimeOptionPJLCommand : PJLCommandCommon
     {

@@ -1,11 +1,11 @@
-using Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.DeviceFuncCapabilityPJL;
+using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.DeviceFuncCapabilityPJL;
 using Norvirex.AppDevKit.Query2.Communication.Common.Parser.FunctionCapability;
 using Norvirex.AppDevKit.Query2.Communication.USB.Connection.IF;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.SyncDeviceDateTimePJL
+namespace Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.SyncDeviceDateTimePJL
 {
     public class SyncDeviceDateTimePJLCommand : ISyncDeviceDateTimePJLCommand
     {

@@ -2,10 +2,9 @@ namespace Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.StatusInfor
 {
     using Norvirex.AppDevKit.Query2.Communication.Command.Common.Message;
     using Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.Utility;
-    using Norvirex.AppDevKit.Query2.Common.Util;
     using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
     using Norvirex.AppDevKit.Query2.Communication.Network.Connection.IF;
-    using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.BrOIDs;
+    using static Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB.RendatixOIDs;
     using System.Threading.Tasks;
     using System.Threading;
     using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore;
