@@ -83,6 +83,15 @@ namespace Rendatix.Tests
         }
 
         [Fact]
+        public void Maintenance_OlderLayout_ReadsMaximumThenRemaining()
+        {
+            // black only in the older block: maximum 100, remaining 30; state ready
+            byte[] older = { 161, 1, 2, 100, 30, 49, 1, 1, 1, 0xFF };
+            var black = (InkTonnerSupplyStatus)new BrInfoMaintenanceParser().Parse(BlackAndCyan, false, older).Single();
+            Assert.Equal((100, 30), (black.MaxNum, black.CurrentNum));
+        }
+
+        [Fact]
         public void Maintenance_LifePagesOnlyWhenEnabled_AndPjlHexReply()
         {
             var reply = "@PJL INFO BRMAINTENANCE\r\nDATA=" + string.Join(",", Maintenance.Select(b => b.ToString("X2"))) + "\r\n";

@@ -40,8 +40,9 @@ namespace Norvirex.AppDevKit.Query2.ETC.OS.Win
 
         /// <summary>
         /// The printer on the USB port of the device (vendor ID, product ID, serial number), or null.
-        /// The port names carry no device identity here, so a USB printer is found only when its
-        /// queue's port is the only USB port.
+        /// INTERIM until 002 builds (issue 10): the USB port of a device is 002's
+        /// PrinterDriverPortManager.GetUSBPortName(vid, pid, serial) (as DeviceInfoEx.cs uses it);
+        /// without it a USB printer is found only when its queue's port is the only USB port.
         /// </summary>
         public string GetPrinterName(int vendorID, int productID, string serialNumber)
         {

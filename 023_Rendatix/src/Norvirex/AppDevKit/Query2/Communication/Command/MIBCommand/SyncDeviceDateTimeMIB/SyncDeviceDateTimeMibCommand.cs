@@ -67,7 +67,7 @@ namespace Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.SyncDeviceD
 		{
 			// A response with 5 or 6 bytes passes this check, but indexing past the end then
 			// throws, which is caught below and returns null.
-			if(resoponseData.Count() < 5)
+			if(resoponseData == null || resoponseData.Count() < 5)
 			{
 				return null;
 			}

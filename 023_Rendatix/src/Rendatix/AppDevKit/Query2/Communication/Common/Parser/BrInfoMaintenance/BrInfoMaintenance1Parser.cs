@@ -86,9 +86,7 @@ namespace Norvirex.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenanc
             byte remainning = remainningData.Value.RawData[1];
             SuppliesStatusType statusType = GetSupplyStatusType(dataList, supplyIdHolder);
 
-            // Remaining and maximum are passed here in the reverse order of the other SupplyStatus
-            // calls.
-            return new SupplyStatus(baseInfo, statusType, remainning, maxRemainning);
+            return new SupplyStatus(baseInfo, statusType, maxRemainning, remainning);
         }
 
         /// <summary>
