@@ -65,11 +65,11 @@ namespace Elravo.UI.Wpf.Tests
             {
                 var states = new List<PushScanState>();
                 var deadline = DateTime.UtcNow.AddSeconds(30);
-                while (DateTime.UtcNow < deadline)
+                using (var server = new NamedPipeServerStream("iPSNotifyEventPipe_YA", PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous))
                 {
-                    using (var server = new NamedPipeServerStream("iPSNotifyEventPipe_YA", PipeDirection.InOut, 10, PipeTransmissionMode.Byte, PipeOptions.Asynchronous))
+                    ready.Set();
+                    while (DateTime.UtcNow < deadline)
                     {
-                        ready.Set();
                         var wait = server.BeginWaitForConnection(null, null);
                         if (!wait.AsyncWaitHandle.WaitOne(deadline - DateTime.UtcNow))
                         {
@@ -80,6 +80,7 @@ namespace Elravo.UI.Wpf.Tests
                         Assert.Equal((int)SHCNamedPipeDataType.PushScanState, reader.ReadInt32());
                         var state = PushScanState.Deserialize(reader.ReadBytes(reader.ReadInt32()));
                         states.Add(state);
+                        server.Disconnect();
                         if (state.State != PushScanState.StateType.Wait)
                         {
                             break;
