@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using System.IO;
+using FaxHistoryManagerLib;
+using Xunit;
+
+namespace FaxHistoryManagerLib.Tests
+{
+    public class BackupTests
+    {
+        [Fact]
+        public void CorruptHistoryLoadsFromTheBackupAndIsRestored()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, "History.xml");
+            var modify = new ModifyFaxHistory(path);
+            modify.WriteHistory(new FaxItem("2026/12/13 10:00", "0123", "PC", "fax1.tif", true, false,
+                new List<string> { "p1.tif" }, 1, "TIFF", "12KB", dir, ""));
+            modify.WriteHistory(new FaxItem("2026/12/13 11:00", "0456", "PC", "fax2.tif", true, true,
+                new List<string> { "q1.tif" }, 1, "TIFF", "5KB", dir, ""));
+            string backup = Path.Combine(dir, "History_bk.xml");
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?><FaxHistorys");
+
+            var loader = new FaxHistoryManager();
+
+            Assert.Equal(2, loader.InitHistory(path));
+            Assert.Equal("fax2.tif", loader.Manager.History[1].Filename);
+            Assert.True(loader.Manager.History[1].Flag);
+            Assert.Equal(File.ReadAllText(backup), File.ReadAllText(path));
+            Directory.Delete(dir, true);
+        }
+    }
+}
