@@ -58,8 +58,7 @@ namespace Norvirex.DataBuilder
         {
             RendatixJpegCommand cmd = new RendatixJpegCommand(deviceSpec, parameters);
 
-            // create a cancel command on a data stream, then the job start data block
-            streamBuilder.InitializeForProcessCancel(new BrPDLDataBlockCancel(cmd.jobCancel(), true));
+            // create job start data block
             streamBuilder.OnDataBlockCreated(new BrPDLDataBlockJob(cmd.jobStart()));
 
             int width = 0;
@@ -229,6 +228,9 @@ namespace Norvirex.DataBuilder
 
             // create job end datablock
             streamBuilder.OnDataBlockCreated(new BrPDLDataBlockJob(cmd.jobEnd()));
+
+            // create a cancel command on a data stream.
+            streamBuilder.InitializeForProcessCancel(new BrPDLDataBlockCancel(cmd.jobCancel(), true));
         }
 
         /// <summary>
