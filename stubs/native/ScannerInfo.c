@@ -3,7 +3,8 @@
  * list file: the path in the environment variable SCANNERINFO_LIST, else "scanners.txt" in the
  * current directory. One scanner setting a line, fields separated by '|':
  *     SectionName|DriverName|VID|PID|IPAddressOrNodeName|ConnectionType
- * (VID/PID decimal or 0x hex; ConnectionType 0 = USB, else network; '#' starts a comment line).
+ * (VID/PID decimal or 0x hex; ConnectionType 0 = USB, else network; '#' starts a comment line;
+ * section names match without regard to case).
  * Strings are UTF-8 in the file and UTF-16 (at most 255 characters) in the caller's buffers. */
 #include <stdint.h>
 #include <stdio.h>
@@ -27,13 +28,16 @@ static void to_utf16(const char *s, wchar *out, size_t size)
     out[n] = 0;
 }
 
+static wchar lower(wchar c) { return c >= 'A' && c <= 'Z' ? c + 32 : c; }
+
+/* Section names match without regard to (ASCII) case, like INI sections and registry keys. */
 static int equals(const char *s, const wchar *w)
 {
     wchar buf[256];
     size_t i;
     to_utf16(s, buf, 256);
-    for (i = 0; buf[i] && buf[i] == w[i]; i++) ;
-    return buf[i] == w[i];
+    for (i = 0; buf[i] && lower(buf[i]) == lower(w[i]); i++) ;
+    return lower(buf[i]) == lower(w[i]);
 }
 
 static char *next(char **line)

@@ -52,7 +52,7 @@ namespace Norvirex.AppDevKit.UpdateCheck.Tests
         [Fact]
         public async Task UpdateTool_ReportsEachFirmwareOfTheModel()
         {
-            var firm = new FirmwareInformation("MFC-STANDIN", "0", "SN01", "0001", new[] { new FirmwareVersion("MAIN", "1.00"), new FirmwareVersion("SUB1", "1.05") });
+            var firm = new FirmwareInformation("Stand-in MFP 1000", "0", "SN01", "0001", new[] { new FirmwareVersion("MAIN", "A"), new FirmwareVersion("SUB1", "1.00") });
 
             var result = await new UpdateChecker(null).CheckUpdatesForUpdateToolAsnyc(new[] { firm }, null, InspectMode.ForceCheck);
 
@@ -65,13 +65,13 @@ namespace Norvirex.AppDevKit.UpdateCheck.Tests
         [Fact]
         public async Task Firmware_PerFirmwareCheckForOdmModel()
         {
-            var firm = new FirmwareInformation("NTF_MFC-STANDIN", "0", "SN01", "0001", new[] { new FirmwareVersion("MAIN", "1.00"), new FirmwareVersion("SUB1", "1.05") });
+            var firm = new FirmwareInformation("NTF_Stand-in MFP 1000", "0", "SN01", "0001", new[] { new FirmwareVersion("MAIN", "A"), new FirmwareVersion("SUB1", "1.00") });
 
             var result = await new UpdateChecker(null).CheckUpdatesForFirmwareAsnyc(firm, mode: InspectMode.ForceCheck);
 
             Assert.Equal(new[] { "MAIN", "SUB1" }, result.UpdateCheckResults.Select(r => r.Key.FirmID));
             Assert.Equal(UpdateCheckResultType.UpdateExists, result.UpdateCheckResults[0].Value.Result);
-            Assert.Equal("1.20", result.UpdateCheckResults[0].Value.NewVersion);
+            Assert.Equal("B", result.UpdateCheckResults[0].Value.NewVersion);
             Assert.Equal(UpdateCheckResultType.UpdateDoesnotExist, result.UpdateCheckResults[1].Value.Result);
         }
     }
@@ -123,7 +123,7 @@ namespace Norvirex.AppDevKit.UpdateCheck.Tests
         [Fact]
         public void FirmwareRequest_UpperCaseElements_OneIdPerRequest()
         {
-            var firm = new FirmwareInformation("MFC", "0", "SN01", "0001", new[] { new FirmwareVersion("MAIN", "1.00"), new FirmwareVersion("SUB1", "1.05") });
+            var firm = new FirmwareInformation("MFC", "0", "SN01", "0001", new[] { new FirmwareVersion("MAIN", "A"), new FirmwareVersion("SUB1", "1.00") });
 
             var requests = firm.ToRequestInfoForFirmware(new TestOS(), null, InspectMode.On).ToList();
 

@@ -1,4 +1,5 @@
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo.FirmwareInfo;
+using Norvirex.AppDevKit.UpdateCheck;
 using Norvirex.AppDevKit.UpdateCheck.Communication;
 using Norvirex.AppDevKit.UpdateCheck.Models;
 using Norvirex.AppDevKit.UpdateCheck.Models.Applications;

@@ -16,7 +16,7 @@ namespace FirmwareUpdateCheckLib.Drivers.Scanners
         {
             // Drivers appear under this key as one subkey per scanner; the subkey name is the
             // section name passed to GetDriverInformation.
-            const string RegKeyName = @"Rendatix\SoftwareUpdateNotification\DriverList\";
+            const string RegKeyName = @"ExampleVendor\SoftwareUpdateNotification\DriverList\";
 
             // The Wow6432 part is inserted between the Software key and the vendor key, so the
             // 32-bit registry view is read on 64-bit Windows.
