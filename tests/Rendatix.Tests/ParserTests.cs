@@ -28,8 +28,8 @@ namespace Rendatix.Tests
         }
 
         [Theory]
-        [InlineData("CODE=40000\r\nTYPE=2\r\nDISPLAY=\"Paper jam\"", 40000, StatusType.Error, "Paper jam")]
-        [InlineData("CODE=10001\r\nTYPE=9", 10001, StatusType.UntestableValue, "")]
+        [InlineData("CODE=40000\r\nTYPE=5\r\nDISPLAY=\"Paper jam\"", 40000, StatusType.Error, "Paper jam")]
+        [InlineData("CODE=10001\r\nTYPE=4", 10001, StatusType.UntestableValue, "")]
         public void BrDevStatus_ReadsCodeTypeAndMessage(string reply, int code, StatusType type, string message)
         {
             var status = new BrDevStatusParser().Parse("@PJL INFO BRDEVSTATUS\r\n" + reply, null);
