@@ -219,10 +219,10 @@ namespace TwDsUi
                     return new Properties.Resources_Dutch();
 
                 case 0x0014:
-                    return new Properties.Resources_Norwegian();
+                    return new Properties.Resources_English();
 
                 case 0x001D:
-                    return new Properties.Resources_Swedish();
+                    return new Properties.Resources_English();
 
                 case 0x0006:
                     return new Properties.Resources_Danish();
@@ -246,7 +246,7 @@ namespace TwDsUi
                     return new Properties.Resources_Czech();
 
                 case 0x000e:
-                    return new Properties.Resources_Hungarian();
+                    return new Properties.Resources_English();
 
                 case 0x0015:
                     return new Properties.Resources_Polish();
@@ -263,7 +263,7 @@ namespace TwDsUi
                 case 0x081A:
                     return new Properties.Resources_Serbian();
 
-                case 0x101A:
+                case 0x041A:
                     return new Properties.Resources_Croatian();
 
                 case 0x001F:

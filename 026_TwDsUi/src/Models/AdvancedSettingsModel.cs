@@ -3,13 +3,10 @@ using System.Linq;
 using System.Windows;
 using Livet;
 using Livet.Commands;
-using Livet.Messaging;
-using Livet.Messaging.IO;
 using Livet.EventListeners;
-using Livet.Messaging.Windows;
 
 using TwDsUiSample;
-using TwDsUiSample.TwUiIfDefines;
+using static TwDsUiSample.TwUiIfDefines;
 using ScanSizeCalc;
 
 namespace TwDsUi.Models
@@ -55,8 +52,8 @@ namespace TwDsUi.Models
         private bool _ColorToneEnabled = true;
 
         //初期値はユーザきめ撃ち
-        private TWDSUI_UNITTYPE EdgeFillUnit = App.IsMetric == true ? TWDSUI_UNITTYPE.METRIC : TWDSUI_UNITTYPE.INCH;
-        private TWDSUI_UNITTYPE _LineRemoveUnit = App.IsMetric == true ? TWDSUI_UNITTYPE.METRIC : TWDSUI_UNITTYPE.INCH;
+        private TWDSUI_UNITTYPE EdgeFillUnit = App.IsMetric == true ? TWDSUI_UNITTYPE.MM : TWDSUI_UNITTYPE.INCH;
+        private TWDSUI_UNITTYPE _LineRemoveUnit = App.IsMetric == true ? TWDSUI_UNITTYPE.MM : TWDSUI_UNITTYPE.INCH;
 
         private bool _xferCountIsCK;
 
@@ -1430,7 +1427,7 @@ namespace TwDsUi.Models
                 {
                     param.enhanced.continuousScan.execute = value;
                     //RadioButton非活性化時の属性不整合の回避
-                    if (DevCaps.continuousScan.automatic == false)
+                    if (DevCaps.continuousScan.automatic == Automatic.Unsupport)
                     {
                         param.enhanced.continuousScan.type = CONTINUATIONTYPE.Manual;
                     }

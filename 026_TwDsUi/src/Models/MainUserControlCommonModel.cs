@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Media.Imaging;
 
 using TwDsUiSample;
-using TwDsUiSample.TwUiIfDefines;
+using static TwDsUiSample.TwUiIfDefines;
 
 namespace TwDsUi.Models
 {
@@ -231,8 +231,8 @@ namespace TwDsUi.Models
 			return this.param.enhanced.autoRotate ||
 				       this.param.scanAreaInfo.papertype == TWDSUI_PAPERTYPE.LONGPAPER_NARROW ||
 				       this.param.scanAreaInfo.papertype == TWDSUI_PAPERTYPE.LONGPAPER_WIDE ||
-				       this.param.enhanced.imageMerge != TWDSUI_MERGETYPE.OFF ||
-				       this.param.enhanced.imageDivide != TWDSUI_DIVIDETYPE.OFF ||
+				       this.param.enhanced.imageMerge != IMAGEMERGETYPE.MERGE_NONE ||
+				       this.param.enhanced.imageDivide != IMAGEDIVIDETYPE.DIVIDE_NONE ||
 				       this.param.enhanced.plasticcard ||
 				       this.param.enhanced.autocrop;
 		}

@@ -1,5 +1,5 @@
 using Livet;
-using TwDsUiSample.TwUiIfDefines;
+using static TwDsUiSample.TwUiIfDefines;
 
 namespace TwDsUi.Models
 {

@@ -446,7 +446,7 @@ namespace TwDsUiSample
                 {
                     TwUiLog.Logger.Write("Show main dialog");
                     WindowInteropHelper helper = new WindowInteropHelper(m_mainWnd);
-                    helper.Owner = dlgParam.hParentWnd;
+                    helper.Owner = (IntPtr)dlgParam.hParentWnd;
                     m_mainWnd.Show();
 
                     // The flag is set only after Show, and only when the main dialog is actually
@@ -468,7 +468,7 @@ namespace TwDsUiSample
                             {
                                 TwUiLog.Logger.Write("Show main dialog");
                                 WindowInteropHelper helper = new WindowInteropHelper(m_mainWnd);
-                                helper.Owner = dlgParam.hParentWnd;
+                                helper.Owner = (IntPtr)dlgParam.hParentWnd;
                                 m_mainWnd.Show();
 
                                 MainWindow.ChgChkFlg = true;
@@ -517,7 +517,7 @@ namespace TwDsUiSample
 
                 // プログレスバー表示
                 WindowInteropHelper helper = new WindowInteropHelper(m_progBar);
-                helper.Owner = dlgParam.hParentWnd;
+                helper.Owner = (IntPtr)dlgParam.hParentWnd;
 
                 // DVCの場合
                 HwndSource hwndSrc = PresentationSource.FromVisual(m_mainWnd) as HwndSource;
@@ -554,7 +554,7 @@ namespace TwDsUiSample
 
                         // プログレスバー表示
                         WindowInteropHelper helper = new WindowInteropHelper(m_progBar);
-                        helper.Owner = dlgParam.hParentWnd;
+                        helper.Owner = (IntPtr)dlgParam.hParentWnd;
 
                         // DVCの場合
                         HwndSource hwndSrc = PresentationSource.FromVisual(m_mainWnd) as HwndSource;
@@ -692,7 +692,7 @@ namespace TwDsUiSample
 
                 // ダイアログ親ウィンドウ(ヘルパー取得)
                 WindowInteropHelper helper = new WindowInteropHelper(m_msg);
-                helper.Owner = dlgParam.hParentWnd;
+                helper.Owner = (IntPtr)dlgParam.hParentWnd;
 
                 // DVCの場合
                 HwndSource MaingWndwSrc = PresentationSource.FromVisual(m_mainWnd) as HwndSource;
@@ -729,7 +729,7 @@ namespace TwDsUiSample
 
                             // ダイアログ親ウィンドウ(ヘルパー取得)
                             WindowInteropHelper helper = new WindowInteropHelper(m_msg);
-                            helper.Owner = dlgParam.hParentWnd;
+                            helper.Owner = (IntPtr)dlgParam.hParentWnd;
 
                             // DVCの場合
                             HwndSource MaingWndwSrc = PresentationSource.FromVisual(m_mainWnd) as HwndSource;
@@ -887,7 +887,7 @@ namespace TwDsUiSample
 
                 // ダイアログ親ウィンドウ(ヘルパー取得)
                 WindowInteropHelper helper = new WindowInteropHelper(m_msg);
-                helper.Owner = dlgParam.hParentWnd;
+                helper.Owner = (IntPtr)dlgParam.hParentWnd;
 
                 // DVCの場合
                 HwndSource MaingWndwSrc = PresentationSource.FromVisual(m_mainWnd) as HwndSource;
@@ -921,7 +921,7 @@ namespace TwDsUiSample
 
                     // ダイアログ親ウィンドウ(ヘルパー取得)
                     WindowInteropHelper helper = new WindowInteropHelper(m_msg);
-                    helper.Owner = dlgParam.hParentWnd;
+                    helper.Owner = (IntPtr)dlgParam.hParentWnd;
 
                     // DVCの場合
                     HwndSource MaingWndwSrc = PresentationSource.FromVisual(m_mainWnd) as HwndSource;
@@ -965,7 +965,7 @@ namespace TwDsUiSample
 
                 // ダイアログ親ウィンドウ(ヘルパー取得)
                 WindowInteropHelper helper = new WindowInteropHelper(m_msg);
-                helper.Owner = dlgParam.hParentWnd;
+                helper.Owner = (IntPtr)dlgParam.hParentWnd;
 
                 // DVCの場合
                 HwndSource MaingWndwSrc = PresentationSource.FromVisual(m_mainWnd) as HwndSource;
@@ -992,7 +992,7 @@ namespace TwDsUiSample
 
                         // ダイアログ親ウィンドウ(ヘルパー取得)
                         WindowInteropHelper helper = new WindowInteropHelper(m_msg);
-                        helper.Owner = dlgParam.hParentWnd;
+                        helper.Owner = (IntPtr)dlgParam.hParentWnd;
 
                         // DVCの場合
                         HwndSource MaingWndwSrc = PresentationSource.FromVisual(m_mainWnd) as HwndSource;

@@ -7,9 +7,8 @@ using TwDsUi.ViewModels.AdvControlsVM;
 using TwDsUi.Views;
 using Livet;
 using Livet.Commands;
-using Livet.Messaging;
-using Livet.Messaging.Windows;
-using TwDsUiSample.TwUiIfDefines;
+using TwDsUiSample;
+using static TwDsUiSample.TwUiIfDefines;
 namespace TwDsUi.ViewModels
 {
     public class AdvancedSettingsVM : ViewModel

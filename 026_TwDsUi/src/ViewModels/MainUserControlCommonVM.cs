@@ -9,17 +9,13 @@ using System.Collections.ObjectModel;
 using System.Windows.Media.Imaging;
 using Livet;
 using Livet.Commands;
-using Livet.Messaging;
 using Livet.EventListeners;
-using Livet.Messaging.Windows;
 using System.Xml.Serialization;
 using TwDsUiSample;
 
 using ScanSizeCalc;
 using TwDsUi.Models;
 using TwDsUi.Views;
-using TwDsUiSample.Extension;
-using TwDsUiSample.Converter;
 namespace TwDsUi.ViewModels
 {
     public class MainUserControlCommonVM : ViewModel

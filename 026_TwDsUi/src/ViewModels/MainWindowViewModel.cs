@@ -2,10 +2,7 @@ using System;
 
 using Livet;
 using Livet.Commands;
-using Livet.Messaging;
-using Livet.Messaging.IO;
 using Livet.EventListeners;
-using Livet.Messaging.Windows;
 
 using TwDsUiSample;
 using TwDsUi.Models;

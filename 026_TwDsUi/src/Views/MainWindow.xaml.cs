@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 using System.ComponentModel;
 using System.Globalization;
 using TwDsUiSample;
-using TwDsUiSample.TwUiIfDefines;
+using static TwDsUiSample.TwUiIfDefines;
 using System.Xml.Serialization;
 using System.Security.Policy;
 using System.Windows.Interop;

@@ -1,6 +1,5 @@
 using Livet;
 using Livet.EventListeners;
-using Livet.Messaging;
 
 namespace TwDsUi.ViewModels.AdvControlsVM
 {

@@ -1,6 +1,6 @@
 using System.Linq;
 using TwDsUi.Models;
-using TwDsUiSample.TwUiIfDefines;
+using static TwDsUiSample.TwUiIfDefines;
 
 namespace TwDsUi.ViewModels.AdvControlsVM
 {

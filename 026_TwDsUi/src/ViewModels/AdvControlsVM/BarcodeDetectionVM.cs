@@ -3,8 +3,7 @@ using System.Linq;
 using Livet.EventListeners;
 using TwDsUi.Models;
 using TwDsUi.Views.AdvControls;
-using TwDsUiSample.TwUiIfDefines;
-using TwDsUiSample.TwUiDefines;
+using static TwDsUiSample.TwUiIfDefines;
 
 namespace TwDsUi.ViewModels.AdvControlsVM
 {
@@ -839,8 +838,8 @@ namespace TwDsUi.ViewModels.AdvControlsVM
         {
             // Shown when any of the conflicting settings is on now.
             this.IsVisibleExclusiveIcon =
-                _model.param.enhanced.imageMerge != IMAGEMERGE.OFF ||
-                _model.param.enhanced.imageDivide != IMAGEDIVIDE.OFF ||
+                _model.param.enhanced.imageMerge != IMAGEMERGETYPE.MERGE_NONE ||
+                _model.param.enhanced.imageDivide != IMAGEDIVIDETYPE.DIVIDE_NONE ||
                 _model.param.enhanced.plasticcard == true;
         }
 

@@ -2,10 +2,7 @@ using System;
 using TwDsUi.Models;
 using Livet;
 using Livet.Commands;
-using Livet.Messaging;
-using Livet.Messaging.Windows;
 using Livet.EventListeners;
-using Livet.Messaging.IO;
 using TwDsUi.Views.AdvControls;
 
 

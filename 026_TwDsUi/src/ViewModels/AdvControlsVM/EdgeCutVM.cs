@@ -2,8 +2,6 @@ using System;
 using TwDsUi.Models;
 using Livet;
 using Livet.Commands;
-using Livet.Messaging;
-using Livet.Messaging.Windows;
 using TwDsUi.Views.AdvControls;
 
 

@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using TwDsUi.Models;
-using TwDsUiSample.TwUiIfDefines;
+using static TwDsUiSample.TwUiIfDefines;
 
 namespace TwDsUi.ViewModels.AdvControlsVM
 {

@@ -7,7 +7,7 @@ using System.Diagnostics.CodeAnalysis;
 using TwDsUi.Models;
 using TwDsUi.Views.AdvControls;
 using TwDsUiSample;
-using TwDsUiSample.TwUiIfDefines;
+using static TwDsUiSample.TwUiIfDefines;
 
 namespace TwDsUi.ViewModels.AdvControlsVM
 {
