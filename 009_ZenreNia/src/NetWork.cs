@@ -579,8 +579,7 @@ namespace ZenreNia
         /// </param>
         protected void ConnectCallback(IAsyncResult ar)
         {
-            // connectionErr is static. While it holds "9998" or "9999" from any earlier attempt, a
-            // later successful connect returns before receiving starts.
+            // connectionErr is static: a successful connect clears the error of an earlier attempt.
             if (ar == null)
             {
                 return;
@@ -591,6 +590,7 @@ namespace ZenreNia
             {
                 s.EndConnect(ar);
                 excuteConnected = true;
+                connectionErr = "";
             }
             catch (SocketException e)
             {

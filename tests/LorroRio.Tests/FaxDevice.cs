@@ -2,25 +2,51 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 
 namespace LorroRio.Tests
 {
     /// <summary>
     /// Runs stubs/FaxDeviceStandIn on a loopback address of its own (SNMP 161, AT dialogue 54923)
-    /// and collects what it logs.
+    /// and collects what it logs. The PC side listens for the device's notice on the fixed UDP port
+    /// 54926, so one device at a time on this machine: a TCP port held as a lock across processes.
     /// </summary>
     internal sealed class FaxDevice : IDisposable
     {
-        private static int next = 20;
-        private readonly Process process;
+        private static readonly IPEndPoint LockEndPoint = new IPEndPoint(IPAddress.Parse("127.54.92.6"), 54926);
+        private readonly TcpListener machineLock = new TcpListener(LockEndPoint);
+        private static readonly Random random = new Random(Guid.NewGuid().GetHashCode());
+        private Process process;
         private readonly List<string> lines = new List<string>();
 
         public string Ip { get; private set; }
 
         public FaxDevice(params string[] replies)
         {
-            Ip = "127.0.0." + Interlocked.Increment(ref next);
+            DateTime until = DateTime.Now.AddMinutes(5);
+            while (true)
+            {
+                try
+                {
+                    machineLock.Start();
+                    break;
+                }
+                catch (SocketException)
+                {
+                    if (DateTime.Now > until)
+                    {
+                        throw;
+                    }
+                    Thread.Sleep(200);
+                }
+            }
+            // An address of its own, so that runs side by side do not meet on the fixed ports.
+            lock (random)
+            {
+                Ip = "127." + random.Next(1, 255) + "." + random.Next(0, 256) + "." + random.Next(1, 255);
+            }
             string exe = Path.Combine(RepoRoot(), "stubs", "FaxDeviceStandIn", "bin", "Debug", "net48", "FaxDeviceStandIn.exe");
             string args = "\"" + exe + "\" --ip " + Ip;
             foreach (string reply in replies)
@@ -32,11 +58,22 @@ namespace LorroRio.Tests
                 UseShellExecute = false,
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,
+                RedirectStandardError = true,
             };
             process = Process.Start(info);
             process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+            process.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
             process.BeginOutputReadLine();
-            WaitFor("FaxDeviceStandIn ready", 20000);
+            process.BeginErrorReadLine();
+            try
+            {
+                WaitFor("FaxDeviceStandIn ready", 30000);
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         public static string RepoRoot()
@@ -82,12 +119,17 @@ namespace LorroRio.Tests
         {
             try
             {
-                process.Kill();
+                if (process != null)
+                {
+                    process.Kill();
+                    process.WaitForExit(5000);
+                    process.Dispose();
+                }
             }
             catch (InvalidOperationException)
             {
             }
-            process.Dispose();
+            machineLock.Stop();
         }
     }
 }

@@ -18,7 +18,6 @@ namespace LorroRio.Tests
 
         private PCFaxJob NewJob(FaxDevice device, string folder, bool off)
         {
-            EvvaVel.Log.LogEnable = true; EvvaVel.Log.CreateLog(null);
             PCFaxJob job = new PCFaxJob();
             job.FaxDataHandler += (s, info) =>
             {
@@ -95,6 +94,76 @@ namespace LorroRio.Tests
                 Assert.Contains("SNMP SET 1.3.6.1.4.1.2435.2.3.9.2.101.2.12.3.0 = TYPE=BR;BUTTON=PCFAX;USER=\"TESTPC\"", device.Log);
                 Assert.Contains("AT AT+BRFAXQUERY1 name=TESTPC length=6", device.Log);
                 Assert.Contains("AT AT+BRFAXSTART1 name=TESTPC length=6", device.Log);
+            }
+        }
+
+        [Fact]
+        public void FaxOfTwoPagesIsStoredPageByPageAndEndsWithItsData()
+        {
+            string folder = TempFolder();
+            string metaFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "PCFaxRx");
+            Directory.CreateDirectory(metaFolder);
+            string[] before = Directory.GetFiles(metaFolder, "tempTiff*");
+            using (FaxDevice device = new FaxDevice())
+            using (PCFaxJob job = NewJob(device, folder, false))
+            {
+                job.ReceiveStart();
+                WaitMessage(m => m.EndsWith("_4003"), 30000);
+                device.Command("fax");
+                WaitMessage(m => m == "END", 30000);
+
+                Assert.True(messages.IndexOf("START") < messages.IndexOf("END"));
+                FaxJobInfo end = ends.Single();
+                Assert.Equal("202612131205", end.RXDatatime);
+                Assert.Equal("0312345678", end.RXFromInfo);
+                Assert.Equal("Stand-in Office", end.RXStationIdName);
+                Assert.Equal(2, end.RXFinishPageCount);
+                Assert.Equal(new[] { "1", "1" }, end.ListReslution);
+                string[] pages = Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+                Assert.Equal(new[] { "202612131205_001.tif", "202612131205_002.tif" }, pages);
+                Assert.Equal(end.RXFinishByte, pages.Sum(p => new FileInfo(Path.Combine(folder, p)).Length));
+                Assert.Equal("202612131205_002.tif", end.RXFileName);
+
+                string[] written = Directory.GetFiles(metaFolder, "tempTiff*").Except(before).ToArray();
+                Assert.Equal(2, written.Length);
+                string[] last = File.ReadAllLines(written.OrderBy(f => File.GetLastWriteTimeUtc(f)).Last());
+                Assert.Equal("202612131205", last[0]);
+                Assert.Equal("0312345678", last[1]);
+                Assert.Equal("Stand-in Office", last[2]);
+                Assert.Equal("MFC-STANDIN", last[3]);
+                Assert.Equal("202612131205_002.tif", last[4]);
+                Assert.Equal("2", last[6]);
+                Assert.Equal(folder, last[9]);
+                foreach (string f in written)
+                {
+                    File.Delete(f);
+                }
+            }
+        }
+
+        [Fact]
+        public void ReceiveOffReports4004()
+        {
+            using (FaxDevice device = new FaxDevice())
+            using (PCFaxJob job = NewJob(device, TempFolder(), true))
+            {
+                job.FaxReceiveOff();
+                Assert.Equal(((int)ClassTwo.RXstatus.RXstatusWaitBRFAXRECEVIEOFF2) + "_4004", WaitMessage(m => m.Contains("_"), 30000));
+                Assert.Contains("AT AT+BRFAXRECEIVEOFF1 name=TESTPC length=6", device.Log);
+            }
+        }
+
+        [Fact]
+        public void DeviceErrorToStartEndsTheJobWithItsMessageCode()
+        {
+            using (FaxDevice device = new FaxDevice("AT+BRFAXSTART=ERROR2:OTHERPC"))
+            using (PCFaxJob job = NewJob(device, TempFolder(), false))
+            {
+                job.ReceiveStart();
+                Assert.Equal(((int)ClassTwo.RXstatus.RXstatusWaitBRFAXSTART) + "_2016", WaitMessage(m => m.Contains("_") && !m.EndsWith("_4000"), 30000));
+                Assert.Equal("OTHERPC", job.FaxSettingInfo().PcName);
+                Thread.Sleep(500);
+                Assert.DoesNotContain(messages, m => m.EndsWith("_4003"));
             }
         }
     }

@@ -43,12 +43,14 @@ namespace LorroRio
                 net.Set(setting.IPAdress, setting.PortName);
                 net.Received += (s, e) => OnReceived(net.GetReadBuf(), net.Read());
                 net.ConnectErrHandler += (s, e) => job.OnConnectError(e.ErrorCode);
+                // Until receive is set up the listener connects to the device at once, not on its
+                // notice (set before Open starts the listener, whose loop reads it).
+                InSendNet.InSendJob = true;
                 if (net.Open(setting.ModelName) != 0)
                 {
+                    InSendNet.InSendJob = false;
                     return false;
                 }
-                // Until receive is set up the device is asked to connect at once, not on its notice.
-                InSendNet.InSendJob = true;
                 return true;
             }
 
@@ -78,6 +80,32 @@ namespace LorroRio
                 received.Enqueue(chunk);
                 lastActivity = DateTime.Now;
             }
+        }
+
+        /// <summary>
+        /// Over LAN, waits until the device has connected and greeted, and drops the greeting (for
+        /// a job that starts by sending, such as receive off); false when it did not in time.
+        /// </summary>
+        public bool WaitGreeting(int milliseconds)
+        {
+            if (net == null)
+            {
+                return true;
+            }
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                lock (received)
+                {
+                    if (received.Count > 0)
+                    {
+                        received.Clear();
+                        return true;
+                    }
+                }
+                System.Threading.Thread.Sleep(10);
+            }
+            return false;
         }
 
         /// <summary>
@@ -169,6 +197,7 @@ namespace LorroRio
         {
             if (net != null)
             {
+                InSendNet.InSendJob = false;
                 net.Close();
                 net.Dispose();
                 net = null;

@@ -113,6 +113,11 @@ namespace LorroRio
                 }
                 if (receiveOff)
                 {
+                    if (!modemdevice.WaitGreeting((int)TimeoutSpan.NoResponse))
+                    {
+                        Report(2006.ToString(CultureInfo.CurrentCulture));
+                        return;
+                    }
                     machine.RecevieStatusCheck();
                 }
                 else
