@@ -1093,7 +1093,7 @@ namespace ScanSizeCalc
             // INCH input is divided by 1000, so 1000 gives 96 units. Any unit other than MM or
             // INCH, including PIXEL, returns 0.
             if (unit == TWDSUI_UNITTYPE.MM)
-                return length * WPFUNIT / 100 / 254 / 10;
+                return length * WPFUNIT / 100 / 254 * 10;
             else if (unit == TWDSUI_UNITTYPE.INCH)
                 return length * WPFUNIT / 1000;
             return 0;
