@@ -134,7 +134,8 @@ namespace InstUI
                 return id;
         }
 
-        private static ObjectDataProvider provider;
+        // Held as object: a field of a WPF type keeps the class from loading where WPF is absent (Mono).
+        private static object provider;
         public static ObjectDataProvider ResourceProvider
         {
             get
@@ -144,7 +145,7 @@ namespace InstUI
                 if (provider == null && Application.Current != null)
                     provider = (ObjectDataProvider)Application.Current.FindResource("GetResource");
 
-                return provider;
+                return (ObjectDataProvider)provider;
             }
         }
 

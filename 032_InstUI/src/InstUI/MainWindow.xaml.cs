@@ -1,5 +1,4 @@
 using InstUI.ExportLog;
-using InstUI.Helper;
 using InstUI.ViewModel;
 using System;
 using System.Runtime.InteropServices;

@@ -14,6 +14,25 @@ namespace SoftwareInstallLib
     public class FeatureSelect
     {
         /// <summary>
+        /// Sets what the pages after device select read for the chosen device: the series, model and
+        /// exception data files, the model's registry key (modelIFKey), and the features to install
+        /// (those whose flag is not 0, in the data file's order).
+        /// </summary>
+        public static void SetTargetModel(UiSelectedParameter uiParam, Dictionary<string, string> settingPath)
+        {
+            string modelName = uiParam.deviceInfo.modelName;
+            uiParam.datFilesInfo[UiSelectedParameterConstants.SERIESDAT] = Directory.GetFiles(settingPath["series"])[0];
+            uiParam.datFilesInfo[UiSelectedParameterConstants.MODELDAT] = Path.Combine(settingPath["model"], modelName + ".dat");
+            if (settingPath.ContainsKey("exception"))
+            {
+                uiParam.datFilesInfo[UiSelectedParameterConstants.EXCEPTIONDAT] = Path.Combine(settingPath["exception"], modelName + ".dat");
+            }
+            uiParam.modelIFKey = new BrMfInfoRegistry().SetModelIFKey(uiParam.deviceInfo);
+            uiParam.featureSelected = EnumrateTargetFeature(uiParam).Where(feature => feature.Value != 0).Select(feature => feature.Key).ToList();
+            ExportLogManager.WriteLog("      ModelIFKey : " + uiParam.modelIFKey + " Features : " + string.Join(",", uiParam.featureSelected));
+        }
+
+        /// <summary>
         ///  Enumerate Target Features
         /// </summary>
         /// <param name="uiParam"></param>

@@ -2026,7 +2026,7 @@ namespace SoftwareInstallLib
                         string scannerName = this.GetScannerName();
                         if (!string.IsNullOrEmpty(scannerName))
                         {
-                            return this.StartWiEvRgExe(scannerName);
+                            return this.StartWiEvRgExe(scannerName, targetKeyName);
                         }
                     }
                 }
@@ -2063,7 +2063,7 @@ namespace SoftwareInstallLib
                 return scannerName;
             }
 
-            private bool StartWiEvRgExe(string scannerName)
+            private bool StartWiEvRgExe(string scannerName, string targetKeyName)
             {
                 bool ret = true;
 
@@ -2078,7 +2078,7 @@ namespace SoftwareInstallLib
                     // Quotes are removed from the scanner name so it cannot break the quoted
                     // argument.
                     string args = "/R /M=\"" + scannerName.Replace("\"", string.Empty) + "\""
-                                              + "/A=\"ControlCenter4\"";
+                                              + " /A=\"" + targetKeyName + "\"";
                     System.Diagnostics.Process process = null;
                     try
                     {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.IO;
 using InstUI.ViewModel;
-using SoftPkgInstInterface;
 using OptionalSoftwareLibrary;
 using InstUI.SetupCommonLibrary;
 

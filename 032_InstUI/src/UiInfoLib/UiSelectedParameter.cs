@@ -14,6 +14,12 @@ namespace UiInfoLib
 {
     public class UiSelectedParameter
     {
+        // Interface bits (InstUI.ini [Setting] Interface, the interface page, the command line).
+        public const int INTERFACE_USB = 1;
+        public const int INTERFACE_LAN = 2;
+        public const int INTERFACE_WIRELESS = 4;
+        public const int INTERFACE_DLG_LAN_WIRELESS = INTERFACE_LAN | INTERFACE_WIRELESS;
+
         /// <summary>
         /// OS情報
         /// </summary>

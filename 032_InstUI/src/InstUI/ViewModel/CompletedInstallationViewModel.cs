@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using OptionalSoftwareLibrary;
-using InstUI.SoftwareInstallLibrary.WebTracking;
+using static InstUI.SoftwareInstallLibrary.WebTracking;
 
 using System.Windows.Interop;
 using System.Windows.Media;

@@ -1,6 +1,7 @@
 using SetupCommonLib;
 using System.Windows;
 using UiInfoLib;
+using BocSupport = MIB.LorlaTix.BOCServicesSupport;
 using System.Windows.Threading;
 using System.Diagnostics;
 

@@ -67,7 +67,7 @@ namespace InstUI.ViewModel
         }
 
         // Silent. install
-        public static SearchDeviceLib.DeviceInfo SilentDevice = null;
+        public static SearchDeviceLib.DeviceInfo SilentDevice = new SearchDeviceLib.DeviceInfo();
         public static string SilentLang = null;
 
         /// <summary>

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
 using System.Threading;
-using Setup;
 using InstUI.ExportLog;
 
 namespace InstUI.ViewModel
