@@ -32,8 +32,9 @@ namespace PCFAXRX
 
         private static byte[] getBytes(string s)
         {
+            // The W functions read up to a terminating NUL character.
             if (s != null)
-                return Encoding.Unicode.GetBytes(s);
+                return Encoding.Unicode.GetBytes(s + "\0");
             return null;
         }
 
