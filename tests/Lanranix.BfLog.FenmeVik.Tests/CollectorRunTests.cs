@@ -80,7 +80,7 @@ namespace Lanranix.BfLog.FenmeVik.Tests
             var ended = run("1", logger =>
             {
                 logger.WriteLog(new Dictionary<string, string> { { "common.appId", "BfLogTest" }, { "common.device.installSet", "MFC-Test LAN" } });
-                Thread.Sleep(700);
+                Thread.Sleep(1000);
                 logger.WriteLog(null, "common.functionId", "Tested");
             });
 
@@ -106,11 +106,11 @@ namespace Lanranix.BfLog.FenmeVik.Tests
             run("1", logger =>
             {
                 logger.WriteLog(null, "common.functionId", "BeforeUpload");
-                Thread.Sleep(700);
-                logger.ForceUpload();
                 Thread.Sleep(1500);
+                logger.ForceUpload();
+                Thread.Sleep(2500);
                 for (int i = 0; i < 4; i++) logger.WriteLog(null, "common.functionId", "Line" + i);
-                Thread.Sleep(2000);
+                Thread.Sleep(2500);
             });
 
             var sent = Directory.GetFiles(uploads, "*", SearchOption.AllDirectories).OrderBy(f => f).Select(readLines).ToList();
@@ -129,9 +129,9 @@ namespace Lanranix.BfLog.FenmeVik.Tests
             {
                 logger.WriteLog(null, "common.functionId", "One");
                 logger.WriteLog(null, "common.functionId", "Two");
-                Thread.Sleep(1000);
-                logger.ForceUpload();
                 Thread.Sleep(1500);
+                logger.ForceUpload();
+                Thread.Sleep(2500);
             });
 
             Assert.False(Directory.Exists(uploads));
@@ -146,28 +146,41 @@ namespace Lanranix.BfLog.FenmeVik.Tests
         /// </summary>
         private bool run(string permitted, Action<BfLogger> calls)
         {
+            // The collector is one per user: one left by another test (of this or another
+            // assembly) would take these entries, so it is closed first.
+            closeCollectors();
             using (var info = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Rendatix\BrApInfo"))
             {
+                info.SetValue("FenmeVik", fixture.Exe);
                 info.SetValue("BrBFLog", permitted);
             }
             var logger = new BfLogger();
+            // Lets the collector start before the first send (its Connect waits 5 s at most).
+            waitUntil(() => collectors().Any());
+            Thread.Sleep(1500);
             calls(logger);
-            Thread.Sleep(1000);
+            Thread.Sleep(1500);
             var before = collectors();
             logger.FinalizeApp();
             bool ended = waitUntil(() => !collectors().Intersect(before).Any());
-            Thread.Sleep(1500);
-            waitUntil(() =>
-            {
-                if (!collectors().Any()) return true;
-                sendClosePipe();
-                return false;
-            });
+            Thread.Sleep(2000);
+            closeCollectors();
             return ended && before.Any();
         }
 
-        private IEnumerable<int> collectors()
+        private void closeCollectors()
         {
+            waitUntil(() =>
+            {
+                if (!collectors("Lanranix.BfLog.FenmeVik.exe").Any()) return true;
+                sendClosePipe();
+                return false;
+            });
+        }
+
+        private IEnumerable<int> collectors(string exe = null)
+        {
+            exe = exe ?? fixture.Exe;
             var ids = new List<int>();
             foreach (var dir in Directory.GetDirectories("/proc"))
             {
@@ -175,7 +188,7 @@ namespace Lanranix.BfLog.FenmeVik.Tests
                 if (!int.TryParse(Path.GetFileName(dir), out id)) continue;
                 try
                 {
-                    if (File.ReadAllText(Path.Combine(dir, "cmdline")).Contains(fixture.Exe)) ids.Add(id);
+                    if (File.ReadAllText(Path.Combine(dir, "cmdline")).Contains(exe)) ids.Add(id);
                 }
                 catch (IOException) { }
                 catch (UnauthorizedAccessException) { }
