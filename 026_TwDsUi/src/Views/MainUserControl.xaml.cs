@@ -793,5 +793,22 @@ namespace TwDsUi.Views
                 vm.IsMetric = true;
             }
         }
+
+        // The view model's commands for the document-size drop-down and the end of a drag on the
+        // preview (custom size chosen again, selected area taken over).
+        private void DocSizeCombo_DropDownOpened(object sender, EventArgs e)
+        {
+            vm.DropDownOpenedCmd.Execute();
+        }
+
+        private void DocSizeCombo_DropDownClosed(object sender, EventArgs e)
+        {
+            vm.DropDownClodedCmd.Execute();
+        }
+
+        private void PreViewCanvas_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            vm.MouseLeftButtonUpCmd.Execute();
+        }
     }
 }
