@@ -49,6 +49,15 @@ namespace QualeNia.Model.Tests
             return output;
         }
 
+        /// <summary>Ends the processes whose command line holds the text.</summary>
+        static void KillWhere(string commandLinePart)
+        {
+            foreach (string proc in Directory.GetDirectories("/proc"))
+            {
+                try { if (File.ReadAllText(proc + "/cmdline").Contains(commandLinePart)) Process.GetProcessById(int.Parse(Path.GetFileName(proc))).Kill(); } catch { }
+            }
+        }
+
         [Fact]
         public void DeviceFilesGiveEachDeviceItsCategoriesAndEntries()
         {
@@ -99,10 +108,7 @@ namespace QualeNia.Model.Tests
                 System.Threading.Thread.Sleep(100);
                 try { new TcpClient("127.0.0.1", port).Close(); listening = true; } catch (SocketException) { }
             }
-            foreach (Process p in Process.GetProcesses().Where(p => { try { return p.MainModule.FileName.Contains("mono"); } catch { return false; } }))
-            {
-                try { if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("--port\0" + port)) p.Kill(); } catch { }
-            }
+            KillWhere("--port\0" + port);
             Assert.True(listening);
         }
 
@@ -134,6 +140,35 @@ namespace QualeNia.Model.Tests
             Assert.Equal(("/opt/a b/tool.exe", "/model=\"X\""), (quoted.Path, quoted.Arguments));
             IEntry plain = EntryFactory.CreateObject("Tool", "/opt/tool.exe");
             Assert.Equal(("/opt/tool.exe", (string)null), (plain.Path, plain.Arguments));
+        }
+
+        [Fact]
+        public void UseOfAnEntryIsLoggedWithTheDevicesModelAndInterface()
+        {
+            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\WOW6432Node\Rendatix\BrApInfo").SetValue("BrBFLogN", Path.Combine(dir, "Lanranix.BfLog.Lib.Net.dll"));
+            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Rendatix\BrApInfo").SetValue("FenmeVik", Path.Combine(dir, "Lanranix.BfLog.FenmeVik.exe"));
+            using (RegistryKey device = Registry.LocalMachine.CreateSubKey(installerKey + @"\BrMfInfo\DEV-NET1"))
+            {
+                device.SetValue("ModelName", "Stand-in MFP 1000");
+                device.SetValue("Interface", "LAN");
+            }
+            string entry = "Entry" + Guid.NewGuid().ToString("N");
+            string log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Contoso", "BfLog", "bflog.log");
+
+            ApplicationService.GetInstance().Logging(entry, "DEV-NET1");
+
+            string line = null;
+            for (int i = 0; i < 300 && line == null; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                line = File.Exists(log) ? File.ReadAllLines(log).LastOrDefault(l => l.Contains(entry)) : null;
+            }
+            // The collector serves every client of this user: end the one this test started.
+            KillWhere(Path.Combine(dir, "Lanranix.BfLog.FenmeVik.exe"));
+            Assert.NotNull(line);
+            Assert.Contains("\"ModelName\":\"Stand-in MFP 1000\"", line);
+            Assert.Contains("\"Interface\":\"Network\"", line);
+            Assert.Contains("\"common.device.installSet\":\"DEV-NET1\"", line);
         }
 
         [Fact]
