@@ -45,72 +45,71 @@ namespace Norvirex.AppDevKit.Discovery
                 { UsbVendor.Rendatix, "Rendatix"},
                 { UsbVendor.HP, "HP"},
                 { UsbVendor.HP2, "HP"},
-                { UsbVendor.Epson, "Epson"},
-                { UsbVendor.Epson2, "Epson"},
-                { UsbVendor.Epson3, "Epson"},
+                { UsbVendor.Epson_Imaging, "Epson"},
+                { UsbVendor.Seiko_Epson, "Epson"},
+                { UsbVendor.Epson_America, "Epson"},
                 { UsbVendor.Canon, "Canon"},
-                { UsbVendor.Canon2, "Canon"},
-                { UsbVendor.Canon3, "Canon"},
-                { UsbVendor.Canon4, "Canon"},
+                { UsbVendor.ITT_Canon, "Canon"},
+                { UsbVendor.Canon_Information_Systems, "Canon"},
+                { UsbVendor.Canon_Computer_Systems, "Canon"},
+                { UsbVendor.Canon_Electronics, "Canon"},
+                { UsbVendor.FujitsuICL_Computers, "Fujitsu"},
                 { UsbVendor.Fujitsu, "Fujitsu"},
+                { UsbVendor.FujitsuICL_Systems, "Fujitsu"},
+                { UsbVendor.Fujitsu_Microelectronics, "Fujitsu"},
+                { UsbVendor.Fujitsu_Laboratories_of_America, "Fujitsu"},
+                { UsbVendor.Fujitsu_Computer_Products_of_America, "Fujitsu"},
+                { UsbVendor.Fujitsu_Siemens_Computers, "Fujitsu"},
+                { UsbVendor.Fujitsu_Media_Devices, "Fujitsu"},
+                { UsbVendor.Fujitsu_Siemens_Computers2, "Fujitsu"},
                 { UsbVendor.Fujitsu2, "Fujitsu"},
-                { UsbVendor.Fujitsu3, "Fujitsu"},
-                { UsbVendor.Fujitsu4, "Fujitsu"},
-                { UsbVendor.Fujitsu5, "Fujitsu"},
-                { UsbVendor.Fujitsu6, "Fujitsu"},
-                { UsbVendor.Fujitsu7, "Fujitsu"},
-                { UsbVendor.Fujitsu8, "Fujitsu"},
-                { UsbVendor.Fujitsu9, "Fujitsu"},
-                { UsbVendor.Fujitsu10, "Fujitsu"},
-                { UsbVendor.FujiXerox, "FujiXerox"},
-                { UsbVendor.FujiFilm1, "FujiFilm"},
-                { UsbVendor.FujiFilm2, "FujiFilm"},
-                { UsbVendor.NEC, "NEC"},
-                { UsbVendor.NEC2, "NEC"},
-                { UsbVendor.NEC3, "NEC"},
-                { UsbVendor.NEC4, "NEC"},
+                { UsbVendor.Fuji_Xerox, "FujiXerox"},
+                { UsbVendor.Fuji_PhotoFilm, "FujiFilm"},
+                { UsbVendor.Fuji_FilmMicrodevices, "FujiFilm"},
+                { UsbVendor.NEC_Corp, "NEC"},
+                { UsbVendor.NEC_Inc, "NEC"},
+                { UsbVendor.NEC_infrontia, "NEC"},
+                { UsbVendor.NEC_Viewtechnology, "NEC"},
                 { UsbVendor.Kodak, "Kodak"},
-                { UsbVendor.Kodak2, "Kodak"},
+                { UsbVendor.Kodak_Digital, "Kodak"},
                 { UsbVendor.Lenovo, "Lenovo"},
                 { UsbVendor.Lexmark, "Lexmark"},
                 { UsbVendor.Hitachi, "Hitachi"},
-                { UsbVendor.Hitachi2, "Hitachi"},
-                { UsbVendor.Hitachi3, "Hitachi"},
-                { UsbVendor.Hitachi4, "Hitachi"},
-                { UsbVendor.Hitachi5, "Hitachi"},
-                { UsbVendor.Hitachi6, "Hitachi"},
-                { UsbVendor.Hitachi7, "Hitachi"},
-                { UsbVendor.Hitachi8, "Hitachi"},
-                { UsbVendor.Hitachi9, "Hitachi"},
+                { UsbVendor.Hitachi_America, "Hitachi"},
+                { UsbVendor.Hitachi_Maxell, "Hitachi"},
+                { UsbVendor.Hitachi_ULSI_Systems, "Hitachi"},
+                { UsbVendor.Hitachi_Semiconductor_and_Devices_Sales, "Hitachi"},
+                { UsbVendor.Hitachi_Shin_Din_Cable, "Hitachi"},
+                { UsbVendor.Hitachi_Cable, "Hitachi"},
+                { UsbVendor.Hitachi_Video_and_Information_System, "Hitachi"},
+                { UsbVendor.Toshiba_DME, "Toshiba"},
+                { UsbVendor.Toshiba_America, "Toshiba"},
+                { UsbVendor.Toshiba_Electronics_Taiwan, "Toshiba"},
+                { UsbVendor.Toshiba_America_Electronic, "Toshiba"},
                 { UsbVendor.Toshiba, "Toshiba"},
-                { UsbVendor.Toshiba2, "Toshiba"},
-                { UsbVendor.Toshiba3, "Toshiba"},
-                { UsbVendor.Toshiba4, "Toshiba"},
-                { UsbVendor.Toshiba5, "Toshiba"},
-                { UsbVendor.Toshiba6, "Toshiba"},
-                { UsbVendor.Toshiba7, "Toshiba"},
-                { UsbVendor.Toshiba8, "Toshiba"},
-                { UsbVendor.Toshiba9, "Toshiba"},
+                { UsbVendor.Toshiba_TEC, "Toshiba"},
+                { UsbVendor.Toshiba_Information_And_Industrial_Sys_And_Services, "Toshiba"},
+                { UsbVendor.Toshiba_Corp, "Toshiba"},
+                { UsbVendor.Toshiba_DME2, "Toshiba"},
                 { UsbVendor.Kyocera, "Kyocera"},
-                { UsbVendor.Kyocera2, "Kyocera"},
-                { UsbVendor.Kyocera3, "Kyocera"},
+                { UsbVendor.Kyocera_Wireless, "Kyocera"},
+                { UsbVendor.Kyocera_Elco, "Kyocera"},
                 { UsbVendor.Konica, "Konica"},
-                { UsbVendor.Konica2, "Konica"},
-                { UsbVendor.OKI, "OKI"},
-                { UsbVendor.OKI2, "OKI"},
-                { UsbVendor.OKI3, "OKI"},
+                { UsbVendor.Oki_Semiconductor, "OKI"},
+                { UsbVendor.Oki_Data, "OKI"},
+                { UsbVendor.Oki_Electric, "OKI"},
                 { UsbVendor.Ricoh, "Ricoh"},
-                { UsbVendor.Ricoh2, "Ricoh"},
-                { UsbVendor.Ricoh3, "Ricoh"},
-                { UsbVendor.Casio, "Casio"},
-                { UsbVendor.Samsung, "Samsung"},
-                { UsbVendor.Samsung2, "Samsung"},
-                { UsbVendor.Samsung3, "Samsung"},
-                { UsbVendor.Samsung4, "Samsung"},
-                { UsbVendor.Samsung5, "Samsung"},
-                { UsbVendor.Samsung6, "Samsung"},
-                { UsbVendor.Samsung7, "Samsung"},
-                { UsbVendor.Samsung8, "Samsung"}
+                { UsbVendor.Tohoku_Ricoh, "Ricoh"},
+                { UsbVendor.Ricoh_Printing_Systems, "Ricoh"},
+                { UsbVendor.Casio_Computer, "Casio"},
+                { UsbVendor.Samsung_Info, "Samsung"},
+                { UsbVendor.Samsung_Info2, "Samsung"},
+                { UsbVendor.Samsung_SemiConductor, "Samsung"},
+                { UsbVendor.Samsung_Electronics, "Samsung"},
+                { UsbVendor.Samsung_ElectroMechanics, "Samsung"},
+                { UsbVendor.Samsung_Electronics_America, "Samsung"},
+                { UsbVendor.Samsung_Techwin, "Samsung"},
+                { UsbVendor.Samsung_OptoElectroncs, "Samsung"}
             };
 
             /// <summary>
@@ -393,17 +392,17 @@ namespace Norvirex.AppDevKit.Discovery
                 List<UsbDeviceVendor> usbVendors = new List<UsbDeviceVendor>();
                 foreach (BrVendor vendor in vendors)
                 {
-                    UsbDeviceVendor usbVendor = UsbDeviceVendor.Rendatix;
+                    UsbDeviceVendor usbVendor = UsbDeviceVendor.BR;
                     switch (vendor)
                     {
                         case BrVendor.FujiXerox:
-                            usbVendor = UsbDeviceVendor.FujiXerox;
+                            usbVendor = UsbDeviceVendor.EF;
                             break;
                         case BrVendor.Lenovo:
-                            usbVendor = UsbDeviceVendor.Lenovo;
+                            usbVendor = UsbDeviceVendor.JL;
                             break;
                         case BrVendor.All:
-                            usbVendor = UsbDeviceVendor.All;
+                            usbVendor = UsbDeviceVendor.ALL;
                             break;
                         case BrVendor.Rendatix:
                             break;
@@ -491,7 +490,7 @@ namespace Norvirex.AppDevKit.Discovery
 
                 // Check connection intarface
                 bool isValidInterface = false;
-                List<ConnectionType> supportedInterfaces = new List<ConnectionType>() { ConnectionType.Usb, ConnectionType.Network };
+                List<ConnectionType> supportedInterfaces = new List<ConnectionType>() { ConnectionType.USB, ConnectionType.Network };
                 foreach (ConnectionType connectionType in condition.ConnectionTypes)
                 {
                     if (supportedInterfaces.Contains(connectionType))
@@ -534,7 +533,7 @@ namespace Norvirex.AppDevKit.Discovery
                         }, null);
                     }
                 }
-                if (condition.ConnectionTypes.Contains(ConnectionType.Usb))
+                if (condition.ConnectionTypes.Contains(ConnectionType.USB))
                 {
                     // The USB search always uses ExtendVendor.VendorBrAndOems, whatever vendors
                     // the condition names.
@@ -614,7 +613,7 @@ namespace Norvirex.AppDevKit.Discovery
 
                     }
                     // For USB Device
-                    else if (target.ConnectionInfo.Interface == ConnectionType.Usb)
+                    else if (target.ConnectionInfo.Interface == ConnectionType.USB)
                     {
                         // The finally block cancels this source, which stops the polling loop
                         // started below once the wait is over, whether or not the device was
@@ -777,29 +776,28 @@ namespace Norvirex.AppDevKit.Discovery
             // Device Category
             switch (info.PrinterType)
             {
-                case BrPrinterModelType.TYPE_LINE:
-                case BrPrinterModelType.TYPE_LINE_COLOR:
-                    device.Category = DeviceCategory.LabelPrinter;
+                case BrPrinterModelType.PRINT_LED:
+                case BrPrinterModelType.PRINT_LASER:
+                    device.Category = DeviceCategory.LaserOrLED;
                     break;
-                case BrPrinterModelType.TYPE_ALL_IMAGE_PRINTER:
-                    device.Category = DeviceCategory.PhotoPrinter;
+                case BrPrinterModelType.PRINT_INKJET:
+                    device.Category = DeviceCategory.Inkjet;
                     break;
-                case BrPrinterModelType.TYPE_SCANNER:
-                    device.Category = DeviceCategory.Scanner;
-                    break;
-                case BrPrinterModelType.TYPE_MULTIFUNCTION:
-                    device.Category = DeviceCategory.Multifunction;
+                // No print engine: a network scanner.
+                case BrPrinterModelType.UNKNOWN:
+                    device.Category = DeviceCategory.DocumentScanner;
                     break;
                 default:
-                    device.Category = DeviceCategory.Unkown;
+                    device.Category = DeviceCategory.Unclassified;
                     break;
             }
 
             // Support function
             if (info.PrintSupport)
             {
-                // Multifunction models advertise MultifunctionPrint in place of Print, never both.
-                if (info.PrinterType == BrPrinterModelType.TYPE_MULTIFUNCTION)
+                // Multifunction models (printing and scanning) advertise MultifunctionPrint in place of
+                // Print, never both.
+                if (info.ScanSupport)
                 {
                     device.SupportedFunctions.Add(SupportFunction.MultifunctionPrint);
                 }
@@ -850,7 +848,7 @@ namespace Norvirex.AppDevKit.Discovery
 
             // Connection Information
             device.ConnectionInfo = new DeviceConnectionInfo();
-            device.ConnectionInfo.Interface = ConnectionType.Usb;
+            device.ConnectionInfo.Interface = ConnectionType.USB;
             device.ConnectionInfo.Location = info.Location;
             device.ConnectionInfo.VendorID = info.VendorID;
             device.ConnectionInfo.ProductID = info.ProductID;
@@ -858,20 +856,20 @@ namespace Norvirex.AppDevKit.Discovery
             // Device Category
             switch (info.DeviceType)
             {
-                case BrUsbDeviceType.TYPE_ALL_IMAGE_PRINTER:
-                    device.Category = DeviceCategory.PhotoPrinter;
+                case BrUsbDeviceType.InkjetPrinterMFC:
+                    device.Category = DeviceCategory.Inkjet;
                     break;
-                case BrUsbDeviceType.TYPE_LINE:
-                    device.Category = DeviceCategory.LabelPrinter;
+                case BrUsbDeviceType.ThermalPrinter:
+                    device.Category = DeviceCategory.Thermal;
                     break;
-                case BrUsbDeviceType.TYPE_SCANNER:
-                    device.Category = DeviceCategory.Scanner;
+                case BrUsbDeviceType.DocumentScanner:
+                    device.Category = DeviceCategory.DocumentScanner;
                     break;
-                case BrUsbDeviceType.TYPE_MULTIFUNCTION:
-                    device.Category = DeviceCategory.Multifunction;
+                case BrUsbDeviceType.LaserOrLEDPrinterMFC:
+                    device.Category = DeviceCategory.LaserOrLED;
                     break;
-                case BrUsbDeviceType.Other:
-                    device.Category = DeviceCategory.Unkown;
+                case BrUsbDeviceType.Unknown:
+                    device.Category = DeviceCategory.Unclassified;
                     break;
                 // Unlisted types leave Category at the DeviceInfo default.
                 default:

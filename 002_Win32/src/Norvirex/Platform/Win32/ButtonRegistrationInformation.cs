@@ -1,7 +1,3 @@
-using Norvirex.Core.Desktop;
-using Norvirex.DeviceProfileData;
-using Norvirex.Utils;
-
 namespace Norvirex.Platform.Win32
 {
     /// <summary>
