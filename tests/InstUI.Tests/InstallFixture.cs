@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using InstUI;
 using InstUI.ViewModel;
 using Microsoft.Win32;
@@ -34,15 +35,24 @@ namespace InstUI.Tests
         /// <summary>Runs after the features are chosen, before they are installed.</summary>
         public Action BeforeFeatures;
 
+        /// <summary>The installer log lines written since the fixture was made.</summary>
+        public string[] NewLogLines
+        {
+            get { return File.Exists(InstUILog) ? File.ReadAllLines(InstUILog).Skip(logLines).ToArray() : new string[0]; }
+        }
+
+        private readonly int logLines;
+
         public InstallFixture()
         {
+            logLines = File.Exists(InstUILog) ? File.ReadAllLines(InstUILog).Length : 0;
             Cleanup();
             Directory.CreateDirectory(QualeNiaFolder);
             Directory.CreateDirectory(PcFaxFolder);
             // The PC-FAX package installs IniFileOperator (027) into its folder.
-            foreach (string file in new[] { "IniFileOperator.dll", "IniFileOperator.dll.config", "libini.so", "libshell32folder.so" })
+            foreach (string file in Directory.GetFiles(InstallerFolder, "IniFileOperator.dll*").Concat(Directory.GetFiles(InstallerFolder, "lib*.so")))
             {
-                File.Copy(Path.Combine(InstallerFolder, file), Path.Combine(PcFaxFolder, file), true);
+                File.Copy(file, Path.Combine(PcFaxFolder, Path.GetFileName(file)), true);
             }
             SetFeature("QualeNia", "Path", QualeNiaFolder);
             SetFeature("QualeNia", "ConnectToEWSPath", Path.Combine(Root, "ConnectToEWS", "ConnectToEWS.exe"));

@@ -52,7 +52,7 @@ namespace InstUI.Tests
         {
             using (InstallFixture install = new InstallFixture())
             {
-                install.SilentInstall("127.0.0.1");
+                Assert.Equal(0, install.SilentInstall("127.0.0.1"));
 
                 string key = install.Param.modelIFKey;
                 IniFile launcher = new IniFile(Path.Combine(install.QualeNiaFolder, key + ".ini"));
@@ -66,7 +66,7 @@ namespace InstUI.Tests
                 Assert.Equal("standin1000", InstallFixture.Get(driverList, "ScModelID"));
                 Assert.Equal("SR01", InstallFixture.Get(driverList, "SeriesID"));
                 // 027 through reflection: IniFileOperator.Add(model key, company) from the PC-FAX folder
-                Assert.Contains("True(model:" + key + " company:Rendatix)", File.ReadAllLines(install.InstUILog).Last(l => l.Contains("(model:" + key)));
+                Assert.Contains(install.NewLogLines, line => line.EndsWith("True(model:" + key + " company:Rendatix)"));
             }
         }
 

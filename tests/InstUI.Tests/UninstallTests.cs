@@ -1,0 +1,54 @@
+using System.IO;
+using Xunit;
+
+namespace InstUI.Tests
+{
+    public class UninstallTests
+    {
+        [Fact]
+        public void UninstallExampleRemovesWhatTheInstallWrote()
+        {
+            using (InstallFixture install = new InstallFixture())
+            {
+                install.SilentInstall("127.0.0.1");
+                string key = install.Param.modelIFKey;
+                string launcher = Path.Combine(install.QualeNiaFolder, key + ".ini");
+                Assert.True(File.Exists(launcher));
+                // The product packages are removed first; with them go their InstalledInformation keys.
+                foreach (string feature in new[] { "QualeNia", "PCFaxReceive", "PCFaxRx", "BrSupportTools", "SoftwareUpdateNotification" })
+                {
+                    SetupCommonLib.HandleRegistry.DeleteLocalMachineRegistryKeyTree(InstallFixture.InstInfoKey + @"\Rendatix\" + feature, false);
+                }
+
+                // Other device records of the same model (other programs' runs) keep the model's versions.
+                bool sameModelElsewhere = FendaTix.RemoveBrMfInfo.EnumrateModelIFKey().Exists(other => other != key
+                    && (string)InstallFixture.Get(InstallFixture.BrMfInfoKey + @"\" + other, "ModelName") == InstallFixture.ModelName);
+
+                UninstallExample.Program.Uninstall(key, "Rendatix", TextWriter.Null);
+
+                Assert.False(File.Exists(launcher), "launcher file");
+                Assert.False(InstallFixture.KeyExists(InstallFixture.BrMfInfoKey + @"\" + key), "BrMfInfo");
+                Assert.False(InstallFixture.KeyExists(InstallFixture.InstInfoKey + @"\ModelList\Rendatix\" + key), "ModelList");
+                Assert.Equal(sameModelElsewhere, InstallFixture.KeyExists(InstallFixture.AppVersionKey + @"\" + InstallFixture.ModelName));
+            }
+        }
+
+        [Fact]
+        public void TheModelsVersionsStayWhileAnotherRecordHasTheSameModel()
+        {
+            using (InstallFixture install = new InstallFixture())
+            {
+                install.SilentInstall("127.0.0.1");
+                string networkKey = install.Param.modelIFKey;
+                install.SilentInstall(null);
+
+                UninstallExample.Program.Uninstall(networkKey, "Rendatix", TextWriter.Null);
+
+                Assert.False(InstallFixture.KeyExists(InstallFixture.BrMfInfoKey + @"\" + networkKey));
+                Assert.True(InstallFixture.KeyExists(InstallFixture.BrMfInfoKey + @"\" + InstallFixture.ModelName));
+                Assert.True(InstallFixture.KeyExists(InstallFixture.AppVersionKey + @"\" + InstallFixture.ModelName));
+                Assert.True(InstallFixture.KeyExists(InstallFixture.InstInfoKey + @"\ModelList\Rendatix\" + InstallFixture.ModelName));
+            }
+        }
+    }
+}
