@@ -20,6 +20,7 @@ namespace LorroRio
 
         private readonly List<byte> page = new List<byte>();
         private bool pendingDLE;
+        private string faxName = string.Empty;
 
         public AtResult Receive(int status, string reslution)
         {
@@ -114,9 +115,19 @@ namespace LorroRio
             int yres = reslution == "0" ? 98 : 196;
 
             int pageNo = info.RXFinishPageCount + 1;
-            string name = string.Format(CultureInfo.InvariantCulture, "{0}_{1:D3}", info.RXDatatime, pageNo);
             string folder = setting.FaxRXFolder;
             Directory.CreateDirectory(folder);
+            if (pageNo == 1)
+            {
+                // The pages of a fax are named after its receive time; an earlier fax of the same
+                // minute keeps its files.
+                faxName = info.RXDatatime;
+                for (int n = 1; Directory.GetFiles(folder, faxName + "_*").Length > 0; n++)
+                {
+                    faxName = info.RXDatatime + "-" + n.ToString(CultureInfo.InvariantCulture);
+                }
+            }
+            string name = string.Format(CultureInfo.InvariantCulture, "{0}_{1:D3}", faxName, pageNo);
             string path;
             switch (setting.FaxFileType)
             {
