@@ -154,6 +154,18 @@ namespace LorroRio.Tests
         }
 
         [Fact]
+        public void ReceiveOffRefusedWithError1OverLanTurnsReceiveOnInstead()
+        {
+            using (FaxDevice device = new FaxDevice("AT+BRFAXRECEIVEOFF=ERROR1"))
+            using (PCFaxJob job = NewJob(device, TempFolder(), true))
+            {
+                job.FaxReceiveOff();
+                Assert.Equal(((int)ClassTwo.RXstatus.RXstatusWaitBRFAXSTART) + "_4003", WaitMessage(m => m.Contains("_"), 30000));
+                Assert.DoesNotContain(messages, m => m.EndsWith("_4004"));
+            }
+        }
+
+        [Fact]
         public void DeviceErrorToStartEndsTheJobWithItsMessageCode()
         {
             using (FaxDevice device = new FaxDevice("AT+BRFAXSTART=ERROR2:OTHERPC"))

@@ -8,9 +8,9 @@ namespace LorroRio
 {
     /// <summary>
     /// A PC-FAX job: set FaxSettingInfo(), then ReceiveStart() (turn the device's PC-FAX receive
-    /// on and receive faxes) or FaxReceiveOff(). The job polls the device on its own thread and
-    /// raises FaxDataHandler whenever FaxJobInfo.ErrorMessage is set ("state_code", "START",
-    /// "END", or a bare code such as 2006 when the device stops answering).
+    /// on and receive faxes) or FaxReceiveOff(). The job polls the device on its own thread until
+    /// CancelStart(), the device's silence (2006) or a connection error, and raises FaxDataHandler
+    /// whenever FaxJobInfo.ErrorMessage is set ("state_code", "START", "END", or a bare code).
     /// </summary>
     public class PCFaxJob : IDisposable
     {
@@ -128,15 +128,13 @@ namespace LorroRio
                 while (!cancel)
                 {
                     Thread.Sleep((int)Systemcommon.SleepTime);
-                    bool goOn = modem.DataReceive();
+                    // A false return ends this pass (its message is raised); the caller decides with
+                    // CancelStart whether the job ends, as after a Jump the next pass goes on.
+                    modem.DataReceive();
                     Raise();
-                    if (!goOn || cancel)
+                    if (cancel)
                     {
                         break;
-                    }
-                    if (faxJobInfo.ErrorMessage == "START")
-                    {
-                        Raise();
                     }
                     if (connectError != null)
                     {
