@@ -1,3 +1,4 @@
+using QualeNia.Model;
 using SetupCommonLib;
 
 namespace BrBOCSwitch
@@ -19,7 +20,7 @@ namespace BrBOCSwitch
 
             RegistryService.GetValueResult result = RegistryService.GetValue(RegistrySeg_LangID, RegistryKey_LangID, RegistryService.RegistryRootKey.HKLM, true);
 
-            if(result.ErrorCode == RegistryService.RegistryServiceErrors.NoError)
+            if(result.ErrorCode == RegistryService.RegistryErrorCode.Success)
             {
                 return result.Value.ToString();
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using QualeNia.Model;
 using SetupCommonLib;
 
 namespace BrBOCSwitch
@@ -303,7 +304,7 @@ namespace BrBOCSwitch
                 true
             );
 
-            if(result.ErrorCode != RegistryService.RegistryServiceErrors.NoError)
+            if(result.ErrorCode != RegistryService.RegistryErrorCode.Success)
             {
                 return String.Empty;
             }
