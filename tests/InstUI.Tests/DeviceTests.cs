@@ -1,0 +1,109 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using SearchDeviceLib;
+using Xunit;
+
+namespace InstUI.Tests
+{
+    /// <summary>
+    /// The installer's device jobs against the printer stand-in (stubs/DeviceStandIn) on a free
+    /// loopback port: the network search of the device select page (SearchDeviceLib over the
+    /// DevConnectSNMP stand-in) and the cloud-service (BOC) setting read and written through
+    /// MIB.LorlaTix (LorlaTix stand-in). The native stand-ins read the port from STANDIN_SNMP_PORT.
+    /// </summary>
+    public sealed class DeviceTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "instui-device-" + Guid.NewGuid().ToString("N"));
+        private readonly string table;
+        private Process device;
+        private readonly string modelFile = Path.Combine(Path.GetDirectoryName(typeof(SearchDevice).Assembly.Location), "modellist.dat");
+
+        public DeviceTests()
+        {
+            Directory.CreateDirectory(folder);
+            table = Path.Combine(folder, "device.txt");
+        }
+
+        /// <summary>Starts the stand-in on a copy of its default table, changed by edit.</summary>
+        private void StartDevice(Func<string, string> edit = null)
+        {
+            string testFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            string standIn = Path.GetFullPath(Path.Combine(testFolder, "..", "..", "..", "..", "..", "stubs", "DeviceStandIn", "bin", "Debug", "net48", "DeviceStandIn.exe"));
+            string content = File.ReadAllText(Path.Combine(Path.GetDirectoryName(standIn), "device.txt"));
+            File.WriteAllText(table, edit == null ? content : edit(content));
+            device = Process.Start(new ProcessStartInfo("mono", "\"" + standIn + "\" --table \"" + table + "\" --jobs \"" + Path.Combine(folder, "jobs")
+                + "\" --snmp-port 0 --raw-port off --lpr-port off") { UseShellExecute = false, RedirectStandardOutput = true });
+            string line;
+            while ((line = device.StandardOutput.ReadLine()) != null && !line.StartsWith("DeviceStandIn ready"))
+            {
+            }
+            Process standInProcess = device;
+            new System.Threading.Thread(() => { while (standInProcess.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
+            Environment.SetEnvironmentVariable("STANDIN_SNMP_PORT", Regex.Match(line, @"snmp=(\d+)").Groups[1].Value);
+        }
+
+        public void Dispose()
+        {
+            if (device != null)
+            {
+                device.Kill();
+                device.WaitForExit();
+            }
+            Environment.SetEnvironmentVariable("STANDIN_SNMP_PORT", null);
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void NetworkSearchListsTheDeviceOfAListedModel()
+        {
+            StartDevice();
+
+            DeviceInfo found = SearchDevice.EnumrateDevice(modelFile, true, ConnectType.LAN, 1, false).Single();
+
+            Assert.Equal("Stand-in MFP 1000", found.modelName);
+            Assert.Equal("127.0.0.1", found.ipAddress);
+            Assert.Equal("STANDIN01", found.nodeName);
+            Assert.Equal("00:00:5E:00:53:01", found.macAddress, StringComparer.OrdinalIgnoreCase);
+            Assert.Equal("127.0.0.1", SearchDevice.SearchSpecifiedDevice(modelFile, "127.0.0.1", ConnectType.NETWORK).ipAddress);
+        }
+
+        [Fact]
+        public void NetworkSearchLeavesOutModelsTheInstallerDoesNotList()
+        {
+            StartDevice(content => content.Replace("\"Stand-in MFP 1000\"", "\"Other MFP 2000\""));
+
+            Assert.Empty(SearchDevice.EnumrateDevice(modelFile, true, ConnectType.LAN, 1, false));
+            Assert.Null(SearchDevice.SearchSpecifiedDevice(modelFile, "127.0.0.1", ConnectType.NETWORK).modelName);
+        }
+
+        [Fact]
+        public void CloudServiceSettingIsReadAndWrittenThroughLorlaTix()
+        {
+            StartDevice();
+            int support = MIB.LorlaTix.INIT_VALUE, enable = MIB.LorlaTix.INIT_VALUE;
+            Assert.Equal(0, MIB.LorlaTix.GetRequest("127.0.0.1", MIB.LorlaTix.MIB_BOC_SUPPORT, ref support));
+            Assert.Equal(0, MIB.LorlaTix.GetRequest("127.0.0.1", MIB.LorlaTix.MIB_BOC_ENABLE, ref enable));
+            Assert.Equal(1, support);
+            Assert.Equal(0, enable);
+
+            // what the wizard writes on finish when the user turned the setting on
+            Assert.Equal(0, MIB.LorlaTix.SetRequest("127.0.0.1", MIB.LorlaTix.MIB_BOC_ENABLE, 1));
+            Assert.Equal(0, MIB.LorlaTix.SetRequest("127.0.0.1", MIB.LorlaTix.MIB_MYSORA_ENABLE, 1));
+
+            Assert.Contains(MIB.LorlaTix.MIB_BOC_ENABLE + " INTEGER 1", File.ReadAllLines(table));
+            Assert.Contains(MIB.LorlaTix.MIB_MYSORA_ENABLE + " INTEGER 1", File.ReadAllLines(table));
+        }
+
+        [Fact]
+        public void NoDestinationGivesInternalErrorWithoutAsking()
+        {
+            int data = MIB.LorlaTix.INIT_VALUE;
+            Assert.Equal((int)MIB.LorlaTix.ReturnCode.InternalError, MIB.LorlaTix.GetRequest(null, MIB.LorlaTix.MIB_BOC_ENABLE, ref data));
+            Assert.Equal(MIB.LorlaTix.INIT_VALUE, data);
+        }
+    }
+}
