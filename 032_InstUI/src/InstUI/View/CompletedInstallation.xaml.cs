@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace InstUI.View
+{
+    public partial class CompletedInstallation : UserControl
+    {
+        public CompletedInstallation()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace InstUI.View
+{
+    public partial class LicenseAgreement : UserControl
+    {
+        public LicenseAgreement()
+        {
+            InitializeComponent();
+        }
+    }
+}
