@@ -152,6 +152,7 @@ namespace QualeNia.Model.Tests
                 device.SetValue("ModelName", "Stand-in MFP 1000");
                 device.SetValue("Interface", "LAN");
             }
+            KillWhere("Lanranix.BfLog.FenmeVik.exe");
             string entry = "Entry" + Guid.NewGuid().ToString("N");
             string log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Contoso", "BfLog", "bflog.log");
 
@@ -164,7 +165,7 @@ namespace QualeNia.Model.Tests
                 line = File.Exists(log) ? File.ReadAllLines(log).LastOrDefault(l => l.Contains(entry)) : null;
             }
             // The collector serves every client of this user: end the one this test started.
-            KillWhere(Path.Combine(dir, "Lanranix.BfLog.FenmeVik.exe"));
+            KillWhere("Lanranix.BfLog.FenmeVik.exe");
             Assert.NotNull(line);
             Assert.Contains("\"ModelName\":\"Stand-in MFP 1000\"", line);
             Assert.Contains("\"Interface\":\"Network\"", line);
