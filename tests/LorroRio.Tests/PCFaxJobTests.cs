@@ -103,10 +103,10 @@ namespace LorroRio.Tests
             string folder = TempFolder();
             string metaFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "PCFaxRx");
             Directory.CreateDirectory(metaFolder);
-            string[] before = Directory.GetFiles(metaFolder, "tempTiff*");
             using (FaxDevice device = new FaxDevice())
             using (PCFaxJob job = NewJob(device, folder, false))
             {
+                string[] before = Directory.GetFiles(metaFolder, "tempTiff*");
                 job.ReceiveStart();
                 WaitMessage(m => m.EndsWith("_4003"), 30000);
                 device.Command("fax");
