@@ -32,8 +32,7 @@ namespace FendaTix
                 {
                     int installCount = HandleRegistry.GetLocalMachineRegistryValue<int>(cc4FeatureKeyPath, InConstants.REG_NAME_INSTALL_COUNT);
                     // A count of 1 means this was the last user, so the whole key goes. Any other
-                    // value, including 0 or a missing value read as 0, is decremented, e.g. 3
-                    // becomes 2 and 0 becomes -1.
+                    // value is decremented, e.g. 3 becomes 2; a count never goes below 0.
                     if (installCount == 1)
                     {
                         //CC4SampleキーのInstallCountが1ならCC4SampleKeyごと削除
@@ -42,7 +41,7 @@ namespace FendaTix
                     else
                     {
                         //CC4SampleキーのInstallCountが1以上ならInstallCount更新
-                        installCount--;
+                        installCount = System.Math.Max(installCount - 1, 0);
                         HandleRegistry.SetLocalMachineRegistryValue<int>(cc4FeatureKeyPath, InConstants.REG_NAME_INSTALL_COUNT, installCount);
                     }
                 }
@@ -64,7 +63,7 @@ namespace FendaTix
                     else
                     {
                         //FXTキーのInstallCountが1以上ならInstallCount更新
-                        installCount--;
+                        installCount = System.Math.Max(installCount - 1, 0);
                         HandleRegistry.SetLocalMachineRegistryValue<int>(fxtFeatureKeyPath, InConstants.REG_NAME_INSTALL_COUNT, installCount);
                     }
                 }
@@ -86,7 +85,7 @@ namespace FendaTix
                     else
                     {
                         //STMキーのInstallCountが1以上ならInstallCount更新
-                        installCount--;
+                        installCount = System.Math.Max(installCount - 1, 0);
                         HandleRegistry.SetLocalMachineRegistryValue<int>(stmFeatureKeyPath, InConstants.REG_NAME_INSTALL_COUNT, installCount);
                     }
                 }
@@ -108,7 +107,7 @@ namespace FendaTix
                     else
                     {
                         //FXRキーのInstallCountが1以上ならInstallCount更新
-                        installCount--;
+                        installCount = System.Math.Max(installCount - 1, 0);
                         HandleRegistry.SetLocalMachineRegistryValue<int>(fxrFeatureKeyPath, InConstants.REG_NAME_INSTALL_COUNT, installCount);
                     }
                 }
@@ -130,7 +129,7 @@ namespace FendaTix
                     else
                     {
                         //ASMキーのInstallCountが1以上ならInstallCount更新
-                        installCount--;
+                        installCount = System.Math.Max(installCount - 1, 0);
                         HandleRegistry.SetLocalMachineRegistryValue<int>(asmFeatureKeyPath, InConstants.REG_NAME_INSTALL_COUNT, installCount);
                     }
                 }
@@ -152,7 +151,7 @@ namespace FendaTix
                     else
                     {
                         //SUTキーのInstallCountが1以上ならInstallCount更新
-                        installCount--;
+                        installCount = System.Math.Max(installCount - 1, 0);
                         HandleRegistry.SetLocalMachineRegistryValue<int>(sutFeatureKeyPath, InConstants.REG_NAME_INSTALL_COUNT, installCount);
                     }
                 }

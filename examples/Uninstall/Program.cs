@@ -22,7 +22,8 @@ namespace UninstallExample
                 Console.WriteLine("usage: Uninstall.exe /ModelIFKey=\"<key>\" /CompanyName=\"<company>\"");
                 return 1;
             }
-            if (!RemoveBrMfInfo.EnumrateModelIFKey()?.Contains(modelIFKey) ?? true)
+            List<string> records = RemoveBrMfInfo.EnumrateModelIFKey() ?? new List<string>();
+            if (!records.Exists(record => string.Equals(record, modelIFKey, StringComparison.OrdinalIgnoreCase)))
             {
                 Console.WriteLine("No device record " + modelIFKey);
                 return 2;

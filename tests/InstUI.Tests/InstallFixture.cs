@@ -42,10 +42,18 @@ namespace InstUI.Tests
         }
 
         private readonly int logLines;
+        private readonly List<string> createdCounters = new List<string>();
 
         public InstallFixture()
         {
             logLines = File.Exists(InstUILog) ? File.ReadAllLines(InstUILog).Length : 0;
+            foreach (string counter in new[] { "", @"\FXR", @"\SUT" })
+            {
+                if (!KeyExists(AppVersionKey + @"\Common" + counter))
+                {
+                    createdCounters.Add(AppVersionKey + @"\Common" + counter);
+                }
+            }
             Cleanup();
             Directory.CreateDirectory(QualeNiaFolder);
             Directory.CreateDirectory(PcFaxFolder);
@@ -150,6 +158,10 @@ namespace InstUI.Tests
         public void Dispose()
         {
             Cleanup();
+            foreach (string counter in createdCounters)
+            {
+                HandleRegistry.DeleteLocalMachineRegistryKeyTree(counter, false);
+            }
             foreach (KeyValuePair<string, Dictionary<string, object>> feature in savedFeatures)
             {
                 foreach (KeyValuePair<string, object> value in feature.Value)

@@ -30,6 +30,8 @@ namespace InstUI.Tests
                 Assert.False(InstallFixture.KeyExists(InstallFixture.BrMfInfoKey + @"\" + key), "BrMfInfo");
                 Assert.False(InstallFixture.KeyExists(InstallFixture.InstInfoKey + @"\ModelList\Rendatix\" + key), "ModelList");
                 Assert.Equal(sameModelElsewhere, InstallFixture.KeyExists(InstallFixture.AppVersionKey + @"\" + InstallFixture.ModelName));
+                // The PC-FAX package was installed before (no count recorded): its count stays at 0.
+                Assert.Equal(0, InstallFixture.Get(InstallFixture.AppVersionKey + @"\Common\FXR", "InstallCount"));
             }
         }
 
