@@ -43,6 +43,11 @@ namespace MIB
         [DllImport(@"SupportModules\LorlaTix\LorlaTix.dll", CharSet = CharSet.Ansi, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         public static extern int SetRequestInt(string destination, string oid, int request,
             out int data);
+        // BrBOCSwitch (007) keeps the DLL in bin\ beside its exe: used when SupportModules\LorlaTix is not there.
+        [DllImport("bin\\LorlaTix.dll", SetLastError = true, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "GetRequestInt")]
+        private static extern int GetRequestIntBin(string destination, string oid, out int data);
+        [DllImport("bin\\LorlaTix.dll", SetLastError = true, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, EntryPoint = "SetRequestInt")]
+        private static extern int SetRequestIntBin(string destination, string oid, int request, out int data);
 
         /// <summary>
         /// MIBデータ取得関数
@@ -65,7 +70,15 @@ namespace MIB
                 // On failure the native code is passed back unchanged, so callers must compare
                 // against ReturnCode rather than just test for zero; data is only meaningful when
                 // ret is Success.
-                int ret = GetRequestInt(dest, oid, out data);
+                int ret;
+                try
+                {
+                    ret = GetRequestInt(dest, oid, out data);
+                }
+                catch (DllNotFoundException)
+                {
+                    ret = GetRequestIntBin(dest, oid, out data);
+                }
                 if (ret != (int)ReturnCode.Success)
                 {
                     ExportLogManager.WriteLog("GetRequestInt Error : " + ret.ToString());
@@ -101,7 +114,15 @@ namespace MIB
                 // The value returned by the set call is received but discarded; only the status
                 // code reaches the caller.
                 int data;
-                int ret = SetRequestInt(dest, oid, request, out data);
+                int ret;
+                try
+                {
+                    ret = SetRequestInt(dest, oid, request, out data);
+                }
+                catch (DllNotFoundException)
+                {
+                    ret = SetRequestIntBin(dest, oid, request, out data);
+                }
                 if (ret != (int)ReturnCode.Success)
                 {
                     ExportLogManager.WriteLog("SetRequestInt Error : " + ret.ToString());
