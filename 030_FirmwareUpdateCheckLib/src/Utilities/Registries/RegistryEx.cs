@@ -1,4 +1,5 @@
 using Microsoft.Win32;
+using System;
 
 namespace FirmwareUpdateCheckLib.Utilities.Registries
 {
@@ -10,14 +11,11 @@ namespace FirmwareUpdateCheckLib.Utilities.Registries
         public const string RegistryKeySoftware = @"SOFTWARE";
 
         /// <summary>
-        /// 32bit用のキー（SOFTWARE\WOW6432Node）があれば "\WOW6432Node"、なければ空文字
+        /// 64bit Windows では 32bit用のビュー "\WOW6432Node"、それ以外（32bit Windows、リダイレクトのない Mono）は空文字
         /// </summary>
         public static string GetWow6432Path()
         {
-            using (var key = Registry.LocalMachine.OpenSubKey(RegistryKeySoftware + @"\WOW6432Node"))
-            {
-                return key != null ? @"\WOW6432Node" : string.Empty;
-            }
+            return Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.Is64BitOperatingSystem ? @"\WOW6432Node" : string.Empty;
         }
 
         /// <summary>
