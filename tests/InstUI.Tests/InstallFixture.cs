@@ -30,6 +30,7 @@ namespace InstUI.Tests
         public readonly string Root = Path.Combine(Path.GetTempPath(), "instui-" + Guid.NewGuid().ToString("N"));
         public string QualeNiaFolder { get { return Path.Combine(Root, "QualeNia"); } }
         public string PcFaxFolder { get { return Path.Combine(Root, "PCFaxRx"); } }
+        public string FaxRxIni { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "PCFaxRx", "FaxRx.ini"); } }
         public string InstUILog { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Rendatix", "EvvaVel", "InstUI.log"); } }
         public UiSelectedParameter Param { get { return MainViewModel.SelectedParam; } }
         /// <summary>Runs after the features are chosen, before they are installed.</summary>
@@ -43,6 +44,7 @@ namespace InstUI.Tests
 
         private readonly int logLines;
         private readonly List<string> createdCounters = new List<string>();
+        private readonly List<string> installedKeys = new List<string>();
 
         public InstallFixture()
         {
@@ -109,6 +111,7 @@ namespace InstUI.Tests
             // LanguageSelectViewModel.ExitPage, then FeatureSelectViewModel.SilentPage
             Param.datFilesInfo[UiSelectedParameterConstants.LANGDAT] = Path.Combine(InstallerFolder, "lang", "eng.dat");
             FeatureSelect.SetTargetModel(Param, MainViewModel.SettingPathDictionary);
+            installedKeys.Add(Param.modelIFKey);
             if (BeforeFeatures != null)
             {
                 BeforeFeatures();
@@ -157,6 +160,15 @@ namespace InstUI.Tests
 
         public void Dispose()
         {
+            // The model's line in PC-FAX receive's shared settings goes through 027's own Del.
+            if (File.Exists(FaxRxIni))
+            {
+                dynamic iniFileOperator = Activator.CreateInstance(System.Reflection.Assembly.LoadFrom(Path.Combine(InstallerFolder, "IniFileOperator.dll")).GetType("PCFAXRX.IniFileOperator"));
+                foreach (string modelKey in installedKeys)
+                {
+                    iniFileOperator.Del(modelKey);
+                }
+            }
             Cleanup();
             foreach (string counter in createdCounters)
             {
