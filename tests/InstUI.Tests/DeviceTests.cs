@@ -99,6 +99,49 @@ namespace InstUI.Tests
         }
 
         [Fact]
+        public void EasySetupReadsTheCloudSupportAndTheLauncherGetsBrBOCSwitch()
+        {
+            StartDevice();
+            using (InstallFixture install = new InstallFixture())
+            {
+                // DeviceSelectViewModel.SilentPage for /EasySetup on a network device
+                install.BeforeFeatures = () =>
+                {
+                    install.Param.BocParamInitialize();
+                    MIB.LorlaTix.GetRequest("127.0.0.1", MIB.LorlaTix.MIB_BOC_SUPPORT, ref install.Param.bocSupport);
+                };
+
+                Assert.Equal(0, install.SilentInstall("127.0.0.1", true));
+
+                string key = install.Param.modelIFKey;
+                SetupCommonLib.IniFile launcher = new SetupCommonLib.IniFile(Path.Combine(install.QualeNiaFolder, key + ".ini"));
+                Assert.Equal(Path.Combine(install.Root, "BrSupportTools", "BrBOCSwitch.exe") + " /Mfinfo=\"" + key + "\"", launcher["TOOL", "BrBOCSwitch"]);
+            }
+        }
+
+        [Theory]
+        [InlineData("en_US.UTF-8", true)]
+        [InlineData("fr_CA.UTF-8", false)]
+        [InlineData("C", false)]
+        public void TheCloudSettingIsOfferedOnExceptInCanadaOrAnUnknownNation(string locale, bool expected)
+        {
+            string saved = Environment.GetEnvironmentVariable("LC_ALL");
+            Environment.SetEnvironmentVariable("LC_ALL", locale);
+            try
+            {
+                UiInfoLib.UiSelectedParameter param = new UiInfoLib.UiSelectedParameter();
+                param.BocParamInitialize();
+                Assert.Equal(expected, param.setParam);
+                param.SetMibSetParam();
+                Assert.Equal(!expected, param.setParam);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("LC_ALL", saved);
+            }
+        }
+
+        [Fact]
         public void NoDestinationGivesInternalErrorWithoutAsking()
         {
             int data = MIB.LorlaTix.INIT_VALUE;

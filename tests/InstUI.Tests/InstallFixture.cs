@@ -90,8 +90,8 @@ namespace InstUI.Tests
             }
         }
 
-        /// <summary>App.Application_Startup's silent path with /Model= and, for a network device, /IPAddress=.</summary>
-        public int SilentInstall(string ipAddress)
+        /// <summary>App.Application_Startup's silent path with /Model= and, for a network device, /IPAddress= (/EasySetup instead of /Silent when easySetup).</summary>
+        public int SilentInstall(string ipAddress, bool easySetup = false)
         {
             MainViewModel.SelectedParam = new UiSelectedParameter();
             MainViewModel.ResourceProvider = new LangResourceProvider(Path.Combine(InstallerFolder, "Resource.dat"), 1033);
@@ -105,7 +105,8 @@ namespace InstUI.Tests
             Param.featureSelected = new List<string>();
             Param.datFilesInfo = new Dictionary<string, string>();
             Param.addSoftware = new List<string>();
-            Param.silent = true;
+            Param.silent = !easySetup;
+            Param.easySetup = easySetup;
             Param.Interface = string.IsNullOrEmpty(ipAddress) ? UiSelectedParameter.INTERFACE_USB : UiSelectedParameter.INTERFACE_LAN;
             Param.deviceInfo = new SearchDeviceLib.DeviceInfo() { modelName = ModelName, ipAddress = ipAddress ?? string.Empty, nodeName = string.Empty, usbPort = string.Empty };
             // LanguageSelectViewModel.ExitPage, then FeatureSelectViewModel.SilentPage
