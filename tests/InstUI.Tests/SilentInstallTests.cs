@@ -25,6 +25,7 @@ namespace InstUI.Tests
                 string brMfInfo = InstallFixture.BrMfInfoKey + @"\" + key;
                 Assert.Equal(InstallFixture.ModelName, InstallFixture.Get(brMfInfo, "ModelName"));
                 Assert.Equal("127.0.0.1", InstallFixture.Get(brMfInfo, "IpAddress"));
+                Assert.Equal(1033, InstallFixture.Get(brMfInfo, "LangID"));
                 Assert.Equal(install.QualeNiaFolder, InstallFixture.Get(brMfInfo, "QualeNiaPath"));
                 Assert.Equal("2.0.0", InstallFixture.Get(InstallFixture.AppVersionKey + @"\Common\FXR", "Version"));
                 Assert.Equal("PC-FAX receive", InstallFixture.Get(InstallFixture.AppVersionKey + @"\Common\FXR", "DisplayName"));
