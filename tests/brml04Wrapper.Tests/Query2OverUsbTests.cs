@@ -47,6 +47,20 @@ namespace brml04Wrapper.Tests
             }
         }
 
+        /// <summary>
+        /// The scanner path sends the device clock (a PJL command without a reply) before the status query.
+        /// </summary>
+        [Fact]
+        public void StatusByVendorAndProductID()
+        {
+            var created = QueryServiceEx.CreateServiceForUsbScannerDeviceAsync(0x04F9, 0x0370, null, null, TimeSpan.FromSeconds(10)).Result;
+            Assert.Equal(QueryState.Success, created.Result);
+            using (var service = created.Value)
+            {
+                Assert.Contains("<StatusCode>10001</StatusCode>", service.QueryDeviceInformationXmlAsync(QueryParam.GetStatus, CancellationToken.None).Result.Value);
+            }
+        }
+
         [Fact]
         public void UnknownPrinterFailsToCommunicate()
         {

@@ -355,7 +355,7 @@ namespace Norvirex.AppDevKit.Query2.Communication.USB.Connection.Real
                     {
                         // Matching is by prefix of the whole reply, so one reply answers every
                         // pending request with that reply ID, duplicates included.
-                        this.PjlQueryList.Where(command => result.ReceivedData.StartsWith(command.CommandString.ResponcePJLCommanID))
+                        this.PjlQueryList.Where(command => command.CommandString.IsNeedResponce && result.ReceivedData.StartsWith(command.CommandString.ResponcePJLCommanID))
                                      .ToList()
                                      .ForEach(command =>
                                      {
