@@ -1005,8 +1005,10 @@ namespace Norvirex.Imaging
                         }
                         else
                         {
-                            drawingWidth = drawingWidth3;
-                            drawingHeight = drawingHeight3;
+                            // Landscape: the page's width runs along the sheet's height, as in
+                            // the Landscape case above.
+                            drawingWidth = drawingHeight3;
+                            drawingHeight = drawingWidth3;
                         }
                         break;
                     default:

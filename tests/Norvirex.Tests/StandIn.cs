@@ -1,0 +1,112 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+namespace Norvirex.Tests
+{
+    /// <summary>
+    /// Runs stubs/DeviceStandIn on 127.0.0.1 with the example's table (a copy) for the tests of the
+    /// "StandIn" collection. The library uses the protocols' own ports (SNMP 161, raw 9100, LPR 515), so
+    /// when another test run holds them the start is retried for a while.
+    /// </summary>
+    public sealed class StandIn : IDisposable
+    {
+        public string Dir { get; }
+        public string Table => Path.Combine(Dir, "t.txt");
+        public string Jobs => Path.Combine(Dir, "jobs");
+        private Process _process;
+
+        public StandIn()
+        {
+            Dir = Path.Combine(Path.GetTempPath(), "norvirex-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Jobs);
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "device.txt"), Table);
+            string exe = Path.Combine(RepoRoot(), "stubs", "DeviceStandIn", "bin", "Debug", "net48", "DeviceStandIn.exe");
+            DateTime until = DateTime.Now.AddSeconds(120);
+            while (true)
+            {
+                var psi = new ProcessStartInfo("mono", "\"" + exe + "\" --table \"" + Table + "\" --jobs \"" + Jobs + "\"")
+                {
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true,
+                };
+                _process = Process.Start(psi);
+                _process.ErrorDataReceived += (s, e) => { };
+                _process.BeginErrorReadLine();
+                string line = _process.StandardOutput.ReadLine();
+                if (line != null && line.StartsWith("DeviceStandIn ready"))
+                {
+                    var output = _process.StandardOutput;
+                    new Thread(() => { while (output.ReadLine() != null) { } }) { IsBackground = true }.Start();
+                    return;
+                }
+                _process.WaitForExit();
+                if (DateTime.Now > until)
+                {
+                    throw new InvalidOperationException("DeviceStandIn did not start (ports 161/9100/515 busy?)");
+                }
+                Thread.Sleep(1000);
+            }
+        }
+
+        public static string RepoRoot()
+        {
+            var dir = new DirectoryInfo(AppContext.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "Suite.sln")))
+            {
+                dir = dir.Parent;
+            }
+            return dir.FullName;
+        }
+
+        public string[] JobFiles()
+        {
+            return Directory.GetFiles(Jobs).OrderBy(f => f).ToArray();
+        }
+
+        /// <summary>
+        /// The job files stored since before was taken, waiting until count of them are there.
+        /// </summary>
+        public string[] WaitForNewJobs(string[] before, int count)
+        {
+            DateTime until = DateTime.Now.AddSeconds(20);
+            string[] files;
+            while ((files = JobFiles().Except(before).ToArray()).Length < count && DateTime.Now < until)
+            {
+                Thread.Sleep(200);
+            }
+            return files;
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                if (!_process.HasExited)
+                {
+                    _process.Kill();
+                }
+                _process.WaitForExit(5000);
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            try
+            {
+                Directory.Delete(Dir, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+
+    [CollectionDefinition("StandIn")]
+    public class StandInCollection : ICollectionFixture<StandIn>
+    {
+    }
+}
