@@ -51,17 +51,31 @@ namespace OptionalSoftwareLibrary
         }
     }
 
-    /// <summary>The installed firmware update tool of the support tools, for the model.</summary>
+    /// <summary>
+    /// The firmware update check through 030 at finish, for a model that checks firmware when setup's own check
+    /// (at the machine-dependent settings, made only with a printer queue or for a scanner) found no tool to run:
+    /// the model is checked now and a downloaded update tool is run. The window runs a tool found during setup itself.
+    /// </summary>
     public static class LaunchFirmUpdateCheck
     {
         public static bool Run(UiSelectedParameter uiParam)
         {
-            if (!uiParam.IsFirmUpdateCheck() || uiParam.firmUpdateServiceResult.succeed)
+            if (!uiParam.IsFirmUpdateCheck() || uiParam.firmUpdateServiceResult.succeed || string.IsNullOrEmpty(uiParam.modelIFKey))
             {
-                // Nothing to check, or the update found during setup is run by the window itself.
                 return false;
             }
-            return LaunchCommon.RunInstalledFeature(uiParam, "BrSupportTools", "/FirmUpdate /ModelIFKey=\"" + uiParam.modelIFKey + "\"");
+            bool isODM = uiParam.IsODM();
+            bool isDSModel = uiParam.GetDeviceType() == UiSelectedParameterConstants.DeviceType.SCANNER;
+            FirmUpdateCheck.FirmUpdate.FirmUpdateService service = new FirmUpdateCheck.FirmUpdate.FirmUpdateService();
+            // Off the UI thread, so that the check's awaits never wait for the blocked window.
+            FirmUpdateCheck.FirmUpdate.ServiceReturn result = System.Threading.Tasks.Task.Run(
+                () => service.DownloadFirmUpdateTool(uiParam.modelIFKey, null, isODM, isDSModel)).Result;
+            if (!result.succeed)
+            {
+                InstUI.ExportLog.ExportLogManager.WriteLog("LaunchFirmUpdateCheck : no update tool for " + uiParam.modelIFKey + (result.e == null ? string.Empty : " " + result.e.ToString()));
+                return false;
+            }
+            return service.RunFirmUpdateTool(result.toolPath, result.baseInformation, result.updateInformation, isODM).Item1;
         }
     }
 
