@@ -10,8 +10,8 @@ namespace OptionalSoftwareLibrary
     {
         public static bool Run(UiSelectedParameter uiParam)
         {
-            return LaunchCommon.RunInstalledFeature(uiParam, "StatusMonitor", "/AUTORUN")
-                || LaunchCommon.RunInstalledFeature(uiParam, "StatusMonitorDS", "/AUTORUN");
+            return LaunchCommon.RunInstalledFeature(uiParam, "StatusMonitor", string.Empty)
+                || LaunchCommon.RunInstalledFeature(uiParam, "StatusMonitorDS", string.Empty);
         }
     }
 
