@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Printing;
 using Norvirex.AppDevKit.Query2.ETC.OS.Win.Port;
+using Norvirex.Platform.Win32;
 
 namespace Norvirex.AppDevKit.Query2.ETC.OS.Win
 {
@@ -40,16 +41,18 @@ namespace Norvirex.AppDevKit.Query2.ETC.OS.Win
 
         /// <summary>
         /// The printer on the USB port of the device (vendor ID, product ID, serial number), or null.
-        /// INTERIM until 002 builds (issue 10): the USB port of a device is 002's
-        /// PrinterDriverPortManager.GetUSBPortName(vid, pid, serial) (as DeviceInfoEx.cs uses it);
-        /// without it a USB printer is found only when its queue's port is the only USB port.
+        /// The port is 002's PrinterDriverPortManager.GetUSBPortName, as DeviceInfoEx.ResolvePrinterName finds it.
         /// </summary>
         public string GetPrinterName(int vendorID, int productID, string serialNumber)
         {
+            string usbPortName = new PrinterDriverPortManager().GetUSBPortName(vendorID, productID, serialNumber);
+            if (usbPortName == null)
+            {
+                return null;
+            }
             using (var server = new LocalPrintServer())
             {
-                var usbQueues = server.GetPrintQueues().Where(q => ToPort(q.QueuePort.Name) is USBPort).ToList();
-                return usbQueues.Count == 1 ? usbQueues[0].FullName : null;
+                return server.GetPrintQueues().FirstOrDefault(q => q.QueuePort.Name.Equals(usbPortName))?.FullName;
             }
         }
 
