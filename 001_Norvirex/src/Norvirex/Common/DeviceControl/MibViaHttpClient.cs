@@ -35,7 +35,9 @@ namespace Norvirex.Common.DeviceControl
         public static async Task<(BrMIB, string, HttpStatusCode)> GetMibAsync(string address, BrMIB mib)
         {
             ( IEnumerable <(BrMIB, string)> result, HttpStatusCode statusCode ) = await GetMibsAsync(address, new List<BrMIB> { mib }, ',').ConfigureAwait(false);
-            (BrMIB resultMib, string resultMibValue) = result.First();
+            // GetMibsAsync gives an empty list on any error: the value is then null and the status
+            // tells why.
+            (BrMIB resultMib, string resultMibValue) = result.DefaultIfEmpty((mib, null)).First();
             return (resultMib, resultMibValue, statusCode);
         }
 

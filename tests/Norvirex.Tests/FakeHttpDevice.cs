@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+
+namespace Norvirex.Tests
+{
+    /// <summary>
+    /// Test helper: the device's web API answered in-process on 127.0.0.1 (a free port), while the
+    /// device stand-in has no HTTP side. Sessions, the address book and the fax read flags are kept
+    /// in memory; every request is recorded.
+    /// </summary>
+    public sealed class FakeHttpDevice : IDisposable
+    {
+        public const string BA = "http://schemas.rendatix.info/mfc/controller/phx/2013/04/addressbookschemakeywords";
+        public int Port { get; }
+        public string Node => "127.0.0.1:" + Port;
+        public List<string> Requests { get; } = new List<string>();
+        public XElement Dials = new XElement("vcards");
+        public string FaxFeed;
+        public string Capabilities;
+        public Dictionary<string, string> Mibs = new Dictionary<string, string>();
+        private readonly HttpListener _listener = new HttpListener();
+        private int _nextId = 1;
+
+        public FakeHttpDevice()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
+            _listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        private void Serve()
+        {
+            while (_listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = _listener.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                try
+                {
+                    Answer(context);
+                }
+                catch (Exception e)
+                {
+                    context.Response.StatusCode = 500;
+                    Write(context.Response, "text/plain", e.ToString());
+                }
+            }
+        }
+
+        private static void Write(HttpListenerResponse response, string type, string body)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(body);
+            response.ContentType = type;
+            response.ContentLength64 = bytes.Length;
+            response.OutputStream.Write(bytes, 0, bytes.Length);
+            response.Close();
+        }
+
+        private void Answer(HttpListenerContext context)
+        {
+            HttpListenerRequest request = context.Request;
+            string method = request.Headers["X-HTTP-Method-Override"] ?? request.HttpMethod;
+            string body = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
+            string path = request.Url.AbsolutePath;
+            lock (Requests) Requests.Add(method + " " + request.Url.PathAndQuery);
+            HttpListenerResponse response = context.Response;
+            switch (path)
+            {
+                case "/serio_smp/create_session":
+                    Write(response, "application/x-www-form-urlencoded", "session_id=5");
+                    return;
+                case "/serio_smp/session/delete":
+                    Write(response, "text/plain", "");
+                    return;
+                case "/serio_smp/session/event/fetch":
+                    response.StatusCode = 204;
+                    response.Close();
+                    return;
+                case "/phoenix/capabilities":
+                    Write(response, "text/xml", Capabilities);
+                    return;
+                case "/phoenix/faxes/rx/index":
+                    if (method == "PUT")
+                    {
+                        FaxFeed = body;
+                        Write(response, "text/xml", "<responses><status>100</status><response><status>100</status></response></responses>");
+                        return;
+                    }
+                    Write(response, "text/xml", FaxFeed);
+                    return;
+                case "/phoenix/faxes/rx/images":
+                    byte[] image = Encoding.ASCII.GetBytes("FAXIMAGE " + request.QueryString["image_id"] + " page " + request.QueryString["page"]);
+                    response.ContentType = "image/tiff";
+                    response.OutputStream.Write(image, 0, image.Length);
+                    response.Close();
+                    return;
+                case "/phoenix/address_book/dials":
+                    Write(response, "text/xml", AddressBook(method, body));
+                    return;
+                case "/phoenix/mib":
+                    Write(response, "application/json", "{\"mib\":[{\"oid\":\"1.3.6.1.2.1.1.6.0\",\"status\":\"ok\"}]}");
+                    return;
+                case "/phoenix/device_info":
+                    string values = string.Concat(body.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
+                        .Select(m => (Mibs.TryGetValue(m.Replace("%MIB(", "").Replace(")%", ""), out string v) ? v : "") + ","));
+                    Write(response, "text/plain", values);
+                    return;
+            }
+            response.StatusCode = 404;
+            response.Close();
+        }
+
+        private string AddressBook(string method, string body)
+        {
+            if (method == "GET")
+            {
+                return Dials.ToString();
+            }
+            var sent = XElement.Parse(body);
+            var answer = new XElement("responses", new XElement("status", 100));
+            foreach (XElement vcard in sent.Elements("vcard"))
+            {
+                string id = (string)vcard.Attribute(XName.Get("dial-id", BA));
+                XElement kept = Dials.Elements("vcard").FirstOrDefault(v => (string)v.Attribute(XName.Get("dial-id", BA)) == id);
+                if (method == "POST")
+                {
+                    id = (_nextId++).ToString();
+                    vcard.SetAttributeValue(XName.Get("dial-id", BA), id);
+                    Dials.Add(vcard);
+                }
+                else if (kept == null)
+                {
+                    answer.Add(new XElement("response", new XElement("status", 404), new XElement("location", id)));
+                    continue;
+                }
+                else if (method == "PUT")
+                {
+                    kept.ReplaceWith(vcard);
+                }
+                else
+                {
+                    kept.Remove();
+                }
+                answer.Add(new XElement("response", new XElement("status", 100), new XElement("location", id)));
+            }
+            return answer.ToString();
+        }
+
+        public void Dispose()
+        {
+            _listener.Close();
+        }
+    }
+}
