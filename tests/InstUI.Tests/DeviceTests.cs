@@ -1,59 +1,43 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Text.RegularExpressions;
 using SearchDeviceLib;
 using Xunit;
 
 namespace InstUI.Tests
 {
     /// <summary>
-    /// The installer's device jobs against the printer stand-in (stubs/DeviceStandIn) on a free
-    /// loopback port: the network search of the device select page (SearchDeviceLib over the
-    /// DevConnectSNMP stand-in) and the cloud-service (BOC) setting read and written through
-    /// MIB.LorlaTix (LorlaTix stand-in). The native stand-ins read the port from STANDIN_SNMP_PORT.
+    /// The installer's device jobs against the printer stand-in: the network search of the device select
+    /// page (SearchDeviceLib over the DevConnectSNMP stand-in) and the cloud-service (BOC) setting read and
+    /// written through MIB.LorlaTix (LorlaTix stand-in).
     /// </summary>
     public sealed class DeviceTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "instui-device-" + Guid.NewGuid().ToString("N"));
-        private readonly string table;
-        private Process device;
+        private DeviceStandIn device;
         private readonly string modelFile = Path.Combine(Path.GetDirectoryName(typeof(SearchDevice).Assembly.Location), "modellist.dat");
 
         public DeviceTests()
         {
             Directory.CreateDirectory(folder);
-            table = Path.Combine(folder, "device.txt");
         }
 
-        /// <summary>Starts the stand-in on a copy of its default table, changed by edit.</summary>
+        private string table
+        {
+            get { return device.Table; }
+        }
+
         private void StartDevice(Func<string, string> edit = null)
         {
-            string testFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            string standIn = Path.GetFullPath(Path.Combine(testFolder, "..", "..", "..", "..", "..", "stubs", "DeviceStandIn", "bin", "Debug", "net48", "DeviceStandIn.exe"));
-            string content = File.ReadAllText(Path.Combine(Path.GetDirectoryName(standIn), "device.txt"));
-            File.WriteAllText(table, edit == null ? content : edit(content));
-            device = Process.Start(new ProcessStartInfo("mono", "\"" + standIn + "\" --table \"" + table + "\" --jobs \"" + Path.Combine(folder, "jobs")
-                + "\" --snmp-port 0 --raw-port off --lpr-port off") { UseShellExecute = false, RedirectStandardOutput = true });
-            string line;
-            while ((line = device.StandardOutput.ReadLine()) != null && !line.StartsWith("DeviceStandIn ready"))
-            {
-            }
-            Process standInProcess = device;
-            new System.Threading.Thread(() => { while (standInProcess.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
-            Environment.SetEnvironmentVariable("STANDIN_SNMP_PORT", Regex.Match(line, @"snmp=(\d+)").Groups[1].Value);
+            device = new DeviceStandIn(folder, edit);
         }
 
         public void Dispose()
         {
             if (device != null)
             {
-                device.Kill();
-                device.WaitForExit();
+                device.Dispose();
             }
-            Environment.SetEnvironmentVariable("STANDIN_SNMP_PORT", null);
             Directory.Delete(folder, true);
         }
 
