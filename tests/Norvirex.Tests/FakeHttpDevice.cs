@@ -27,6 +27,8 @@ namespace Norvirex.Tests
         public Dictionary<string, string> Mibs = new Dictionary<string, string>();
         private readonly HttpListener _listener = new HttpListener();
         private int _nextId = 1;
+        public List<string> Commands { get; } = new List<string>();
+        private readonly Queue<string> _events = new Queue<string>();
 
         public FakeHttpDevice()
         {
@@ -89,9 +91,29 @@ namespace Norvirex.Tests
                 case "/serio_smp/session/delete":
                     Write(response, "text/plain", "");
                     return;
+                case "/serio_smp/session/register_command":
+                    lock (Commands)
+                    {
+                        Commands.Add(body);
+                        // the job is taken and done at once
+                        _events.Enqueue("<SerioEvent version='1'><JobReceived/><JobStarted/></SerioEvent>");
+                    }
+                    Write(response, "application/x-www-form-urlencoded", "command_id=" + (90 + Commands.Count));
+                    return;
                 case "/serio_smp/session/event/fetch":
-                    response.StatusCode = 204;
-                    response.Close();
+                    string ev = null;
+                    lock (Commands) if (_events.Count > 0) ev = _events.Dequeue();
+                    if (ev == null)
+                    {
+                        response.StatusCode = 204;
+                        response.Close();
+                        return;
+                    }
+                    Write(response, "multipart/mixed; boundary=b0undary",
+                        "--b0undary\r\nContent-Disposition: form-data; name=\"session_id\"\r\n" +
+                        "Content-Type: application/x-www-form-urlencoded\r\n\r\nsession_id=" + request.QueryString["session_id"] + "\r\n" +
+                        "--b0undary\r\nContent-Disposition: form-data; name=\"Event\"\r\nContent-Type: text/xml\r\n\r\n" +
+                        ev + "\r\n--b0undary--\r\n");
                     return;
                 case "/phoenix/capabilities":
                     Write(response, "text/xml", Capabilities);
