@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using Norvirex.Common.Device;
+using Norvirex.Common.DeviceControl;
+using Norvirex.Connection.Network;
+using Norvirex.Imaging;
+using Norvirex.IO;
+using Xunit;
+
+namespace Norvirex.Tests
+{
+    /// <summary>
+    /// Network scan: scanner information, a two-page scan processed to files, cancel.
+    /// </summary>
+    public class ScanTests
+    {
+        private class Callback : BrScanCommandCallback
+        {
+            public BrScanImageProcessor Processor;
+            public int TotalPages = -1;
+            public override void OnUpdateProcessProgress(int progress, int page = 0) { }
+            public override void OnNotifyProcessAlive() { }
+            public override void OnScanImageRead(BrScanImage image) { Processor.AddImage(image); }
+            public override void OnScanAllPagesEnd(int totalPages) { TotalPages = totalPages; }
+        }
+
+        [Fact]
+        public void Scan_TwoPagesReachTheListenerAndAreSavedAsFiles()
+        {
+            string dir = TestFiles.Folder();
+            IBrDirectoryInfo cache = TestFiles.Cache(dir);
+            using (var scanner = new FakeScanner())
+            using (var client = new ZenreNiaScanCommandClient())
+            {
+                Assert.True(client.Connect("127.0.0.1"));
+                var context = new BrScanCommandContext();
+                context.setDocumentSize(BrMediaSize.ISO_A4);
+
+                var info = new BrScanCommandGetScannerInformation(context);
+                Assert.Equal(BrScanState.Success, client.RequestCommand(info));
+                Assert.Equal(2480, info.getResult().mMaxWidthPixel);
+                Assert.Equal(3507, info.getResult().mMaxHeightPixel);
+                context.finalizeScanArea(info.getResult());
+
+                int width = context.Area.XEnd - context.Area.XStart, height = context.Area.YEnd - context.Area.YStart;
+                scanner.PageJpeg = File.ReadAllBytes(TestFiles.Page(dir, "scan.jpg", ImageFormat.Jpeg, width, height));
+                var files = new List<string>();
+                var processor = new BrScanImageProcessor(new BrScanImageProcessor.BrScanImageProcessorContext(), cache,
+                    (file, page) => { lock (files) files.Add(file.GetAbsolutePath()); });
+                var callback = new Callback { Processor = processor };
+                processor.Start();
+                BrScanState state = client.RequestCommand(new BrScanCommandExecuteScan(context, callback, cache));
+                processor.Terminate();
+
+                Assert.Equal(BrScanState.Success, state);
+                Assert.Equal(2, callback.TotalPages);
+                Assert.Equal(2, files.Count);
+                foreach (string file in files)
+                {
+                    using (var bmp = new Bitmap(file))
+                    {
+                        Assert.Equal(width, bmp.Width);
+                        Assert.True(bmp.GetPixel(width / 2, 5).GetBrightness() < 0.2);
+                        Assert.True(bmp.GetPixel(width / 2, height - 5).GetBrightness() > 0.8);
+                    }
+                }
+
+                Assert.Equal(BrScanState.Success, client.RequestCommand(new BrScanCommandCancelScan()));
+                Assert.Equal(new[] { 'I', 'X', 'R' }, scanner.Commands);
+            }
+        }
+    }
+}
