@@ -24,6 +24,7 @@ namespace Norvirex.Tests
         public XElement Dials = new XElement("vcards");
         public string FaxFeed;
         public string Capabilities;
+        public string CopyCapabilities;
         public Dictionary<string, string> Mibs = new Dictionary<string, string>();
         private readonly HttpListener _listener = new HttpListener();
         private int _nextId = 1;
@@ -138,6 +139,9 @@ namespace Norvirex.Tests
                     return;
                 case "/phoenix/mib":
                     Write(response, "application/json", "{\"mib\":[{\"oid\":\"1.3.6.1.2.1.1.6.0\",\"status\":\"ok\"}]}");
+                    return;
+                case "/phoenix/device_info" when request.QueryString["src"] == "capability":
+                    Write(response, "text/xml", CopyCapabilities);
                     return;
                 case "/phoenix/device_info":
                     string values = string.Concat(body.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)

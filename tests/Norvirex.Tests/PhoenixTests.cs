@@ -95,6 +95,34 @@ namespace Norvirex.Tests
             }
         }
 
+        private const string CopyCapabilities =
+            "<Capability><xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'>" +
+            "<xs:element name='ColorType' type='ColorType' default='Color'/>" +
+            "<xs:simpleType name='ColorType'><xs:restriction base='xs:string'><xs:enumeration value='Color'/>" +
+            "<xs:enumeration value='Mono'/></xs:restriction></xs:simpleType>" +
+            "<xs:simpleType name='NumCopies'><xs:restriction base='xs:int'><xs:minInclusive value='1'/>" +
+            "<xs:maxInclusive value='99'/></xs:restriction></xs:simpleType><xs:annotation/></xs:schema>" +
+            "<Enumerations><Enumeration name='E1'><Property name='NumCopies'/></Enumeration></Enumerations></Capability>";
+
+        [Fact]
+        public async Task DeviceCapabilities_ReadTwice_GiveTheSameTypes()
+        {
+            using (var device = new FakeHttpDevice { CopyCapabilities = CopyCapabilities })
+            {
+                BrPhoenixControlImpl phoenix = Connect(device);
+                foreach (int call in new[] { 1, 2 })
+                {
+                    System.Collections.ArrayList caps = await phoenix.getDeviceCapabilities();
+                    var types = (Dictionary<string, List<Dictionary<string, string>>>)caps[0];
+                    Assert.Equal(new[] { "ColorType", "NumCopies" }, types.Keys.OrderBy(k => k));
+                    Assert.Equal(new[] { "Color", "Mono" }, types["ColorType"].Select(n => n["value"]));
+                    Assert.Equal(new[] { "1", "99" }, types["NumCopies"].Select(n => n["value"]));
+                    var combinations = (Dictionary<string, List<string>>)caps[2];
+                    Assert.Equal(new[] { "NumCopies" }, combinations["E1"]);
+                }
+            }
+        }
+
         [Fact]
         public async Task MibOverHttp_ReadsValuesAndReportsErrors()
         {

@@ -140,8 +140,7 @@ namespace Norvirex.DataControl
 
         /// <summary>
         /// These hold the name of the type, group or enumeration still being collected; empty means
-        /// nothing is pending. They are never reset, so a second getDeviceCapabilities call starts
-        /// with the last values of the previous one.
+        /// nothing is pending. getDeviceCapabilities clears them at its start.
         /// </summary>
         private string previewTypeValue = string.Empty;
         private string previewValidationGroupValue = string.Empty;
@@ -308,8 +307,11 @@ namespace Norvirex.DataControl
             try
             {
                 ArrayList arrayList = new ArrayList();
-                // Fresh collections per call, but see the preview* fields: they carry over between
-                // calls.
+                // Fresh collections and pending names per call; names left from an earlier call
+                // made the walk add them again and stop at the duplicate key.
+                previewTypeValue = string.Empty;
+                previewValidationGroupValue = string.Empty;
+                previewCombinationValue = string.Empty;
                 typeDictionary = new Dictionary<string, List<Dictionary<string, string>>>();
                 validationGroupDictionary = new Dictionary<List<string>, string>();
                 combinationDictionary = new Dictionary<string, List<string>>();
