@@ -40,6 +40,8 @@ namespace Norvirex.Tests
                 string line = _process.StandardOutput.ReadLine();
                 if (line != null && line.StartsWith("DeviceStandIn ready"))
                 {
+                    // also when the test host ends without disposing the fixture
+                    AppDomain.CurrentDomain.ProcessExit += (s, e) => Dispose();
                     var output = _process.StandardOutput;
                     new Thread(() => { while (output.ReadLine() != null) { } }) { IsBackground = true }.Start();
                     return;
