@@ -138,7 +138,10 @@ namespace Norvirex.Tests
                     Write(response, "text/xml", AddressBook(method, body));
                     return;
                 case "/phoenix/mib":
-                    Write(response, "application/json", "{\"mib\":[{\"oid\":\"1.3.6.1.2.1.1.6.0\",\"status\":\"ok\"}]}");
+                    // {"mib":[{"oid":..,"value":..}]} is kept; each entry is answered with status 0
+                    var set = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, List<Dictionary<string, string>>>>(body);
+                    foreach (var entry in set["mib"]) Mibs[entry["oid"]] = entry["value"];
+                    Write(response, "application/json", "{\"response\":[" + string.Join(",", set["mib"].Select(e => "{\"status\":\"0\"}")) + "]}");
                     return;
                 case "/phoenix/device_info" when request.QueryString["src"] == "capability":
                     Write(response, "text/xml", CopyCapabilities);

@@ -129,7 +129,8 @@ namespace Norvirex.Tests
             using (var device = new FakeHttpDevice())
             {
                 device.Mibs["1.3.6.1.2.1.1.5.0"] = "STANDIN01";
-                device.Mibs["1.3.6.1.2.1.1.6.0"] = "Room 1";
+                BrPhoenixControlImpl phoenix = Connect(device);
+                Assert.True(await phoenix.ExecuteSetMib("{\"mib\":[{\"oid\":\"1.3.6.1.2.1.1.6.0\",\"value\":\"Room 1\"}]}"));
                 var (values, status) = await MibViaHttpClient.GetMibsAsync(device.Node,
                     new[] { new BrMIB("1.3.6.1.2.1.1.5.0"), new BrMIB("1.3.6.1.2.1.1.6.0") });
                 Assert.Equal(HttpStatusCode.OK, status);
