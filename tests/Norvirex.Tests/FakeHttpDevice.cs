@@ -26,6 +26,9 @@ namespace Norvirex.Tests
         public string Capabilities;
         public string CopyCapabilities;
         public Dictionary<string, string> Mibs = new Dictionary<string, string>();
+        /// <summary>When set, requests need HTTP Digest authentication (RFC 2617, qop=auth) with these.</summary>
+        public string DigestUser, DigestPassword;
+        public int Unauthorized;
         private readonly HttpListener _listener = new HttpListener();
         private int _nextId = 1;
         public List<string> Commands { get; } = new List<string>();
@@ -84,6 +87,14 @@ namespace Norvirex.Tests
             string path = request.Url.AbsolutePath;
             lock (Requests) Requests.Add(method + " " + request.Url.PathAndQuery);
             HttpListenerResponse response = context.Response;
+            if (DigestUser != null && !DigestValid(request.Headers["Authorization"], request.HttpMethod))
+            {
+                Unauthorized++;
+                response.StatusCode = 401;
+                response.AddHeader("WWW-Authenticate", "Digest realm=\"device\", nonce=\"" + Nonce + "\", qop=\"auth\", algorithm=MD5");
+                Write(response, "text/plain", "");
+                return;
+            }
             switch (path)
             {
                 case "/serio_smp/create_session":
@@ -154,6 +165,35 @@ namespace Norvirex.Tests
             }
             response.StatusCode = 404;
             response.Close();
+        }
+
+        private const string Nonce = "5f1c2a9e0b7d4c31";
+
+        private static string Md5(string text)
+        {
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+            {
+                return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("x2")));
+            }
+        }
+
+        private bool DigestValid(string header, string method)
+        {
+            if (header == null || !header.StartsWith("Digest "))
+            {
+                return false;
+            }
+            var fields = new Dictionary<string, string>();
+            foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(header.Substring(7), "(\\w+)=(\"([^\"]*)\"|[^,\\s]+)"))
+            {
+                fields[m.Groups[1].Value] = m.Groups[3].Success ? m.Groups[3].Value : m.Groups[2].Value;
+            }
+            string ha1 = Md5(DigestUser + ":device:" + DigestPassword);
+            string ha2 = Md5(method + ":" + fields["uri"]);
+            string expected = fields.ContainsKey("qop")
+                ? Md5(ha1 + ":" + Nonce + ":" + fields["nc"] + ":" + fields["cnonce"] + ":" + fields["qop"] + ":" + ha2)
+                : Md5(ha1 + ":" + Nonce + ":" + ha2);
+            return fields["username"] == DigestUser && fields["nonce"] == Nonce && fields["response"] == expected;
         }
 
         private string AddressBook(string method, string body)

@@ -30,9 +30,9 @@ namespace Norvirex.Tests
             "<entry><id>12</id><title>anonymous</title><updated>2026-12-13T09:30:00Z</updated><bf:imageId>img12</bf:imageId>" +
             "<bf:totalPages>1</bf:totalPages><bf:isRead>bf:read</bf:isRead></entry></feed>";
 
-        private static BrPhoenixControlImpl Connect(FakeHttpDevice device)
+        private static BrPhoenixControlImpl Connect(FakeHttpDevice device, string password = "access")
         {
-            var config = new BrSerioControlImpl.Config().setNodeName(device.Node).setUA("test").setUsername("admin").setPassword("access");
+            var config = new BrSerioControlImpl.Config().setNodeName(device.Node).setUA("test").setUsername("admin").setPassword(password);
             var phoenix = (BrPhoenixControlImpl)Current.CreatePhoenixControl(config);
             BrSerioControlImpl.setSecureConnection(false);
             return phoenix;
@@ -103,6 +103,20 @@ namespace Norvirex.Tests
             "<xs:simpleType name='NumCopies'><xs:restriction base='xs:int'><xs:minInclusive value='1'/>" +
             "<xs:maxInclusive value='99'/></xs:restriction></xs:simpleType><xs:annotation/></xs:schema>" +
             "<Enumerations><Enumeration name='E1'><Property name='NumCopies'/></Enumeration></Enumerations></Capability>";
+
+        [Fact]
+        public async Task Login_AnswersTheDigestChallengeWithTheConfiguredPassword()
+        {
+            using (var device = new FakeHttpDevice { Capabilities = Capabilities, DigestUser = "admin", DigestPassword = "access" })
+            {
+                IBrCapabilities caps = await Connect(device).getMfpCapabilities();
+                Assert.Equal(30, caps.getFax().getReceivedFaxMaxCount(-1));
+                Assert.Equal(1, device.Unauthorized);
+
+                var refused = await Assert.ThrowsAsync<BrPhoenixIOException>(() => Connect(device, "wrong").getMfpCapabilities());
+                Assert.Contains("401", refused.Message);
+            }
+        }
 
         [Fact]
         public async Task DeviceCapabilities_ReadTwice_GiveTheSameTypes()

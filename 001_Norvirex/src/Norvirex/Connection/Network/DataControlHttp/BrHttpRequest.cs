@@ -59,7 +59,12 @@ namespace Norvirex.Connection.Network.DataControlHttp
                         }
                     }
 
-                    mRequest.Credentials = new NetworkCredential("Public", "0000");
+                    // The configured user and password (set by the factory) are kept; the fixed
+                    // login is used only when the config gave none.
+                    if (mRequest.Credentials == null)
+                    {
+                        mRequest.Credentials = new NetworkCredential("Public", "0000");
+                    }
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     webResponse = (HttpWebResponse)await mRequest.GetResponseAsync().ConfigureAwait(false);
                     break;
