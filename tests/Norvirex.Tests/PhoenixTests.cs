@@ -30,6 +30,16 @@ namespace Norvirex.Tests
             "<entry><id>12</id><title>anonymous</title><updated>2026-12-13T09:30:00Z</updated><bf:imageId>img12</bf:imageId>" +
             "<bf:totalPages>1</bf:totalPages><bf:isRead>bf:read</bf:isRead></entry></feed>";
 
+        private const string CopyXml =
+            "<Capability xmlns:xs='http://www.w3.org/2001/XMLSchema'><xs:schema>" +
+            "<xs:element name='ColorMode' type='ColorMode' default='Color'/><xs:simpleType name='ColorMode'><xs:restriction " +
+            "base='xs:string'><xs:enumeration value='Mono'/><xs:enumeration value='Color'/></xs:restriction></xs:simpleType>" +
+            "<xs:element name='NumCopies' type='NumCopies' default='1'/><xs:simpleType name='NumCopies'><xs:restriction " +
+            "base='xs:int'><xs:minInclusive value='1'/><xs:maxInclusive value='99'/></xs:restriction></xs:simpleType>" +
+            "<xs:element name='Ratio' type='Ratio' default='100'/><xs:simpleType name='Ratio'><xs:restriction base='xs:int'>" +
+            "<xs:minInclusive value='25'/><xs:maxInclusive value='400'/></xs:restriction></xs:simpleType>" +
+            "<xs:element name='FitToPage' type='xs:boolean' default='false'/></xs:schema><ValidationGroup name='IoCopy'/></Capability>";
+
         private static BrPhoenixControlImpl Connect(FakeHttpDevice device, string password = "access")
         {
             var config = new BrSerioControlImpl.Config().setNodeName(device.Node).setUA("test").setUsername("admin").setPassword(password);
@@ -41,7 +51,7 @@ namespace Norvirex.Tests
         [Fact]
         public async Task CapabilitiesFaxInboxAndAddressBook_GoThroughTheWebApi()
         {
-            using (var device = new FakeHttpDevice { Capabilities = Capabilities, FaxFeed = Feed })
+            using (var device = new FakeHttpDevice { Capabilities = Capabilities, FaxFeed = Feed, CopyCapabilities = CopyXml })
             {
                 BrPhoenixControlImpl phoenix = Connect(device);
                 try
@@ -50,6 +60,11 @@ namespace Norvirex.Tests
 
                     IBrCapabilities caps = await phoenix.getMfpCapabilities();
                     Assert.Equal(30, caps.getFax().getReceivedFaxMaxCount(-1));
+                    BrCopyCapability copy = await phoenix.GetCopyCapability();
+                    Assert.Equal(BrColorMode.Color, copy.ColorModeCapability.DefaultValue);
+                    Assert.Equal(new List<BrColorMode> { BrColorMode.Mono, BrColorMode.Color }, copy.ColorModeCapability.Items);
+                    Assert.Equal(99, copy.NumCopiesCapability.Items.Max);
+                    Assert.Equal(100, copy.EnlargeReduceCapability.RatioCapability.DefaultValue);
 
                     // fax inbox: list, one image to a file, read flag back to the device
                     BrFaxFeed feed = await phoenix.ExecuteGetFaxFeed();
