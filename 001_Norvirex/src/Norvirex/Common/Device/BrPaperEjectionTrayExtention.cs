@@ -3,7 +3,7 @@ namespace Norvirex.Common.Device
     /**
      @brief AnyBrPaperEjectionTray 拡張処理
      */
-    internal static class BrPaperEjectionTrayExtention
+    public static class BrPaperEjectionTrayExtention
     {
         /**
          @brief mib名取得

@@ -3,7 +3,7 @@ namespace Norvirex.Common.Device
     /**
      @brief AnyBrPaperFeedingTray 拡張処理
      */
-    internal static class BrPaperFeedingTrayExtention
+    public static class BrPaperFeedingTrayExtention
     {
         /**
          @brief mib名取得
