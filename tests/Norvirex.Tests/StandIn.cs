@@ -28,6 +28,16 @@ namespace Norvirex.Tests
             DateTime until = DateTime.Now.AddSeconds(120);
             while (true)
             {
+                // another run's agent on UDP 161 would answer too (the stand-in binds with address reuse)
+                if (!SnmpPortFree())
+                {
+                    if (DateTime.Now > until)
+                    {
+                        throw new InvalidOperationException("UDP 127.0.0.1:161 stays in use");
+                    }
+                    Thread.Sleep(1000);
+                    continue;
+                }
                 var psi = new ProcessStartInfo("mono", "\"" + exe + "\" --table \"" + Table + "\" --jobs \"" + Jobs + "\"")
                 {
                     UseShellExecute = false,
@@ -52,6 +62,24 @@ namespace Norvirex.Tests
                     throw new InvalidOperationException("DeviceStandIn did not start (ports 161/9100/515 busy?)");
                 }
                 Thread.Sleep(1000);
+            }
+        }
+
+        private static bool SnmpPortFree()
+        {
+            try
+            {
+                using (var probe = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork,
+                    System.Net.Sockets.SocketType.Dgram, System.Net.Sockets.ProtocolType.Udp))
+                {
+                    probe.SetSocketOption(System.Net.Sockets.SocketOptionLevel.Socket, System.Net.Sockets.SocketOptionName.ReuseAddress, false);
+                    probe.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 161));
+                    return true;
+                }
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                return false;
             }
         }
 
