@@ -20,6 +20,8 @@
 
 struct channel {
     int used, fd, device, low, forced;
+    int len;                    /* bytes received from the device and not yet given out */
+    unsigned char buf[16384];
 };
 
 static struct channel channels[MAX_HANDLES];
@@ -59,6 +61,7 @@ static int open_device(const struct usb_device *d, int low, int *handle)
     channels[slot].device = d->index;
     channels[slot].low = low;
     channels[slot].forced = 0;
+    channels[slot].len = 0;
     *handle = slot + 1;
 out:
     pthread_mutex_unlock(&channels_lock);
@@ -149,14 +152,17 @@ int Send(int deviceHandle, const unsigned char *dataBuffer, int bufferSize)
     return 0;
 }
 
-/* Gives what the device has sent so far (at most bufferSize bytes), waiting up to RECEIVE_WAIT_MS for
- * the first byte; nothing pending gives 0 bytes and no error, like a USB read that times out. */
+/* Gives one reply of the device a call, as a USB read gives one transfer: what the device has sent, up
+ * to and including the first form feed (the end of a PJL reply), at most bufferSize bytes; the rest is
+ * kept for the next call. Waits up to RECEIVE_WAIT_MS for the first byte; nothing pending gives 0 bytes
+ * and no error, like a USB read that times out. */
 int Receive(int deviceHandle, unsigned char *dataBuffer, int bufferSize, int *responsedSize)
 {
     struct channel *c;
     struct pollfd p;
     int fd, result;
     ssize_t n;
+    unsigned char *ff;
     pthread_mutex_lock(&channels_lock);
     result = channel_of(deviceHandle, &c);
     fd = result == 0 ? c->fd : -1;
@@ -164,12 +170,21 @@ int Receive(int deviceHandle, unsigned char *dataBuffer, int bufferSize, int *re
     if (responsedSize) *responsedSize = 0;
     if (result != 0) return result;
     if (!dataBuffer || bufferSize <= 0 || !responsedSize) return 5;
-    p.fd = fd;
-    p.events = POLLIN;
-    p.revents = 0;
-    if (poll(&p, 1, RECEIVE_WAIT_MS) <= 0) return 0;
-    n = recv(fd, dataBuffer, (size_t)bufferSize, MSG_DONTWAIT);
-    if (n <= 0) return 2;
+    if (c->len == 0) {
+        p.fd = fd;
+        p.events = POLLIN;
+        p.revents = 0;
+        if (poll(&p, 1, RECEIVE_WAIT_MS) <= 0) return 0;
+        n = recv(fd, c->buf, sizeof c->buf, MSG_DONTWAIT);
+        if (n <= 0) return 2;
+        c->len = (int)n;
+    }
+    ff = memchr(c->buf, '\f', (size_t)c->len);
+    n = ff ? ff - c->buf + 1 : c->len;
+    if (n > bufferSize) n = bufferSize;
+    memcpy(dataBuffer, c->buf, (size_t)n);
+    memmove(c->buf, c->buf + n, (size_t)(c->len - n));
+    c->len -= (int)n;
     *responsedSize = (int)n;
     return 0;
 }
