@@ -1,9 +1,11 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
 using Norvirex.AppDevKit.Query2.Communication.Network.Connection.Real;
+using Norvirex.AppDevKit.Query2.Device.DeviceInfo.FirmwareInfo;
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
 using Norvirex.AppDevKit.Query2.Device.Network;
 using Norvirex.AppDevKit.Query2.LibraryInterface;
@@ -16,6 +18,8 @@ namespace Query2Example
     /// Does a caller's part of the Query2 library against a device (the stand-in) on 127.0.0.1:
     /// Query2.exe [status|firmware|counters|fax|lock|sdk|clock|restore|diagnosis|offline|all] [host]
     /// Ports: App.config (Query2.SnmpPort, Query2.PjlPort).
+    /// Query2.exe --usb [printer name] [VID PID]: firmware and status over USB, by printer name and by
+    /// VID/PID (hex); the USB devices are those of $USB_DEVICE_LIST, else usbdevices.txt beside the program.
     /// </summary>
     public static class Program
     {
@@ -25,6 +29,16 @@ namespace Query2Example
             var host = args.Length > 1 ? args[1] : "127.0.0.1";
             try
             {
+                if (job == "--usb")
+                {
+                    if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("USB_DEVICE_LIST")))
+                    {
+                        Environment.SetEnvironmentVariable("USB_DEVICE_LIST", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "usbdevices.txt"));
+                    }
+                    UsbAsync(args.Length > 1 ? args[1] : "Stand-in MFP 1000 Printer",
+                        args.Length > 3 ? Convert.ToInt32(args[2], 16) : 0x04F9, args.Length > 3 ? Convert.ToInt32(args[3], 16) : 0x0370).GetAwaiter().GetResult();
+                    return 0;
+                }
                 RunAsync(job, host).GetAwaiter().GetResult();
                 return 0;
             }
@@ -143,6 +157,45 @@ namespace Query2Example
                         Console.WriteLine($"  {ink.Color}: {ink.Status} {ink.CurrentPercentage}%");
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// The services hold the USB channel on a foreground thread until they are disposed.
+        /// </summary>
+        private static async Task UsbAsync(string printerName, int vid, int pid)
+        {
+            var culture = CultureInfo.GetCultureInfo("en-US");
+            using (var simple = SimpleQueryService.CreateServiceForUsbDevice(printerName))
+            {
+                PrintFirmware($"firmware (USB printer \"{printerName}\")", await simple.QueryFirmwareInformation());
+            }
+            await PrintStatusAsync($"status (USB printer \"{printerName}\")", QueryServiceEx.CreateServiceForUsbDeviceAsync(printerName, culture));
+
+            using (var simple = SimpleQueryService.CreateServiceForWinUsbDevice(vid, pid))
+            {
+                PrintFirmware($"firmware (USB VID {vid:X4} PID {pid:X4})", await simple.QueryFirmwareInformation());
+            }
+            await PrintStatusAsync($"status (USB VID {vid:X4} PID {pid:X4})", QueryServiceEx.CreateServiceForUsbScannerDeviceAsync(vid, pid, culture));
+        }
+
+        private static void PrintFirmware(string title, FirmwareInformation firmware)
+            => Console.WriteLine($"{title}: {firmware.ModelName} serial {firmware.SerialNumber} spec {firmware.Spec}: "
+                + string.Join(", ", firmware.FirmVersions.Select(f => f.FirmID + " " + f.Version)));
+
+        private static async Task PrintStatusAsync(string title, Task<QueryServiceExResult<IQueryServiceEx>> creating)
+        {
+            var created = await creating;
+            if (created.Result != QueryState.Success)
+            {
+                Console.WriteLine($"{title}: create service: {created.Result} {created.ErrorInformation?.Detail}");
+                return;
+            }
+            using (var service = created.Value)
+            {
+                var xml = await service.QueryDeviceInformationXmlAsync(QueryParam.GetStatus);
+                Console.WriteLine($"{title}: {xml.Result} {xml.ErrorInformation.Detail}");
+                Console.WriteLine(xml.Value);
             }
         }
 
