@@ -146,6 +146,31 @@ namespace Norvirex.Tests
             Assert.Equal(2, Count(job, "\u00FF\u00D8\u00FF"));
         }
 
+        [Fact]
+        public async System.Threading.Tasks.Task PrintWhileBuilding_SendsEachBlockAsItIsMade()
+        {
+            string dir = TestFiles.Folder();
+            BrDeviceSpec spec = BrDeviceSpec.StoredDeviceInfo("MFC-9420CN");
+            var param = new BrPrintParameters { encoding = BrPrinterPDL.PCL_BrMonochrome, quality = BrPrintOutputQuality.Normal };
+            BrPrintPDLBuilderBase builder = BrPrintPDLBuilderFactory.createPDLBuilder(spec, param, new NoCallback(), TestFiles.Cache(dir));
+            builder.ImageFiles = new[] { TestFiles.Page(dir, "a.png", ImageFormat.Png), TestFiles.Page(dir, "b.png", ImageFormat.Png) }
+                .Select(f => Current.FileSystem.CreateBrFileInfo(f)).ToList();
+            var blocks = new BrPDLDataBlocks();
+            string[] before = _device.JobFiles();
+
+            System.Threading.Tasks.Task building = builder.BuildDataBlocksAsync(blocks);
+            using (var client = new ZenreNiaPort9100Client())
+            {
+                Assert.True(client.Connect("127.0.0.1"));
+                Assert.Equal(BrPrintState.Success, client.Send(blocks, new NoCallback()));
+            }
+            await building;
+
+            byte[] job = File.ReadAllBytes(Assert.Single(_device.WaitForNewJobs(before, 1)));
+            Assert.Equal(2, Count(job, "\u001B*b1030M"));
+            Assert.EndsWith("@PJL EOJ \n\u001B%-12345X", Encoding.ASCII.GetString(job));
+        }
+
         private static byte[] Read(IBrReadStream stream)
         {
             var output = new MemoryStream();
