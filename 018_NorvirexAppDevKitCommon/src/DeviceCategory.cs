@@ -12,7 +12,6 @@ namespace Norvirex.AppDevKit.Common
         Unclassified = -1,
         Demonstration = -2,
         Printer = 4,
-        PrinterWithMfcCom = 5,
-        Laser = LaserOrLED
+        PrinterWithMfcCom = 5
     }
 }

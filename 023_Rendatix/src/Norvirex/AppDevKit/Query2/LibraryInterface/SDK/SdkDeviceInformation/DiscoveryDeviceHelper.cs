@@ -76,7 +76,7 @@ namespace Norvirex.AppDevKit.Query2.LibraryInterface.SDK.SdkDeviceInformation
                 case DeviceCategory.DocumentScanner:
                     return QuerySdkDeviceInformation.DeviceCategory.DocumentScanner;
                 // The SDK exposes laser devices under LaserOrLED.
-                case DeviceCategory.Laser:
+                case DeviceCategory.LaserOrLED:
                     return QuerySdkDeviceInformation.DeviceCategory.LaserOrLED;
                 case DeviceCategory.Inkjet:
                     return QuerySdkDeviceInformation.DeviceCategory.Inkjet;
