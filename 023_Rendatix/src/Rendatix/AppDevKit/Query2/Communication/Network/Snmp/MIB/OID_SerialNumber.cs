@@ -5,6 +5,8 @@ using Norvirex.Common;
 using Norvirex.Common.DeviceControl;
 using BrPaperFeedingTray = Norvirex.Common.Device.BrPaperFeedingTray;
 using BrPaperEjectionTray = Norvirex.Common.Device.BrPaperEjectionTray;
+using BrPaperFeedingTrayExtention = Norvirex.Common.Device.BrPaperFeedingTrayExtention;
+using BrPaperEjectionTrayExtention = Norvirex.Common.Device.BrPaperEjectionTrayExtention;
 
 namespace Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB
 {
