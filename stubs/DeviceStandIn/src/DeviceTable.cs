@@ -1,6 +1,7 @@
 // Stand-in for a network printer/MFP (see Program.cs): the device's values, read from a text table.
 // SNMP lines:  OID TYPE VALUE   (TYPE: INTEGER, OCTET STRING, OID, IpAddress, Counter, Gauge, TimeTicks, NULL)
 // PJL lines:   PJL VERB CATEGORY LINE   (each line adds one reply line to "@PJL VERB CATEGORY")
+// SCAN lines:  SCAN LETTER REPLY        (the network scan port's reply text to ESC LETTER)
 // A SET (SNMP, or PJL DEFAULT/SET) changes the value and writes the file back in place.
 using System;
 using System.Collections.Generic;
@@ -40,6 +41,7 @@ namespace DeviceStandIn
         readonly List<string> lines;
         readonly List<Entry> entries = new List<Entry>();          // sorted by OID
         readonly Dictionary<string, List<int>> pjl = new Dictionary<string, List<int>>(); // "VERB CATEGORY" -> line numbers
+        readonly Dictionary<string, string> scan = new Dictionary<string, string>();     // scan command letter -> reply
 
         public DeviceTable(string path)
         {
@@ -60,6 +62,12 @@ namespace DeviceStandIn
         void ParseLine(string line, int index)
         {
             var words = line.Split(new[] { ' ', '\t' }, 4, StringSplitOptions.RemoveEmptyEntries);
+            if (words[0] == "SCAN")
+            {
+                if (words.Length < 3) throw new FormatException("SCAN line needs LETTER REPLY");
+                scan[words[1]] = line.Substring(4).Trim().Substring(words[1].Length).Trim();
+                return;
+            }
             if (words[0] == "PJL")
             {
                 if (words.Length < 3) throw new FormatException("PJL line needs VERB CATEGORY");
@@ -198,6 +206,12 @@ namespace DeviceStandIn
                 return idx.Select(i => lines[i].Trim().Split(new[] { ' ', '\t' }, 4, StringSplitOptions.RemoveEmptyEntries))
                           .Select(w => w.Length > 3 ? w[3] : "").ToList();
             }
+        }
+
+        /// <summary>The reply text of the network scan command (table line "SCAN LETTER REPLY"), or null.</summary>
+        public string ScanReply(string letter)
+        {
+            lock (sync) return scan.TryGetValue(letter, out var r) ? r : null;
         }
 
         /// <summary>Sets the one-line PJL value "VERB CATEGORY" (e.g. after "@PJL DEFAULT X=Y", DINQUIRE X answers Y).</summary>

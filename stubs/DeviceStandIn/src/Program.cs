@@ -1,8 +1,10 @@
 // DeviceStandIn: stand-in for a network printer/MFP, the device that the suite's programs talk to.
 // Not the device's firmware: a plain program that answers on 127.0.0.1 only, with values from a text table:
-//   SNMPv1 agent (UDP, default 161), raw print + PJL (TCP, default 9100), LPR (TCP, default 515).
+//   SNMPv1 agent (UDP, default 161), raw print + PJL (TCP, default 9100), LPR (TCP, default 515),
+//   web API (HTTP, default 80), network scan (TCP, default 54921).
 // Usage: mono DeviceStandIn.exe [--table FILE] [--jobs DIR] [--snmp-port N] [--raw-port N] [--lpr-port N]
-//                              [--community LIST] [--set-community LIST]
+//                              [--community LIST] [--set-community LIST] [--http-port N] [--http-login U:P]
+//                              [--scan-port N]
 // A port 0 takes a free port; "off" leaves the service out. The "ready" line names the ports taken.
 using System;
 using System.Collections.Generic;
@@ -22,8 +24,11 @@ namespace DeviceStandIn
   --lpr-port N|off      LPR, TCP (default 515)
   --community LIST      communities for GET/GETNEXT, comma separated (default public)
   --set-community LIST  communities for SET (and GET), comma separated (default public,internal,private)
+  --http-port N|off     web API /phoenix, /serio_smp over HTTP, TCP (default 80); bodies from http/ beside the exe
+  --http-login U:P|off  user:password the web API asks for with HTTP Digest (default off: no login)
+  --scan-port N|off     network scan, TCP (default 54921); replies from SCAN table lines, pages http/scan-page.jpg
 A port 0 takes a free port. Once listening it prints one line:
-  DeviceStandIn ready snmp=<port> raw=<port> lpr=<port> table=<file> jobs=<dir>";
+  DeviceStandIn ready snmp=<port> raw=<port> lpr=<port> http=<port> scan=<port> table=<file> jobs=<dir>";
 
         public static int Main(string[] args)
         {
@@ -36,6 +41,9 @@ A port 0 takes a free port. Once listening it prints one line:
                 ["--lpr-port"] = "515",
                 ["--community"] = "public",
                 ["--set-community"] = "public,internal,private",
+                ["--http-port"] = "80",
+                ["--http-login"] = "off",
+                ["--scan-port"] = "54921",
             };
             for (int i = 0; i < args.Length; i++)
             {
@@ -55,7 +63,8 @@ A port 0 takes a free port. Once listening it prints one line:
             {
                 var table = new DeviceTable(opt["--table"]);
                 var jobs = new JobStore(opt["--jobs"]);
-                string snmp = "off", raw = "off", lpr = "off";
+                string snmp = "off", raw = "off", lpr = "off", http = "off", scan = "off";
+                var files = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "http");
                 if (Port(opt["--snmp-port"]) is int sp)
                 {
                     var agent = new SnmpAgent(table, sp, opt["--community"].Split(','), opt["--set-community"].Split(','));
@@ -74,7 +83,19 @@ A port 0 takes a free port. Once listening it prints one line:
                     server.Start();
                     lpr = server.Port.ToString();
                 }
-                Console.Out.WriteLine($"DeviceStandIn ready snmp={snmp} raw={raw} lpr={lpr} table={Path.GetFullPath(opt["--table"])} jobs={jobs.Folder}");
+                if (Port(opt["--http-port"]) is int hp)
+                {
+                    var server = new HttpServer(table, jobs, files, hp, opt["--http-login"]);
+                    server.Start();
+                    http = server.Port.ToString();
+                }
+                if (Port(opt["--scan-port"]) is int cp)
+                {
+                    var server = new ScanServer(table, Path.Combine(files, "scan-page.jpg"), cp);
+                    server.Start();
+                    scan = server.Port.ToString();
+                }
+                Console.Out.WriteLine($"DeviceStandIn ready snmp={snmp} raw={raw} lpr={lpr} http={http} scan={scan} table={Path.GetFullPath(opt["--table"])} jobs={jobs.Folder}");
                 Console.Out.Flush();
             }
             catch (Exception e) when (e is IOException || e is FormatException || e is System.Net.Sockets.SocketException || e is UnauthorizedAccessException)
