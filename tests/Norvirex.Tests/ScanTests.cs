@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using Norvirex.Common.Device;
 using Norvirex.Common.DeviceControl;
 using Norvirex.Connection.Network;
@@ -31,7 +32,7 @@ namespace Norvirex.Tests
         {
             string dir = TestFiles.Folder();
             IBrDirectoryInfo cache = TestFiles.Cache(dir);
-            using (var scanner = new FakeScanner())
+            using (var scanner = StandIn.Start("--snmp-port off --raw-port off --lpr-port off --http-port off"))
             using (var client = new ZenreNiaScanCommandClient())
             {
                 Assert.True(client.Connect("127.0.0.1"));
@@ -40,12 +41,13 @@ namespace Norvirex.Tests
 
                 var info = new BrScanCommandGetScannerInformation(context);
                 Assert.Equal(BrScanState.Success, client.RequestCommand(info));
-                Assert.Equal(2480, info.getResult().mMaxWidthPixel);
-                Assert.Equal(3507, info.getResult().mMaxHeightPixel);
+                // the table's "SCAN I" line
+                Assert.Equal(827, info.getResult().mMaxWidthPixel);
+                Assert.Equal(1169, info.getResult().mMaxHeightPixel);
                 context.finalizeScanArea(info.getResult());
 
-                int width = context.Area.XEnd - context.Area.XStart, height = context.Area.YEnd - context.Area.YStart;
-                scanner.PageJpeg = File.ReadAllBytes(TestFiles.Page(dir, "scan.jpg", ImageFormat.Jpeg, width, height));
+                // the stand-in sends its sample page (827 x 1169, black bar at the top) as each page
+                int width = 827, height = 1169;
                 var files = new List<string>();
                 var processor = new BrScanImageProcessor(new BrScanImageProcessor.BrScanImageProcessorContext(), cache,
                     (file, page) => { lock (files) files.Add(file.GetAbsolutePath()); });
@@ -68,7 +70,11 @@ namespace Norvirex.Tests
                 }
 
                 Assert.Equal(BrScanState.Success, client.RequestCommand(new BrScanCommandCancelScan()));
-                Assert.Equal(new[] { 'I', 'X', 'R' }, scanner.Commands);
+                Assert.True(scanner.Logged("SCAN R"));
+                lock (scanner.Log)
+                {
+                    Assert.Equal(new[] { "I", "X", "R" }, scanner.Log.Where(l => l.Contains(" SCAN ")).Select(l => l.Split(' ')[2]));
+                }
             }
         }
     }

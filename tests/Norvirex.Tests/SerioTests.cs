@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Norvirex.DataControl;
@@ -32,7 +34,7 @@ namespace Norvirex.Tests
         [Fact]
         public async Task RemoteCopyAndScanToFtp_EventsReachTheListener()
         {
-            using (var device = new FakeHttpDevice())
+            using (var device = StandIn.Start("--snmp-port off --raw-port off --lpr-port off --scan-port off --http-port 0"))
             {
                 var config = new BrSerioControlImpl.Config().setNodeName(device.Node).setUA("test");
                 IBrSerioControl serio = Current.CreateSerioClient(config);
@@ -42,9 +44,9 @@ namespace Norvirex.Tests
                 ((BrSerioControlImpl)serio).setOnSerioEventListenerEx(listener);
                 try
                 {
-                    Assert.Equal(5, await serio.CreateSession());
+                    Assert.Equal(1, await serio.CreateSession());
                     int copy = await serio.ExecuteCopy(new BrIoCopy(), CancellationToken.None);
-                    Assert.Equal(91, copy);
+                    Assert.Equal(1, copy);
 
                     // the polling thread fetches the job's events (every 2 s while a job runs)
                     Assert.True(listener.Received.Wait(15000), "no event");
@@ -60,8 +62,8 @@ namespace Norvirex.Tests
                     ftp.setFileName("doc");
                     var send = new BrIoScanAndSend();
                     send.setTxProfiles(new BrTxProfiles { ftp = new BrFtp { ftpParams = ftp } });
-                    Assert.Equal(92, await serio.ExecuteScanAndSend(send));
-                    string command = device.Commands[1];
+                    Assert.Equal(2, await serio.ExecuteScanAndSend(send));
+                    string command = File.ReadAllText(device.WaitForNewJobs(new string[0], 2).OrderBy(f => f).Last());
                     Assert.Contains("<Ftp>", command);
                     Assert.Contains("<Host>127.0.0.1</Host>", command);
                     Assert.Contains("scans", command);
@@ -70,7 +72,7 @@ namespace Norvirex.Tests
                 {
                     await serio.shutdown();
                 }
-                Assert.Contains("POST /serio_smp/session/delete?session_id=5", device.Requests);
+                Assert.True(device.Logged("HTTP POST /serio_smp/session/delete?session_id=1"));
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -8,18 +9,32 @@ using Xunit;
 namespace Norvirex.Tests
 {
     /// <summary>
-    /// Runs stubs/DeviceStandIn on 127.0.0.1 with the example's table (a copy) for the tests of the
-    /// "StandIn" collection. The library uses the protocols' own ports (SNMP 161, raw 9100, LPR 515), so
-    /// when another test run holds them the start is retried for a while.
+    /// Runs stubs/DeviceStandIn on 127.0.0.1 with the example's table (a copy): for the tests of the
+    /// "StandIn" collection on the protocols' own ports the library uses (SNMP 161, raw 9100, LPR 515; when
+    /// another test run holds them the start is retried for a while), or with the options a test gives
+    /// (web API on a free port, scan port 54921). Its log lines (one a request) are kept.
     /// </summary>
     public sealed class StandIn : IDisposable
     {
         public string Dir { get; }
         public string Table => Path.Combine(Dir, "t.txt");
         public string Jobs => Path.Combine(Dir, "jobs");
+        public int HttpPort { get; private set; }
+        public string Node => "127.0.0.1:" + HttpPort;
+        public List<string> Log { get; } = new List<string>();
         private Process _process;
 
-        public StandIn()
+        public StandIn() : this("--http-port off --scan-port off")
+        {
+        }
+
+        /// <summary>A stand-in with the given options (ports) for one test; dispose it at the end.</summary>
+        public static StandIn Start(string options)
+        {
+            return new StandIn(options);
+        }
+
+        private StandIn(string options)
         {
             Dir = Path.Combine(Path.GetTempPath(), "norvirex-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Jobs);
@@ -29,7 +44,7 @@ namespace Norvirex.Tests
             while (true)
             {
                 // another run's agent on UDP 161 would answer too (the stand-in binds with address reuse)
-                if (!SnmpPortFree())
+                if (!options.Contains("--snmp-port off") && !SnmpPortFree())
                 {
                     if (DateTime.Now > until)
                     {
@@ -38,7 +53,7 @@ namespace Norvirex.Tests
                     Thread.Sleep(1000);
                     continue;
                 }
-                var psi = new ProcessStartInfo("mono", "\"" + exe + "\" --table \"" + Table + "\" --jobs \"" + Jobs + "\"")
+                var psi = new ProcessStartInfo("mono", "\"" + exe + "\" --table \"" + Table + "\" --jobs \"" + Jobs + "\" " + options)
                 {
                     UseShellExecute = false,
                     RedirectStandardOutput = true,
@@ -52,8 +67,17 @@ namespace Norvirex.Tests
                 {
                     // also when the test host ends without disposing the fixture
                     AppDomain.CurrentDomain.ProcessExit += (s, e) => Dispose();
+                    var port = System.Text.RegularExpressions.Regex.Match(line, @"http=(\d+)");
+                    HttpPort = port.Success ? int.Parse(port.Groups[1].Value) : 0;
                     var output = _process.StandardOutput;
-                    new Thread(() => { while (output.ReadLine() != null) { } }) { IsBackground = true }.Start();
+                    new Thread(() =>
+                    {
+                        string logLine;
+                        while ((logLine = output.ReadLine()) != null)
+                        {
+                            lock (Log) Log.Add(logLine);
+                        }
+                    }) { IsBackground = true }.Start();
                     return;
                 }
                 _process.WaitForExit();
@@ -91,6 +115,27 @@ namespace Norvirex.Tests
                 dir = dir.Parent;
             }
             return dir.FullName;
+        }
+
+        /// <summary>Whether a log line (waiting a moment for it) contains the text.</summary>
+        public bool Logged(string text)
+        {
+            DateTime until = DateTime.Now.AddSeconds(5);
+            while (true)
+            {
+                lock (Log)
+                {
+                    if (Log.Any(l => l.Contains(text)))
+                    {
+                        return true;
+                    }
+                }
+                if (DateTime.Now > until)
+                {
+                    return false;
+                }
+                Thread.Sleep(100);
+            }
         }
 
         public string[] JobFiles()
