@@ -156,7 +156,15 @@ namespace QualeNia.Model.Tests
             string entry = "Entry" + Guid.NewGuid().ToString("N");
             string log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Contoso", "BfLog", "bflog.log");
 
-            ApplicationService.GetInstance().Logging(entry, "DEV-NET1");
+            try
+            {
+                ApplicationService.GetInstance().Logging(entry, "DEV-NET1");
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\WOW6432Node\Rendatix\BrApInfo", false);
+                Registry.LocalMachine.DeleteSubKeyTree(installerKey + @"\BrMfInfo\DEV-NET1", false);
+            }
 
             string line = null;
             for (int i = 0; i < 300 && line == null; i++)
