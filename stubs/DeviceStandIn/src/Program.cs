@@ -27,7 +27,7 @@ namespace DeviceStandIn
   --http-port N|off     web API /phoenix, /serio_smp over HTTP, TCP (default 80); bodies from http/ beside the exe
   --http-login U:P|off  user:password the web API asks for with HTTP Digest (default off: no login)
   --scan-port N|off     network scan, TCP (default 54921); replies from SCAN table lines, pages http/scan-page.jpg
-A port 0 takes a free port. Once listening it prints one line:
+A port 0 takes a free port. When the default http/scan port is taken, that side stays off. Once listening it prints one line:
   DeviceStandIn ready snmp=<port> raw=<port> lpr=<port> http=<port> scan=<port> table=<file> jobs=<dir>";
 
         public static int Main(string[] args)
@@ -45,6 +45,7 @@ A port 0 takes a free port. Once listening it prints one line:
                 ["--http-login"] = "off",
                 ["--scan-port"] = "54921",
             };
+            var given = new HashSet<string>();
             for (int i = 0; i < args.Length; i++)
             {
                 var a = args[i];
@@ -57,6 +58,7 @@ A port 0 takes a free port. Once listening it prints one line:
                     return a == "--help" || a == "-h" ? 0 : 2;
                 }
                 opt[a] = value ?? args[++i];
+                given.Add(a);
             }
 
             try
@@ -83,17 +85,18 @@ A port 0 takes a free port. Once listening it prints one line:
                     server.Start();
                     lpr = server.Port.ToString();
                 }
-                if (Port(opt["--http-port"]) is int hp)
+                // the web API and scan sides are newer: left off when their DEFAULT port is taken (another instance)
+                if (Port(opt["--http-port"]) is int hp && Optional(given.Contains("--http-port"), "http", hp,
+                        () => new HttpServer(table, jobs, files, hp, opt["--http-login"])) is HttpServer hs)
                 {
-                    var server = new HttpServer(table, jobs, files, hp, opt["--http-login"]);
-                    server.Start();
-                    http = server.Port.ToString();
+                    hs.Start();
+                    http = hs.Port.ToString();
                 }
-                if (Port(opt["--scan-port"]) is int cp)
+                if (Port(opt["--scan-port"]) is int cp && Optional(given.Contains("--scan-port"), "scan", cp,
+                        () => new ScanServer(table, Path.Combine(files, "scan-page.jpg"), cp)) is ScanServer ss)
                 {
-                    var server = new ScanServer(table, Path.Combine(files, "scan-page.jpg"), cp);
-                    server.Start();
-                    scan = server.Port.ToString();
+                    ss.Start();
+                    scan = ss.Port.ToString();
                 }
                 Console.Out.WriteLine($"DeviceStandIn ready snmp={snmp} raw={raw} lpr={lpr} http={http} scan={scan} table={Path.GetFullPath(opt["--table"])} jobs={jobs.Folder}");
                 Console.Out.Flush();
@@ -105,6 +108,16 @@ A port 0 takes a free port. Once listening it prints one line:
             }
             Thread.Sleep(Timeout.Infinite);
             return 0;
+        }
+
+        static object Optional(bool given, string name, int port, Func<object> create)
+        {
+            try { return create(); }
+            catch (Exception e) when (!given && (e is IOException || e is System.Net.Sockets.SocketException))
+            {
+                Console.Error.WriteLine($"DeviceStandIn: {name} port {port} not free, {name} side off ({e.Message})");
+                return null;
+            }
         }
 
         static int? Port(string text) => text.Equals("off", StringComparison.OrdinalIgnoreCase) ? (int?)null : int.Parse(text);
