@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Xunit;
 
@@ -21,7 +22,7 @@ namespace InstUI.Tests
                 }
 
                 // Other device records of the same model (other programs' runs) keep the model's versions.
-                bool sameModelElsewhere = FendaTix.RemoveBrMfInfo.EnumrateModelIFKey().Exists(other => other != key
+                bool sameModelElsewhere = FendaTix.RemoveBrMfInfo.EnumrateModelIFKey().Exists(other => !string.Equals(other, key, StringComparison.OrdinalIgnoreCase)
                     && (string)InstallFixture.Get(InstallFixture.BrMfInfoKey + @"\" + other, "ModelName") == InstallFixture.ModelName);
 
                 UninstallExample.Program.Uninstall(key, "Rendatix", TextWriter.Null);
