@@ -140,7 +140,8 @@ namespace Norvirex.Tests
 
         public string[] JobFiles()
         {
-            return Directory.GetFiles(Jobs).OrderBy(f => f).ToArray();
+            // ".NNNN-....part" is a job the stand-in is still writing.
+            return Directory.GetFiles(Jobs).Where(f => !Path.GetFileName(f).StartsWith(".")).OrderBy(f => f).ToArray();
         }
 
         /// <summary>
