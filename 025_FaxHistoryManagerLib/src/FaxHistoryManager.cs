@@ -827,31 +827,9 @@ namespace FaxHistoryManagerLib
                         File.SetAttributes(path, FileAttributes.Normal);
 
                         
-                        // As in SetEveryone, a grant that fails (Mono has no Windows ACLs) is skipped:
-                        // the catch below would otherwise retry this load for ever.
-                        try
-                        {
-                            System.IO.FileInfo fInfo = new System.IO.FileInfo(path);
-                            // セキュリティ情報を取得
-                            System.Security.AccessControl.FileSecurity fSecurity = fInfo.GetAccessControl();
-                            // 変更を加えるユーザーを作る
-                            SecurityIdentifier everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-                            SecurityIdentifier allUser = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
-                            // ユーザーにフルコントロール権限を付与
-                            fSecurity.AddAccessRule(
-                              new System.Security.AccessControl.FileSystemAccessRule(everyone,
-                                  System.Security.AccessControl.FileSystemRights.FullControl,
-                                  System.Security.AccessControl.AccessControlType.Allow));
-                            fSecurity.AddAccessRule(
-                              new System.Security.AccessControl.FileSystemAccessRule(allUser,
-                                  System.Security.AccessControl.FileSystemRights.FullControl,
-                                  System.Security.AccessControl.AccessControlType.Allow));
-                            // 指定したファイルにセキュリティ情報を設定
-                            fInfo.SetAccessControl(fSecurity);
-                        }
-                        catch
-                        {
-                        }
+                        // SetEveryone skips a grant that fails (Mono has no Windows ACLs); the catch
+                        // below would otherwise retry this load for ever.
+                        new ModifyFaxHistory(path).SetEveryone(path);
                     }
 
                     return anObject;
