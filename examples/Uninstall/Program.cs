@@ -38,7 +38,7 @@ namespace UninstallExample
             RemoveBrMfInfo brMfInfo = new RemoveBrMfInfo(modelIFKey);
             string modelName = brMfInfo.GetBrMfInfoStringValue(RemoveBrMfInfo.OpenConstants.MODEL_NAME);
             string qualeNiaPath = brMfInfo.GetBrMfInfoStringValue(RemoveBrMfInfo.OpenConstants.QUALENIA_PATH);
-            LogManager log = new LogManager("Uninstall", brMfInfo.GetBrMfInfoStringValue("OemBrand"));
+            LogManager log = new LogManager("Uninstall", brMfInfo.GetBrMfInfoStringValue("OEM_Brand"));
             log.WriteLog("Uninstall " + modelIFKey + " (" + modelName + ", " + companyName + ")");
 
             if (!string.IsNullOrEmpty(qualeNiaPath))

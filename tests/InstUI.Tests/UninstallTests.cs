@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace InstUI.Tests
@@ -25,8 +26,13 @@ namespace InstUI.Tests
                 bool sameModelElsewhere = FendaTix.RemoveBrMfInfo.EnumrateModelIFKey().Exists(other => !string.Equals(other, key, StringComparison.OrdinalIgnoreCase)
                     && (string)InstallFixture.Get(InstallFixture.BrMfInfoKey + @"\" + other, "ModelName") == InstallFixture.ModelName);
 
+                // Its log goes beside the installer's, as the device record's OEM_Brand is the maker's.
+                string uninstallLog = Path.Combine(Path.GetDirectoryName(install.InstUILog), "Uninstall.log");
+                int logLines = File.Exists(uninstallLog) ? File.ReadAllLines(uninstallLog).Length : 0;
+
                 UninstallExample.Program.Uninstall(key, "Rendatix", TextWriter.Null);
 
+                Assert.Contains(File.ReadAllLines(uninstallLog).Skip(logLines), line => line.EndsWith("Uninstall " + key + " done"));
                 Assert.False(File.Exists(launcher), "launcher file");
                 Assert.False(InstallFixture.KeyExists(InstallFixture.BrMfInfoKey + @"\" + key), "BrMfInfo");
                 Assert.False(InstallFixture.KeyExists(InstallFixture.InstInfoKey + @"\ModelList\Rendatix\" + key), "ModelList");

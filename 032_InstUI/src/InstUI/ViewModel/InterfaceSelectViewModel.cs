@@ -109,6 +109,8 @@ namespace InstUI.ViewModel
             // Enum order does not decide the display order. The buttons are sorted by ButtonIndex,
             // so for example WLAN(2) comes after LAN(1).
             list.Sort((mca1, mca2) => mca1.index - mca2.index);
+            // Ticking a button sets Index to its place in the sorted list, the place ExitPage reads.
+            list.ForEach(item => item.PropertyChanged += (sender, e) => { if (item.IsChecked) Index = list.IndexOf(item); });
             // This assigns a new collection instead of filling the one cleared above. The setter
             // raises no change notice, so a view bound to the old instance does not see the new
             // list.
@@ -250,6 +252,7 @@ namespace InstUI.ViewModel
                 set
                 {
                     _checked = value;
+                    this.RaisePropertyChanged("IsChecked");
                 }
             }
 
