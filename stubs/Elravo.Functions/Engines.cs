@@ -3,6 +3,7 @@
 // members that the Elravo app calls, and does the plainest thing that lets the app's code run.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using Elravo.Common.Descriptor.BaseFunc;
@@ -41,8 +42,10 @@ namespace Elravo.Functions.Device
     }
 
     /// <summary>
-    /// Device search. Stand-in: reports one network device for each search address of the condition
-    /// and none over USB, since no device is probed here.
+    /// Device search. Stand-in: reports one network device for each search address of the condition,
+    /// and over USB each device of the USB device list file that the native USB stand-ins read
+    /// (stubs/native/usbdevices.h: $USB_DEVICE_LIST, else usbdevices.txt; one device a line,
+    /// VID|PID|Serial|Manufacturer|Model|...), since no bus is probed here.
     /// </summary>
     public sealed class DeviceSearcher : IDisposable
     {
@@ -72,8 +75,42 @@ namespace Elravo.Functions.Device
                         });
                     }
                 }
+                string usbList = Environment.GetEnvironmentVariable("USB_DEVICE_LIST");
+                usbList = string.IsNullOrEmpty(usbList) ? "usbdevices.txt" : usbList;
+                if (condition.InterfaceList.Contains(ConnectionType.CT_USB) && File.Exists(usbList))
+                {
+                    foreach (string line in File.ReadAllLines(usbList))
+                    {
+                        string[] field = line.Split('|');
+                        if (line.Length == 0 || line.StartsWith("#") || field.Length < 2)
+                        {
+                            continue;
+                        }
+                        if (_cancel.IsCancellationRequested)
+                        {
+                            statusCallback(DiscoverStatus.Canceled);
+                            return;
+                        }
+                        resultCallback(new DiscoveredDevice
+                        {
+                            DeviceInfoCapability = new DeviceInfoCapability
+                            {
+                                UniqueId = field.Length > 2 ? field[2] : "",
+                                ModelName = field.Length > 4 ? field[4] : "",
+                                ConnectionInfo = new ConnectionInfo { Interface = ConnectionType.CT_USB, VendorId = UsbNumber(field[0]), ProductId = UsbNumber(field[1]) },
+                            },
+                        });
+                    }
+                }
                 statusCallback(DiscoverStatus.Finished);
             });
+        }
+
+        /// <summary>A VID or PID of the list: decimal, or hex with 0x.</summary>
+        private static int UsbNumber(string text)
+        {
+            text = text.Trim();
+            return text.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? Convert.ToInt32(text.Substring(2), 16) : int.Parse(text);
         }
 
         public void Dispose()

@@ -2,9 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Pipes;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Elravo.Common.Descriptor.Device;
+using Elravo.Common.Descriptor.Workflow;
+using Elravo.Common.Log;
+using Elravo.Functions.WF;
 using Elravo.UI.Core;
 using Elravo.UI.Core.Services;
 using Elravo.UI.Shared.Wpf;
@@ -157,6 +161,62 @@ namespace Elravo.UI.Wpf.Tests
             }
             finally
             {
+                ApplicationSettingService.Current.Workflows.Clear();
+            }
+        }
+
+        [Fact]
+        public async Task CancelFrame_WithTheRequestersId_EndsItsWorkflowAsCancelled()
+        {
+            ApplicationSettingService.Current.Workflows.Add(new WorkflowSetting { Name = "ToFolder", JobIds = { "Scan", "Save" } });
+            var log = LogOutput.GetInstance();
+            string logPath = log.LogFilePath;
+            log.LogFilePath = Path.GetTempFileName();
+            // Another workflow holds the process-wide queue, so the requested one waits there until released.
+            var release = new ManualResetEventSlim();
+            var queue = QueueManager.GetInstance();
+            queue.Enqueue(Workflow.CreateBuilder().SetName("Busy").Build(), s => { if (s.State == WorkflowState.Running) release.Wait(30000); }, null);
+            try
+            {
+                var listening = ListenForStates();
+                SendFrame(SHCNamedPipeDataType.PrinterManufacturerCommand, RequestCommand<string>.Serialize(new RequestCommand<string>
+                {
+                    ID = "request-4",
+                    Command = RequestCommand<string>.CommandType.Start,
+                    Data = "ToFolder",
+                }));
+                SpinWait.SpinUntil(() => queue.GetQueuedItemStatusList().Count == 2, 10000);
+                Func<string> logText = () =>
+                {
+                    using (var reader = new StreamReader(new FileStream(log.LogFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    {
+                        return reader.ReadToEnd();
+                    }
+                };
+                // The entry is registered just after the workflow is queued, so a cancel that comes first
+                // finds none; the requester then sends it again. Each handled cancel logs its result.
+                for (int sent = 1; sent <= 10 && !logText().Contains("Success PushScan Cancel"); sent++)
+                {
+                    SendFrame(SHCNamedPipeDataType.PrinterManufacturerCommand, RequestCommand<string>.Serialize(new RequestCommand<string>
+                    {
+                        ID = "request-4",
+                        Command = RequestCommand<string>.CommandType.Cancel,
+                    }));
+                    SpinWait.SpinUntil(() => Regex.Matches(logText(), "(Success|Failure) PushScan Cancel").Count >= sent, 10000);
+                }
+                release.Set();
+                var states = await listening;
+
+                // A cancelled workflow reports no Completed; the requester hears the generic end instead.
+                Assert.Contains("Success PushScan Cancel Request", logText());
+                Assert.Equal(new[] { PushScanState.StateType.Wait, PushScanState.StateType.Error }, states.ConvertAll(s => s.State).ToArray());
+                Assert.Equal("request-4", states[1].ID);
+            }
+            finally
+            {
+                release.Set();
+                File.Delete(log.LogFilePath);
+                log.LogFilePath = logPath;
                 ApplicationSettingService.Current.Workflows.Clear();
             }
         }

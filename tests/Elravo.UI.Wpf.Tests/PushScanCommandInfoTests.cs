@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Elravo.Common.Descriptor.Application;
 using Elravo.Common.Descriptor.Device;
 using Elravo.UI.Core;
@@ -74,13 +75,44 @@ namespace Elravo.UI.Wpf.Tests
             }
         }
 
+        [Fact]
+        public void UsbScanButton_NotInHistory_IsFoundByTheDeviceSearch()
+        {
+            string list = Path.GetTempFileName();
+            File.WriteAllLines(list, new[]
+            {
+                "# VID|PID|Serial|Manufacturer|Model|Functions|PrinterName|Port|RawPort",
+                "0x04F9|0x0370|SN1|Rendatix|Stand-in MFP 1000|print,scan||USB001|9100",
+                "0x04F9|0x02AB|SN2|Rendatix|Stand-in MFP 2000|scan||USB002|9100",
+            });
+            Environment.SetEnvironmentVariable("USB_DEVICE_LIST", list);
+            try
+            {
+                using (var keys = new ImagingDeviceKeys("usb\\vid_04f9&pid_02ab", vid: 0x04F9, pid: 0x02AB))
+                {
+                    var info = new PushScanCommandInfo($"/StiEvent:{ScanToFile} /StiDevice:{keys.DeviceId}");
+                    Assert.Equal("SN2", info.DeviceInfo.UniqueId);
+                    Assert.Equal("Stand-in MFP 2000", info.DeviceInfo.ModelName);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("USB_DEVICE_LIST", null);
+                File.Delete(list);
+            }
+        }
+
         [Theory]
         [InlineData("/StiEvent:{00000000-0000-0000-0000-000000000000} /StiDevice:x")]
         [InlineData("/StiEvent:" + ScanToFile)]
         [InlineData("/StiEvent:" + ScanToFile + " /StiDevice:{6BDD1FC6-810F-11D0-BEC7-08002BE2092F}\\nosuchdevice")]
         public void BadCommandLine_OrUnknownDevice_IsRejected(string command)
         {
-            Assert.Throws<ArgumentException>(() => new PushScanCommandInfo(command));
+            // The imaging-class key exists on any installed system, holding another device here.
+            using (new ImagingDeviceKeys("wsd\\scanner"))
+            {
+                Assert.Throws<ArgumentException>(() => new PushScanCommandInfo(command));
+            }
         }
     }
 }

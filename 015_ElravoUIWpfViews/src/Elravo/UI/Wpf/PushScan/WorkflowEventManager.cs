@@ -127,10 +127,10 @@ namespace Elravo.UI.Wpf.PushScan
                     // this point finds no entry and returns false.
                     lock (lockObj)
                     {
-                        // The key and the value are the same ID returned by Enqueue. Cancel
-                        // therefore finds an entry only for a command ID equal to that ID. Add
-                        // throws if the ID is already present, and the outer catch handles it.
-                        registerIdDictionary.Add(registerID, registerID);
+                        // The key is the requester's ID that a cancel request carries; the value is
+                        // the ID returned by Enqueue. Add throws if the requester's ID is already
+                        // present, and the outer catch handles it.
+                        registerIdDictionary.Add(shatikuId, registerID);
                     }
                     // WaitOne runs on a pool thread so the caller's thread is not blocked while
                     // the workflow runs. Start stays here until the state callback reports
@@ -271,7 +271,7 @@ namespace Elravo.UI.Wpf.PushScan
             {
                 if (registerIdDictionary.ContainsValue(registerID))
                 {
-                    registerIdDictionary.Remove(registerID);
+                    registerIdDictionary.Remove(GetShatikuID());
                 }
                 registerID = null;
             }

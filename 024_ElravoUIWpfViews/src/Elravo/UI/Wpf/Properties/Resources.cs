@@ -18,6 +18,11 @@ namespace Elravo.UI.Wpf.Properties
         public static string APP_PRIVACYPOLICY_VERSION => ResourceManager.GetString("APP_PRIVACYPOLICY_VERSION", Culture);
 
         public static string APP_OK_FUNCTION => ResourceManager.GetString("APP_OK_FUNCTION", Culture);
+        public static string APP_AGREE_FUNCTION => ResourceManager.GetString("APP_AGREE_FUNCTION", Culture);
+        public static string APP_DISAGREE_FUNCTION => ResourceManager.GetString("APP_DISAGREE_FUNCTION", Culture);
+        public static string APP_EULA_TITLE => ResourceManager.GetString("APP_EULA_TITLE", Culture);
+        public static string APP_PRIVACYPOLICY_TITLE => ResourceManager.GetString("APP_PRIVACYPOLICY_TITLE", Culture);
+        public static string APP_DOCUMENT_VERSION => ResourceManager.GetString("APP_DOCUMENT_VERSION", Culture);
 
         public static string SCN_DENY_OPEN_OTHER_PROCESS_TITLE => ResourceManager.GetString("SCN_DENY_OPEN_OTHER_PROCESS_TITLE", Culture);
 

@@ -1,3 +1,4 @@
+using Elravo.UI.Core.Services;
 using Elravo.UI.Wpf.Views;
 
 namespace Elravo.UI.Wpf.Services
@@ -7,7 +8,8 @@ namespace Elravo.UI.Wpf.Services
     {
         public bool Show()
         {
-            return AgreementDialog.Ask(new EULANotificationDialogView(), 0);
+            int.TryParse(new DisplayStringService().GetString("APP_EULA_VERSION"), out int eulaVersion);
+            return AgreementDialog.Ask(new EULANotificationDialogView(), eulaVersion);
         }
     }
 }
