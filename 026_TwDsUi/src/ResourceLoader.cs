@@ -44,8 +44,8 @@ namespace TwDsUi
             }
 
             // The cast assumes the property is a string; a property of another type throws
-            // InvalidCastException.
-            return (string)info.GetValue(resource, null);
+            // InvalidCastException. A key the language's texts lack gets the English text.
+            return (string)info.GetValue(resource, null) ?? Properties.Resources_English.ResourceManager.GetString(strID);
             #endregion
         }
     }

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Reflection;
 using System.Threading;
 using Xunit;
 
@@ -45,7 +46,10 @@ namespace TwDsUi.Tests
         [Fact]
         public void EveryLanguageResourceLoads_AndAnUnknownKeyShowsItsName()
         {
-            // Only the English texts exist; each language's resource name holds them.
+            // French, Danish, Slovak, Slovenian and (in part) Brazilian Portuguese have their own
+            // texts; each other language's resource name holds the English ones.
+            Assert.Equal("Taille de document", Properties.Resources_French.BASIC_DOCUMENTSIZE);
+            Assert.Equal("Dokumentstørrelse", Properties.Resources_Danish.BASIC_DOCUMENTSIZE);
             Assert.Equal("2 sided", Properties.Resources_English.BASIC_2SIDED);
             Assert.Equal("2 sided", Properties.Resources_Japanese.BASIC_2SIDED);
             Assert.Equal("2 sided", Properties.Resources_Serbian.BASIC_2SIDED);
@@ -55,6 +59,25 @@ namespace TwDsUi.Tests
 
             Assert.Equal("No message:NO_SUCH_KEY", ResourceLoader.Load("NO_SUCH_KEY"));
             Assert.Equal("Document", ResourceLoader.Load("PRESET_DOCUMENT"));
+        }
+
+        [Fact]
+        public void KeyWithoutTextInTheLanguage_ShowsTheEnglishText()
+        {
+            // ResourceLoader as a Lang:1046 (Brazilian Portuguese) start leaves it.
+            var field = typeof(ResourceLoader).GetField("resource", BindingFlags.NonPublic | BindingFlags.Static);
+            ResourceLoader.Load("PRESET_DOCUMENT");
+            var saved = field.GetValue(null);
+            try
+            {
+                field.SetValue(null, ResourceFor(TwDsUiSample.TwUiIfDefines.BRLANG_PTB));
+                Assert.Equal("Tamanho do documento", ResourceLoader.Load("BASIC_DOCUMENTSIZE"));
+                Assert.Equal("Document", ResourceLoader.Load("PRESET_DOCUMENT"));
+            }
+            finally
+            {
+                field.SetValue(null, saved);
+            }
         }
     }
 }

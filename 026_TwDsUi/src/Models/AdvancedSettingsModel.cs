@@ -1912,9 +1912,9 @@ namespace TwDsUi.Models
         {
             if (PlasticCardIsCK)
             {
-                // The warning text differs depending on whether the device supports multifeed
-                // detection. It is shown only when the click leaves plastic card checked.
-                string MESSAGE = DevCaps.multifeedDetect ? ResourceLoader.Load("IDP_MB_PLASTICCARD") : ResourceLoader.Load("IDP_MB_PLASTICCARD2");
+                // The resources hold one plastic-card warning, for devices with or without
+                // multifeed detection. It is shown only when the click leaves plastic card checked.
+                string MESSAGE = ResourceLoader.Load("IDP_MB_PLASTICCARD");
                 string CAPTION = App.driverName;
                 MessageBox.Show(MESSAGE, CAPTION, MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }

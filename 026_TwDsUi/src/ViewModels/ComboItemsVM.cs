@@ -51,27 +51,14 @@ namespace TwDsUi.ViewModels
 
     public class AutoContinuousScanItemsVM
     {
-        /// <summary>Timeout of the automatic continuous scan, in minutes (the value sent to the DS).</summary>
+        /// <summary>Timeout of the automatic continuous scan: an entry of the DS's autoCountinuousTimeout list (the value sent back).</summary>
         public enum TIMEOUT_ITEMS : uint
         {
-            MIN_1 = 1,
-            MIN_2 = 2,
-            MIN_3 = 3,
-            MIN_5 = 5,
-            MIN_10 = 10,
-            MIN_15 = 15,
-            MIN_30 = 30,
-            MIN_60 = 60,
         }
 
-        /// <summary>Wait before feeding the next document, in seconds (the value sent to the DS).</summary>
+        /// <summary>Wait before feeding the next document, in seconds: an entry of the DS's autoCountinuousFeedDelay list.</summary>
         public enum DELAY_ITEMS : uint
         {
-            SEC_1 = 1,
-            SEC_2 = 2,
-            SEC_3 = 3,
-            SEC_5 = 5,
-            SEC_10 = 10,
         }
 
         public TIMEOUT_ITEMS TimeoutItems { get; set; }

@@ -39,6 +39,17 @@ namespace TwDsUi.Views
             }
         }
 
+        // The colour-drop list's commands: reopening it on the custom entry opens the dialog again.
+        private void ColorDrop_DropDownOpened(object sender, EventArgs e)
+        {
+            ((ViewModels.AdvControlsVM.ColorDropVM)((FrameworkElement)sender).DataContext).DropDownOpenedCmd.Execute();
+        }
+
+        private void ColorDrop_DropDownClosed(object sender, EventArgs e)
+        {
+            ((ViewModels.AdvControlsVM.ColorDropVM)((FrameworkElement)sender).DataContext).DropDownClodedCmd.Execute();
+        }
+
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
             DialogResult = true;

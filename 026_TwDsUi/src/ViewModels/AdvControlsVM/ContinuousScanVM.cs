@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows;
 using TwDsUi.Models;
 
@@ -8,7 +9,7 @@ using TwDsUi.Models;
 namespace TwDsUi.ViewModels.AdvControlsVM
 {
     /// <summary>
-    /// Page view model for continuous scan, with timeout and delay choices built from enum values.
+    /// Page view model for continuous scan, with timeout and delay choices from the DS's lists.
     /// </summary>
     public class ContinuousScanVM : PageVM
     {
@@ -119,8 +120,9 @@ namespace TwDsUi.ViewModels.AdvControlsVM
         void SettingCap()
         {
             _TimeoutItems = new ObservableCollection<AutoContinuousScanItemsVM>();
-            // Each enum's numeric value is both the stored setting and the displayed text.
-            foreach (AutoContinuousScanItemsVM.TIMEOUT_ITEMS item in Enum.GetValues(typeof(AutoContinuousScanItemsVM.TIMEOUT_ITEMS)))
+            // Each entry of the DS's list (SHOWMAINDIALOG capabilities) is both the stored setting
+            // and the displayed text; 0 marks an unused entry of the fixed-size array.
+            foreach (AutoContinuousScanItemsVM.TIMEOUT_ITEMS item in model.DevCaps.continuousScan.autoCountinuousTimeout.Where(v => v != 0))
             {
                 _TimeoutItems.Add(new AutoContinuousScanItemsVM {
                     TimeoutItems = item,
@@ -129,7 +131,7 @@ namespace TwDsUi.ViewModels.AdvControlsVM
             }
 
             _DelayItems = new ObservableCollection<AutoContinuousScanItemsVM>();
-            foreach (AutoContinuousScanItemsVM.DELAY_ITEMS item in Enum.GetValues(typeof(AutoContinuousScanItemsVM.DELAY_ITEMS)))
+            foreach (AutoContinuousScanItemsVM.DELAY_ITEMS item in model.DevCaps.continuousScan.autoCountinuousFeedDelay.Where(v => v != 0))
             {
                 _DelayItems.Add(new AutoContinuousScanItemsVM {
                     DelayItems = item,

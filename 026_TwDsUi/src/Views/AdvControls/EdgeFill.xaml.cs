@@ -9,7 +9,7 @@ namespace TwDsUi.Views.AdvControls
     public partial class EdgeFill : UserControl
     {
         /// <summary>
-        /// Loads the markup; the two radio buttons carry no code-behind logic.
+        /// Loads the markup; the controls are bound to EdgeFillVM.
         /// </summary>
         public EdgeFill()
         {

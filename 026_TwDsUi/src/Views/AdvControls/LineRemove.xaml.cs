@@ -9,7 +9,7 @@ namespace TwDsUi.Views.AdvControls
     public partial class LineRemove : UserControl
     {
         /// <summary>
-        /// Loads the markup; the three radio buttons carry no code-behind logic.
+        /// Loads the markup; the controls are bound to LineRemoveVM.
         /// </summary>
         public LineRemove()
         {

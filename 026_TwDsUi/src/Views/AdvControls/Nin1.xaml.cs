@@ -9,11 +9,12 @@ namespace TwDsUi.Views.AdvControls
     public partial class Nin1 : UserControl
     {
         /// <summary>
-        /// Loads the markup; the check box carries no code-behind logic.
+        /// Loads the markup; the page's view model reads its values from the model when shown.
         /// </summary>
         public Nin1()
         {
             InitializeComponent();
+            Loaded += (s, e) => ((ViewModels.AdvControlsVM.Nin1VM)DataContext).Initialize();
         }
     }
 }
