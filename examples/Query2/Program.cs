@@ -27,6 +27,11 @@ namespace Query2Example
         {
             var job = args.Length > 0 ? args[0] : "all";
             var host = args.Length > 1 ? args[1] : "127.0.0.1";
+            if (job != "--usb" && !new[] { "status", "firmware", "counters", "fax", "lock", "sdk", "clock", "restore", "diagnosis", "offline", "all" }.Contains(job))
+            {
+                Console.Error.WriteLine("usage: Query2.exe [status|firmware|counters|fax|lock|sdk|clock|restore|diagnosis|offline|all] [host]\n       Query2.exe --usb [printer name] [VID PID]");
+                return 1;
+            }
             try
             {
                 if (job == "--usb")
