@@ -39,6 +39,17 @@ namespace TwDsUi.Views
             }
         }
 
+        // Pages whose view model reads the model when the page is shown (Livet's Initialize).
+        private void Page_Loaded(object sender, RoutedEventArgs e)
+        {
+            switch (((FrameworkElement)sender).DataContext)
+            {
+                case ViewModels.AdvControlsVM.LayoutVM page: page.Initialize(); break;
+                case ViewModels.AdvControlsVM.BarcodeDetectionVM page: page.Initialize(); break;
+                case ViewModels.AdvControlsVM.MoireRemovalVM page: page.Initialize(); break;
+            }
+        }
+
         // The colour-drop list's commands: reopening it on the custom entry opens the dialog again.
         private void ColorDrop_DropDownOpened(object sender, EventArgs e)
         {

@@ -40,6 +40,7 @@ namespace TwDsUi.Views
             // The DataContext is assigned before the XAML loads so bindings resolve once, which
             // the comment above ties to startup time.
             this.InitializeComponent();
+            this.Loaded += (s, e) => viewmodel.Initialize();
         }
 
         /// <summary>

@@ -9,11 +9,12 @@ namespace TwDsUi.Views.AdvControls
     public partial class JPEGCompression : UserControl
     {
         /// <summary>
-        /// Loads the markup; the panel has no code-behind logic, only its slider.
+        /// Loads the markup; the page's view model reads the stored quality when shown.
         /// </summary>
         public JPEGCompression()
         {
             InitializeComponent();
+            Loaded += (s, e) => ((ViewModels.AdvControlsVM.JPEGCompressionVM)DataContext).Initialize();
         }
     }
 }
