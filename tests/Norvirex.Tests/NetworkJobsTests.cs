@@ -141,7 +141,7 @@ namespace Norvirex.Tests
             byte[] job = File.ReadAllBytes(files.Single(f => f.Contains("-dfA007")));
             Assert.Equal(data.GetLength(), job.Length);
             data.Reset();
-            Assert.Equal(Read(data), job);
+            Assert.Equal(TestFiles.Read(data), job);
             // one JPEG per page
             Assert.Equal(2, Count(job, "\u00FF\u00D8\u00FF"));
         }
@@ -169,18 +169,6 @@ namespace Norvirex.Tests
             byte[] job = File.ReadAllBytes(Assert.Single(_device.WaitForNewJobs(before, 1)));
             Assert.Equal(2, Count(job, "\u001B*b1030M"));
             Assert.EndsWith("@PJL EOJ \n\u001B%-12345X", Encoding.ASCII.GetString(job));
-        }
-
-        private static byte[] Read(IBrReadStream stream)
-        {
-            var output = new MemoryStream();
-            var buffer = new byte[8192];
-            int read;
-            while ((read = stream.Read(buffer, 0, buffer.Length)) > 0)
-            {
-                output.Write(buffer, 0, read);
-            }
-            return output.ToArray();
         }
     }
 }

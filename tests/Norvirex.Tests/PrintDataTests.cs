@@ -124,11 +124,7 @@ namespace Norvirex.Tests
 
             BrPDLStream stream = builder.BuildStream();
 
-            var output = new MemoryStream();
-            var buffer = new byte[8192];
-            int read;
-            while ((read = stream.Read(buffer, 0, buffer.Length)) > 0) output.Write(buffer, 0, read);
-            byte[] data = output.ToArray();
+            byte[] data = TestFiles.Read(stream);
             string text = Encoding.GetEncoding("iso-8859-1").GetString(data);
             Assert.StartsWith("\u001B%-12345X@PJL", text);
             Assert.Contains("@PJL SET RESOLUTION=300", text);

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using Norvirex.Common;
 using Norvirex.Environment;
 using Norvirex.IO;
 
@@ -38,6 +39,18 @@ namespace Norvirex.Tests
             IBrDirectoryInfo cache = Current.FileSystem.CreateBrDirectoryInfo(Path.Combine(dir, "cache"));
             cache.Create();
             return cache;
+        }
+
+        public static byte[] Read(IBrReadStream stream)
+        {
+            var output = new MemoryStream();
+            var buffer = new byte[8192];
+            int read;
+            while ((read = stream.Read(buffer, 0, buffer.Length)) > 0)
+            {
+                output.Write(buffer, 0, read);
+            }
+            return output.ToArray();
         }
     }
 }

@@ -13,7 +13,6 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Xml.Linq;
 
 namespace DeviceStandIn
@@ -55,14 +54,7 @@ namespace DeviceStandIn
             catch (HttpListenerException e) { throw new IOException($"HTTP port {port}: {e.Message}"); }
         }
 
-        public void Start() => new Thread(() =>
-        {
-            while (true)
-            {
-                var context = listener.GetContext();
-                new Thread(() => Serve(context)) { IsBackground = true, Name = "http" }.Start();
-            }
-        }) { IsBackground = true, Name = "http-accept" }.Start();
+        public void Start() => Accept.Loop("http", listener.GetContext, Serve);
 
         void Serve(HttpListenerContext context)
         {

@@ -7,7 +7,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 
 namespace DeviceStandIn
 {
@@ -25,14 +24,7 @@ namespace DeviceStandIn
             listener.Start();
         }
 
-        public void Start() => new Thread(() =>
-        {
-            while (true)
-            {
-                var client = listener.AcceptTcpClient();
-                new Thread(() => Serve(client)) { IsBackground = true, Name = "lpr" }.Start();
-            }
-        }) { IsBackground = true, Name = "lpr-accept" }.Start();
+        public void Start() => Accept.Loop("lpr", listener.AcceptTcpClient, Serve);
 
         void Serve(TcpClient client)
         {

@@ -15,7 +15,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 
 namespace DeviceStandIn
 {
@@ -38,14 +37,7 @@ namespace DeviceStandIn
             listener.Start();
         }
 
-        public void Start() => new Thread(() =>
-        {
-            while (true)
-            {
-                var client = listener.AcceptTcpClient();
-                new Thread(() => Serve(client)) { IsBackground = true, Name = "raw" }.Start();
-            }
-        }) { IsBackground = true, Name = "raw-accept" }.Start();
+        public void Start() => Accept.Loop("raw", listener.AcceptTcpClient, Serve);
 
         void Serve(TcpClient client)
         {

@@ -7,7 +7,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 
 namespace DeviceStandIn
 {
@@ -28,14 +27,7 @@ namespace DeviceStandIn
             listener.Start();
         }
 
-        public void Start() => new Thread(() =>
-        {
-            while (true)
-            {
-                var client = listener.AcceptTcpClient();
-                new Thread(() => Serve(client)) { IsBackground = true, Name = "scan" }.Start();
-            }
-        }) { IsBackground = true, Name = "scan-accept" }.Start();
+        public void Start() => Accept.Loop("scan", listener.AcceptTcpClient, Serve);
 
         void Serve(TcpClient client)
         {
