@@ -2,7 +2,8 @@
  * It really reads and writes INI files: sections and keys match without regard to case, a missing
  * file or key gives the default, and the return lengths are those that Windows documents
  * (a cut value gives size - 1, a cut list gives size - 2).  Strings are UTF-8 (the plain and A
- * names, which Mono uses for CharSet.Auto and Ansi) or UTF-16 (the W names); files are UTF-8.
+ * names, which Mono uses for CharSet.Auto and Ansi) or UTF-16 (the W names); files are UTF-8, or
+ * UTF-16LE when they start with the mark FF FE (as Windows keeps them), and are saved as they came.
  * Assemblies map their kernel32 imports to this library with <dllentry> in their .config file. */
 #include <ctype.h>
 #include <stdio.h>
@@ -11,7 +12,10 @@
 #include <strings.h>
 #include <stdint.h>
 
-typedef struct { char **lines; int count; } ini_t;
+typedef struct { char **lines; int count, utf16; } ini_t;
+
+static char *to_utf8(const uint16_t *w);
+static unsigned to_utf16(const char *s, unsigned len, uint16_t *w, unsigned size);
 
 static char *trim(char *s)
 {
@@ -32,11 +36,26 @@ static char *dup_path(const char *path)
 
 static void ini_load(const char *path, ini_t *ini)
 {
-    char *p = dup_path(path), buf[65536];
+    char *p = dup_path(path), buf[65536], *text = NULL;
     FILE *f = fopen(p, "rb");
-    ini->lines = NULL; ini->count = 0;
+    ini->lines = NULL; ini->count = 0; ini->utf16 = 0;
     free(p);
     if (!f) return;
+    if (fgetc(f) == 0xFF && fgetc(f) == 0xFE) {    /* UTF-16LE: its lines are read as UTF-8 */
+        long n, i;
+        uint16_t *w;
+        fseek(f, 0, SEEK_END);
+        n = ftell(f) / 2;
+        w = calloc(n + 1, sizeof *w);
+        fseek(f, 0, SEEK_SET);
+        n = (long)fread(w, 2, n, f);
+        for (i = 0; i < n; i++) w[i] = ((unsigned char *)&w[i])[0] | ((unsigned char *)&w[i])[1] << 8;
+        text = to_utf8(w);                           /* the mark becomes the UTF-8 one, dropped below */
+        free(w);
+        fclose(f);
+        f = fmemopen(text, strlen(text), "rb");
+        ini->utf16 = 1;
+    } else rewind(f);
     while (fgets(buf, sizeof buf, f)) {
         size_t n = strlen(buf);
         while (n && (buf[n - 1] == '\n' || buf[n - 1] == '\r')) buf[--n] = 0;
@@ -44,6 +63,7 @@ static void ini_load(const char *path, ini_t *ini)
         ini->lines[ini->count++] = strdup(ini->count == 0 && !strncmp(buf, "\xEF\xBB\xBF", 3) ? buf + 3 : buf);
     }
     fclose(f);
+    free(text);
 }
 
 static int ini_save(const char *path, ini_t *ini)
@@ -51,9 +71,20 @@ static int ini_save(const char *path, ini_t *ini)
     char *p = dup_path(path);
     FILE *f = fopen(p, "wb");
     int i;
+    unsigned n, j;
+    uint16_t *w;
     free(p);
     if (!f) return 0;
-    for (i = 0; i < ini->count; i++) fprintf(f, "%s\r\n", ini->lines[i]);
+    if (ini->utf16) fputs("\xFF\xFE", f);
+    for (i = 0; i < ini->count; i++) {
+        if (!ini->utf16) { fprintf(f, "%s\r\n", ini->lines[i]); continue; }
+        n = (unsigned)strlen(ini->lines[i]);
+        w = malloc((n + 2) * sizeof *w);             /* never more units than UTF-8 bytes */
+        n = to_utf16(ini->lines[i], n, w, n);
+        w[n++] = '\r'; w[n++] = '\n';
+        for (j = 0; j < n; j++) { fputc(w[j] & 0xFF, f); fputc(w[j] >> 8, f); }
+        free(w);
+    }
     fclose(f);
     return 1;
 }

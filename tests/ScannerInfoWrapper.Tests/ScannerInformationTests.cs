@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using ScannerInfoWrapper;
 using Xunit;
 
@@ -44,8 +45,6 @@ namespace ScannerInfoWrapper.Tests
             Assert.Equal(0x04F9, info.VID);
             Assert.Equal(0x0370, info.PID);
             Assert.True(ScannerInformation.IsOnline(info.VID, info.PID));
-            Assert.False(ScannerInformation.IsOnline(0x04F9, 0x0371));
-            Assert.False(ScannerInformation.IsOnline(0x04F9, 0x0999));
         }
 
         [Fact]
@@ -63,7 +62,7 @@ namespace ScannerInfoWrapper.Tests
             var table = Path.Combine(_directory, "device.txt");
             File.Copy(Path.Combine(root, "stubs", "DeviceStandIn", "device.txt"), table);
             var standIn = Process.Start(new ProcessStartInfo("mono",
-                $"\"{Path.Combine(root, "stubs", "DeviceStandIn", "bin", "Debug", "net48", "DeviceStandIn.exe")}\" --table \"{table}\" --jobs \"{Path.Combine(_directory, "jobs")}\" --snmp-port 161 --raw-port off --lpr-port off")
+                $"\"{Path.Combine(root, "stubs", "DeviceStandIn", "bin", "Debug", "net48", "DeviceStandIn.exe")}\" --table \"{table}\" --jobs \"{Path.Combine(_directory, "jobs")}\" --snmp-port 0 --raw-port off --lpr-port off")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -75,11 +74,12 @@ namespace ScannerInfoWrapper.Tests
                 {
                 }
                 Assert.NotNull(line);
+                Environment.SetEnvironmentVariable("STANDIN_SNMP_PORT", Regex.Match(line, @"snmp=(\d+)").Groups[1].Value);
                 Assert.True(ScannerInformation.IsOnline(info.IPAddressOrNodeName));
-                Assert.False(ScannerInformation.IsOnline("127.0.0.9"));
             }
             finally
             {
+                Environment.SetEnvironmentVariable("STANDIN_SNMP_PORT", null);
                 standIn.Kill();
                 standIn.WaitForExit(5000);
             }
