@@ -71,9 +71,7 @@ namespace Query2Example
             {
                 using (var simple = SimpleQueryService.CreateService(host))
                 {
-                    var firmware = await simple.QueryFirmwareInformation();
-                    Console.WriteLine($"firmware (SimpleQueryService): {firmware.ModelName} serial {firmware.SerialNumber} spec {firmware.Spec}: "
-                        + string.Join(", ", firmware.FirmVersions.Select(f => f.FirmID + " " + f.Version)));
+                    PrintFirmware("firmware (SimpleQueryService)", await simple.QueryFirmwareInformation());
                 }
             }
 

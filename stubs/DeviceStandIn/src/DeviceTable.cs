@@ -98,7 +98,7 @@ namespace DeviceStandIn
             return a.Length.CompareTo(b.Length);
         }
 
-        static SnmpValue ParseValue(byte tag, string text)
+        internal static SnmpValue ParseValue(byte tag, string text)
         {
             switch (tag)
             {

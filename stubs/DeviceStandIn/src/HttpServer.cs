@@ -172,10 +172,15 @@ namespace DeviceStandIn
             {
                 var old = table.Get(m.Groups[1].Value);
                 string value = Regex.Unescape(m.Groups[2].Value);
-                bool ok = old != null && (old.Tag == BerNode.OctetString || (old.Tag == BerNode.Integer && long.TryParse(value, out _)));
-                if (ok)
-                    table.Set(new[] { new KeyValuePair<string, SnmpValue>(m.Groups[1].Value, old.Tag == BerNode.Integer
-                        ? new SnmpValue(BerNode.Integer, BerNode.EncodeSigned(long.Parse(value))) : new SnmpValue(BerNode.OctetString, Encoding.UTF8.GetBytes(value))) });
+                SnmpValue set = null;
+                try
+                {
+                    if (old != null)
+                        set = old.Tag == BerNode.OctetString ? new SnmpValue(old.Tag, Encoding.UTF8.GetBytes(value)) : DeviceTable.ParseValue(old.Tag, value);
+                }
+                catch (Exception e) when (e is FormatException || e is OverflowException) { }
+                bool ok = set != null;
+                if (ok) table.Set(new[] { new KeyValuePair<string, SnmpValue>(m.Groups[1].Value, set) });
                 statuses.Add(ok ? "{\"status\":\"0\"}" : "{\"status\":\"1\"}");
             }
             Write(response, "application/json", "{\"response\":[" + string.Join(",", statuses) + "]}");
