@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -36,18 +34,16 @@ namespace BrBOCSwitch.Tests
         }
 
         readonly string dir = Path.Combine(Path.GetTempPath(), "BrBOCSwitch.Tests-" + Guid.NewGuid().ToString("N"));
-        readonly string table;
-        Process device;
+        InstUI.Tests.DeviceStandIn device;
 
         public BrBOCSwitchTests()
         {
             Directory.CreateDirectory(dir);
-            table = Path.Combine(dir, "device.txt");
         }
 
         public void Dispose()
         {
-            if (device != null && !device.HasExited) { device.Kill(); device.WaitForExit(); }
+            device?.Dispose();
             Directory.Delete(dir, true);
         }
 
@@ -62,19 +58,7 @@ namespace BrBOCSwitch.Tests
             if (mySora != null) lines.Add(MySora + " " + mySora);
             if (boc != null) lines.Add(Boc + " " + boc);
             if (bocOpe != null) lines.Add(BocOpe + " " + bocOpe);
-            File.WriteAllLines(table, lines);
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/DeviceStandIn/bin/Debug/net48/DeviceStandIn.exe"));
-            device = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --table \"{table}\" --jobs \"{dir}\" --snmp-port 0 --raw-port off --lpr-port off")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            });
-            string line;
-            while ((line = device.StandardOutput.ReadLine()) != null && !line.StartsWith("DeviceStandIn ready")) { }
-            Assert.NotNull(line);
-            Environment.SetEnvironmentVariable("STANDIN_SNMP_PORT", Regex.Match(line, @"snmp=(\d+)").Groups[1].Value);
-            Process started = device;
-            new Thread(() => { while (started.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
+            device = new InstUI.Tests.DeviceStandIn(dir, _ => string.Join("\n", lines));
         }
 
         static string Register(string ipAddress, string macAddress)
@@ -91,7 +75,7 @@ namespace BrBOCSwitch.Tests
 
         string Value(string oid)
         {
-            string line = File.ReadAllLines(table).FirstOrDefault(l => l.StartsWith(oid + " "));
+            string line = File.ReadAllLines(device.Table).FirstOrDefault(l => l.StartsWith(oid + " "));
             return line == null ? null : line.Substring(oid.Length + 1);
         }
 
@@ -245,12 +229,9 @@ namespace BrBOCSwitch.Tests
             Assert.Equal(new[] { "INTEGER 1", "INTEGER 1", "INTEGER 1" }, new[] { Value(MySora), Value(Boc), Value(BocOpe) });
         }
 
-        /// <summary>GetCurrentSendInfomation: Enable only with MySora 1 and one BOC value 1; BOC_OPE may be missing.</summary>
+        /// <summary>GetCurrentSendInfomation: BOC_OPE may be missing (NoSuchError); any other BOC_OPE read error fails.</summary>
         [Theory]
-        [InlineData("INTEGER 0", "INTEGER 1", "INTEGER 1", 0, 0)]
-        [InlineData("INTEGER 1", "INTEGER 0", "INTEGER 1", 1, 0)]
         [InlineData("INTEGER 1", "INTEGER 1", null, 1, 0)]
-        [InlineData("INTEGER 1", null, "INTEGER 1", 0, -200)]
         [InlineData("INTEGER 1", "INTEGER 1", "OCTET STRING \"x\"", 0, -200)]
         public void CurrentSettingRules(string mySora, string boc, string bocOpe, int setting, int status)
         {

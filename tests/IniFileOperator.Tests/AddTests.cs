@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using Xunit;
 
@@ -9,7 +8,7 @@ namespace IniFileOperator.Tests
     public class AddTests
     {
         /// <summary>
-        /// As the installer calls it (by reflection): the model goes into [Model] of
+        /// As the installer calls it: the model goes into [Model] of
         /// %ProgramData%\PCFaxRx\FaxRx.ini with the image path key, and [ImagePath] gets the
         /// default folder; the file is kept in UTF-16, also when a second model is added.
         /// </summary>
@@ -21,8 +20,7 @@ namespace IniFileOperator.Tests
             try
             {
                 File.Delete(ini);
-                Assembly assembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IniFileOperator.dll"));
-                dynamic op = Activator.CreateInstance(assembly.GetType("PCFAXRX.IniFileOperator"));
+                var op = new PCFAXRX.IniFileOperator();
                 Assert.True(op.Add("MFC-FIRST", "Company"));
                 Assert.True(op.Add("MFC-SECOND", "Company"));
 

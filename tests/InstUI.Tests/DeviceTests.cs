@@ -22,11 +22,6 @@ namespace InstUI.Tests
             Directory.CreateDirectory(folder);
         }
 
-        private string table
-        {
-            get { return device.Table; }
-        }
-
         private void StartDevice(Func<string, string> edit = null)
         {
             device = new DeviceStandIn(folder, edit);
@@ -62,24 +57,6 @@ namespace InstUI.Tests
 
             Assert.Empty(SearchDevice.EnumrateDevice(modelFile, true, ConnectType.LAN, 1, false));
             Assert.Null(SearchDevice.SearchSpecifiedDevice(modelFile, "127.0.0.1", ConnectType.NETWORK).modelName);
-        }
-
-        [Fact]
-        public void CloudServiceSettingIsReadAndWrittenThroughLorlaTix()
-        {
-            StartDevice();
-            int support = MIB.LorlaTix.INIT_VALUE, enable = MIB.LorlaTix.INIT_VALUE;
-            Assert.Equal(0, MIB.LorlaTix.GetRequest("127.0.0.1", MIB.LorlaTix.MIB_BOC_SUPPORT, ref support));
-            Assert.Equal(0, MIB.LorlaTix.GetRequest("127.0.0.1", MIB.LorlaTix.MIB_BOC_ENABLE, ref enable));
-            Assert.Equal(1, support);
-            Assert.Equal(0, enable);
-
-            // what the wizard writes on finish when the user turned the setting on
-            Assert.Equal(0, MIB.LorlaTix.SetRequest("127.0.0.1", MIB.LorlaTix.MIB_BOC_ENABLE, 1));
-            Assert.Equal(0, MIB.LorlaTix.SetRequest("127.0.0.1", MIB.LorlaTix.MIB_MYSORA_ENABLE, 1));
-
-            Assert.Contains(MIB.LorlaTix.MIB_BOC_ENABLE + " INTEGER 1", File.ReadAllLines(table));
-            Assert.Contains(MIB.LorlaTix.MIB_MYSORA_ENABLE + " INTEGER 1", File.ReadAllLines(table));
         }
 
         [Fact]

@@ -164,7 +164,7 @@ namespace InstUI.Tests
             // The model's line in PC-FAX receive's shared settings goes through 027's own Del.
             if (File.Exists(FaxRxIni))
             {
-                dynamic iniFileOperator = Activator.CreateInstance(System.Reflection.Assembly.LoadFrom(Path.Combine(InstallerFolder, "IniFileOperator.dll")).GetType("PCFAXRX.IniFileOperator"));
+                var iniFileOperator = new PCFAXRX.IniFileOperator();
                 foreach (string modelKey in installedKeys)
                 {
                     iniFileOperator.Del(modelKey);

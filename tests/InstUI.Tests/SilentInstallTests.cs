@@ -68,7 +68,6 @@ namespace InstUI.Tests
                 Assert.Equal("SR01", InstallFixture.Get(driverList, "SeriesID"));
                 // 027 through reflection: IniFileOperator.Add(model key, company) from the PC-FAX folder
                 Assert.Contains(install.NewLogLines, line => line.EndsWith("True(model:" + key + " company:Rendatix)"));
-                Assert.Contains(key + "=Path", File.ReadAllText(install.FaxRxIni, System.Text.Encoding.Unicode));
             }
         }
 

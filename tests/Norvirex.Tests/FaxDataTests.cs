@@ -105,12 +105,6 @@ namespace Norvirex.Tests
             return rows;
         }
 
-        private class NoCallback : IBrProcessCallback
-        {
-            public void OnUpdateProcessProgress(int progress, int page = 0) { }
-            public void OnNotifyProcessAlive() { }
-        }
-
         [Fact]
         public void FaxPage_MHRowsDecodeToTheFaxImage()
         {

@@ -28,12 +28,6 @@ namespace Norvirex.Tests
             _device = device;
         }
 
-        private class NoCallback : IBrProcessCallback
-        {
-            public void OnUpdateProcessProgress(int progress, int page = 0) { }
-            public void OnNotifyProcessAlive() { }
-        }
-
         [Fact]
         public async System.Threading.Tasks.Task Discovery_ReportsTheStandInsModelNodeAndMac()
         {

@@ -19,12 +19,6 @@ namespace Norvirex.Tests
     /// </summary>
     public class PrintDataTests
     {
-        private class NoCallback : IBrProcessCallback
-        {
-            public void OnUpdateProcessProgress(int progress, int page = 0) { }
-            public void OnNotifyProcessAlive() { }
-        }
-
         /// <summary>
         /// Reads ESC*r#S ESC*r1A (ESC*b#W + PackBits row)... ESC*rB back into 1-bit rows.
         /// </summary>

@@ -53,4 +53,10 @@ namespace Norvirex.Tests
             return output.ToArray();
         }
     }
+
+    internal sealed class NoCallback : IBrProcessCallback
+    {
+        public void OnUpdateProcessProgress(int progress, int page = 0) { }
+        public void OnNotifyProcessAlive() { }
+    }
 }

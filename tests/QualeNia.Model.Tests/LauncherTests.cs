@@ -172,7 +172,7 @@ namespace QualeNia.Model.Tests
                 System.Threading.Thread.Sleep(100);
                 line = File.Exists(log) ? File.ReadAllLines(log).LastOrDefault(l => l.Contains(entry)) : null;
             }
-            // The collector serves every client of this user: end the one this test started.
+            // The collector serves every client of this user: end it, as before the test.
             KillWhere("Lanranix.BfLog.FenmeVik.exe");
             Assert.NotNull(line);
             Assert.Contains("\"ModelName\":\"Stand-in MFP 1000\"", line);

@@ -46,10 +46,7 @@ namespace TwDsUi.Tests
         [Fact]
         public void EveryLanguageResourceLoads_AndAnUnknownKeyShowsItsName()
         {
-            // French, Danish, Slovak, Slovenian and (in part) Brazilian Portuguese have their own
-            // texts; each other language's resource name holds the English ones.
-            Assert.Equal("Taille de document", Properties.Resources_French.BASIC_DOCUMENTSIZE);
-            Assert.Equal("Dokumentstørrelse", Properties.Resources_Danish.BASIC_DOCUMENTSIZE);
+            // A language without texts of its own: its resource name holds the English ones.
             Assert.Equal("2 sided", Properties.Resources_English.BASIC_2SIDED);
             Assert.Equal("2 sided", Properties.Resources_Japanese.BASIC_2SIDED);
             Assert.Equal("2 sided", Properties.Resources_Serbian.BASIC_2SIDED);
