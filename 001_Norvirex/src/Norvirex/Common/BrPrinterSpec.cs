@@ -34,7 +34,7 @@ namespace Norvirex.Common
             this.SupportLandscapeMedia = new List<BrMediaSize>();
             // At this point PrinterType still holds its default value, because object initializers
             // in the factory methods run after this constructor. The face direction is therefore
-            // worked out from that default and is not recomputed when a factory sets PrinterType
+            // worked out from that default here and is recomputed when a factory sets PrinterType
             // afterwards.
             this.SupportPrintOutputFaceDirection = GetDefaultPrintOutputFaceDirection(PrinterType);
             this.PrinterPageRotateCommandSuppress = false;
@@ -45,7 +45,17 @@ namespace Norvirex.Common
         /// Brプリンタの種類を取得または設定します。
         /// </summary>
         [DataMember]
-        public BrPrinterModelType PrinterType { get; set; }
+        public BrPrinterModelType PrinterType
+        {
+            get { return printerType; }
+            set
+            {
+                printerType = value;
+                SupportPrintOutputFaceDirection = GetDefaultPrintOutputFaceDirection(value);
+            }
+        }
+
+        private BrPrinterModelType printerType;
 
         /// <summary>
         /// デフォルトで使用するpdl種別を取得または設定します。
@@ -332,7 +342,7 @@ namespace Norvirex.Common
                 PrinterType = BrPrinterModelType.PRINT_LASER,
                 DefaultPDLType = BrPrinterPDL.PostScript,
                 SupportPDLTypes = new HashSet<BrPrinterPDL> { BrPrinterPDL.PostScript },
-                SupportMedia = CreatetMediaSizeListFromPrinterSize(BrPrinterModelType.PRINT_INKJET, BrMediaSize.ISO_A4, new List<BrMediaSize> { }),
+                SupportMedia = CreatetMediaSizeListFromPrinterSize(BrPrinterModelType.PRINT_LASER, BrMediaSize.ISO_A4, new List<BrMediaSize> { }),
                 SupportPrintColor = new List<BrColorProcessing> { BrColorProcessing.FullColor, BrColorProcessing.BlackAndWhite },
                 SupportPrintDuplex = true,
                 BRJPCSpec = null,
