@@ -14,7 +14,7 @@ namespace Norvirex.Common.DeviceControl
         private int _val;
         public int Value {
             get { return _val; }
-            set { _val = value; }
+            set { _val = value; RecalcLength(); }
         }
 
         /**
