@@ -248,11 +248,15 @@ namespace Norvirex.Common.DeviceControl {
                 } while (totalReadLength < dataLength);
 
                 // A single zero byte ends the data file. The acknowledgement is only awaited when
-                // all announced bytes were sent, and its result is not passed back.
+                // all announced bytes were sent, and a refused or missing acknowledgement is passed
+                // back. A stream that ends early has been cancelled.
                 preMemory[0] = 0;
                 connection.Write(preMemory, 0, 1);
                 if (totalReadLength >= dataLength) {
-                    checkSendSuccess(connection);
+                    BrPrintState ack = checkSendSuccess(connection);
+                    if (ack != BrPrintState.Success) return ack;
+                } else {
+                    return BrPrintState.ErrorPrintCancelJob;
                 }
 
                 mCallback?.OnUpdateProcessProgress(100);
@@ -380,7 +384,9 @@ namespace Norvirex.Common.DeviceControl {
                     }
                 } catch (System.Net.Sockets.SocketException) {
                     return BrPrintState.ErrorPrintConnectionFailure;
-                } catch (Exception) { }
+                } catch (Exception) {
+                    return BrPrintState.ErrorPrintConnectionFailure;
+                }
 
                 // if a job has data block after the end page, BrLprClient can not control to send RST packet
                 // so BrLprClient is waiting a response from a target
