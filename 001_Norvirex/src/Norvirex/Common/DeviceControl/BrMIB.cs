@@ -9,16 +9,19 @@ namespace Norvirex.Common.DeviceControl
         private byte[] _mib = null;
         private string _original = null;
 
+        [DataMember]
         public int Length 
         {
             get { return _length; }
             set { _length = value; }
         }
+        [DataMember]
         public byte[] Octets 
         {
             get { return _mib; }
             set { _mib = value; }
         }
+        [DataMember]
         public string Original 
         {
             get { return _original; }
@@ -115,6 +118,12 @@ namespace Norvirex.Common.DeviceControl
         #region Funcion_For_Dictionary
 
         MIBComparer _comparer = new MIBComparer();
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            _comparer = new MIBComparer();
+        }
 
         public override int GetHashCode()
         {
