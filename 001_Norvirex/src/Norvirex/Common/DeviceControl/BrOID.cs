@@ -517,7 +517,7 @@ namespace Norvirex.Common.DeviceControl
             {
                 if (mResult == null)
                 {
-                    mResult = new BrSnmpResult(){State = result.State};
+                    mResult = new BrSnmpResult(){State = result.State, CharSet = result.CharSet};
                 }
                 if (result.State != BrSnmpResult.SnmpState.ErrorRequestNoSuchName && result.State != BrSnmpResult.SnmpState.SuccessRequest)
                 {
@@ -919,7 +919,7 @@ namespace Norvirex.Common.DeviceControl
             /// <summary>
             /// Takes the text from just after "CMD:" up to the next ';'. For example,
             /// "MFG:X;CMD:PJL,PCL,HBP;MDL:Y;" gives "PJL,PCL,HBP". When "CMD:" is absent, iStart
-            /// becomes -1 + 4 = 3, so the check on iStart never fails on its own.
+            /// becomes -1 + 4 = 3 and no ';' is looked for, so the result is false.
             /// </summary>
             private static bool Support(string data)
             {
@@ -927,7 +927,7 @@ namespace Norvirex.Common.DeviceControl
                 String targetString = "CMD" + ":";
 
                 int iStart = s.IndexOf(targetString) + targetString.Length;
-                int iEnd = s.IndexOf(";", iStart);
+                int iEnd = iStart >= targetString.Length ? s.IndexOf(";", iStart) : -1;
                 if (iStart >= 0 && iEnd >= 0)
                 {
                     string results = s.Substring(iStart, iEnd - iStart);
@@ -1022,6 +1022,8 @@ namespace Norvirex.Common.DeviceControl
             internal override void InitializeQuery()
             {
                 base.InitializeQuery();
+                mFeedingTrays.Clear();
+                mRetValue = null;
                 mFeedingTrays.Add(BrPaperFeedingTray.AutoTray.MibName(), BrPaperFeedingTray.AutoTray);
                 mFeedingTrays.Add(BrPaperFeedingTray.MPTray.MibName(), BrPaperFeedingTray.MPTray);
                 mFeedingTrays.Add(BrPaperFeedingTray.Tray1.MibName(), BrPaperFeedingTray.Tray1);
@@ -1104,6 +1106,8 @@ namespace Norvirex.Common.DeviceControl
             internal override void InitializeQuery()
             {
                 base.InitializeQuery();
+                mEjectionTray.Clear();
+                mRetValue = null;
                 mEjectionTray.Add(BrPaperEjectionTray.Auto.MibName(), BrPaperEjectionTray.Auto);
                 mEjectionTray.Add(BrPaperEjectionTray.Tray1.MibName(), BrPaperEjectionTray.Tray1);
                 mEjectionTray.Add(BrPaperEjectionTray.Mailbox1.MibName(), BrPaperEjectionTray.Mailbox1);
