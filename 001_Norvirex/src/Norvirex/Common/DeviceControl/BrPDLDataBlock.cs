@@ -33,7 +33,7 @@ namespace Norvirex.Common.DeviceControl
             // Reaching the end of one stream moves on to the next within the same call, so a zero
             // return means the whole block is finished.
             int ret = mStream.Read(buffer, offset, length);
-            if (ret <= 0)
+            while (ret <= 0)
             {
                 mStream.Dispose();
 
@@ -43,6 +43,7 @@ namespace Norvirex.Common.DeviceControl
                     // After the last stream, later reads return 0 at once without calling Init
                     // again.
                     mEndOfStreams = true;
+                    break;
                 }
                 else
                 {
