@@ -71,12 +71,13 @@ namespace Norvirex.Common.DeviceControl
                 mState = PageState.PageData;
                 try
                 {
-                    // If opening fails the exception is swallowed and null is returned, so the
-                    // page ends after its start data and no end data follows.
+                    // If opening fails the exception is passed on to the caller, so a page
+                    // without its data is never sent as if it were complete.
                     return mPageData.Open();
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
             else if (mState == PageState.PageData)
