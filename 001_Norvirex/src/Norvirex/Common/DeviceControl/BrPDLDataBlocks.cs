@@ -79,6 +79,17 @@ namespace Norvirex.Common.DeviceControl
                     case BrPDLDataBlockCreateState.Cancelled:
                         State = ConvertState(state);
                         ClearBlocksAfterFirstPageEnd();
+                        // The producer makes no more blocks after this state, so the process ends
+                        // here if no page end was queued.
+                        if (!_isProcessEnd)
+                        {
+                            // No cancel block is set when the producer failed before registering one.
+                            if (_cancelBlock != null)
+                            {
+                                _dataBlocks.Add(_cancelBlock);
+                            }
+                            _isProcessEnd = true;
+                        }
                         break;
                 }
 
