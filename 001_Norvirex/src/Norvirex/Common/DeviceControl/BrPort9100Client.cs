@@ -67,6 +67,7 @@ namespace Norvirex.Common.DeviceControl {
                     if (mCancel) break;
                     callback.OnNotifyProcessAlive();
                     int readLength = data.Read(preMemory, 0, readData);
+                    if (readLength <= 0) break;
                     int writedLength = 0;
                     do {
                         mConnection.Write(preMemory, writedLength, readLength);
