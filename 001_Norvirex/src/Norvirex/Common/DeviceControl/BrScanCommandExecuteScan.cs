@@ -474,7 +474,8 @@ namespace Norvirex.Common.DeviceControl
 							{
 								return false;
 							}
-							result = new ScannedBlockBefore2010(header, length, packedData);
+							byte[] unpacked = readPackbits(packedData);
+							result = new ScannedBlockBefore2010(header, length, unpacked);
 						}
 						else
 						{
@@ -867,7 +868,7 @@ namespace Norvirex.Common.DeviceControl
 				{
 					get
 					{
-						if (fullWhiteBytes == null)
+						if (fullWhiteBytes == null || fullWhiteBytes.Length != Stride)
 						{
 							fullWhiteBytes = new byte[Stride];
 							byte ch = 255;
