@@ -66,6 +66,8 @@ namespace Norvirex.Common.DeviceControl
                         }
                         catch
                         {
+                            if (mCancel)
+                                throw;
                             isInit = true;
                         }
                     }
@@ -134,6 +136,8 @@ namespace Norvirex.Common.DeviceControl
                         }
                         catch (Exception e)
                         {
+                            if (mCancel)
+                                throw;
                             string message = e.Message;
                         }
                     }
