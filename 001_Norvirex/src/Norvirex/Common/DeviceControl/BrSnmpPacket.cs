@@ -199,8 +199,8 @@ namespace Norvirex.Common.DeviceControl
                 {
                     BrAsn1Object child = (BrAsn1Object)seq.Children[0];
 
-                    bool isFound = true;
-                    for (int i = 0; i < mib.Octets.Length; i++)
+                    bool isFound = child.Object.Length == mib.Octets.Length;
+                    for (int i = 0; isFound && i < mib.Octets.Length; i++)
                     {
                         if (mib.Octets[i] != child.Object[i])
                         {
