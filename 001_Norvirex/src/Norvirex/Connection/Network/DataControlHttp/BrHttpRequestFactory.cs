@@ -94,6 +94,8 @@ namespace Norvirex.Connection.Network.DataControlHttp
             }
 
 
+            webRequest.AllowAutoRedirect = context.AllowAutoRedirect;
+
             // The default of -1 skips this and keeps the framework's read/write timeout.
             if (context.ReadWriteTimeout > 0)
             {
