@@ -60,21 +60,18 @@ namespace Norvirex.Connection.Network.DataControlHttp
 
                 if (Headers.ContentDisposition != null)
                 {
-                    // Everything after the first "name=" is kept, trimmed and with every double
+                    // The value of the name parameter is kept, trimmed and with every double
                     // quote removed, e.g. form-data; name="scan" gives scan.
-                    string strHeader = Headers.ContentDisposition.ToString();
-                    string keyNameStr = "name=";
+                    string strHeader = Headers.ContentDisposition.Name;
 
-                    int nameIndex = strHeader.IndexOf(keyNameStr);
-                    if (nameIndex < 0)
+                    if (strHeader == null)
                     {
                         // Null rather than empty here, to tell a disposition without a name apart
                         // from a missing header.
                         return null;
                     }
 
-                    int preIdx = nameIndex + keyNameStr.Length;
-                    bName = strHeader.Substring(preIdx).Trim().Replace("\"", "");
+                    bName = strHeader.Trim().Replace("\"", "");
                 }
 
                 return bName;
@@ -188,11 +185,11 @@ namespace Norvirex.Connection.Network.DataControlHttp
                 // Without a boundary the reply cannot be split, so the whole result is null.
                 return null;
             }
-            string boundary = boundaryAttribute.Value;
+            string boundary = boundaryAttribute.Value.Trim('"');
             BrMultipartContents resultContents = new BrMultipartContents(streamContent.Headers);
 
             using (Stream inputStream = await streamContent.ReadAsStreamAsync().ConfigureAwait(false))
-            using (StreamReader streamReader = new StreamReader(inputStream, Encoding.UTF8))
+            using (StreamReader streamReader = new StreamReader(inputStream, Encoding.GetEncoding("ISO-8859-1"), false))
             {
                 // The body is split on CRLF only. Delimiter lines must end in CRLF to be
                 // recognised.
@@ -209,6 +206,7 @@ namespace Norvirex.Connection.Network.DataControlHttp
                 // A part is stored only when the next delimiter or the closing delimiter is
                 // reached. A part still open when the lines run out is not added.
                 List<string> currentRaw = null;
+                bool inHeaders = false;
                 foreach (string line in lines)
                 {
                     if (line.Equals(partBoundary))
@@ -218,6 +216,7 @@ namespace Norvirex.Connection.Network.DataControlHttp
                             parts.Add(currentRaw);
                         }
                         currentRaw = new List<string>();
+                        inHeaders = true;
                         // The delimiter is kept as the part's first line, which is why header
                         // parsing starts at index 1.
                         currentRaw.Add(line);
@@ -228,7 +227,7 @@ namespace Norvirex.Connection.Network.DataControlHttp
                         parts.Add(currentRaw);
                         break;
                     }
-                    else if (line.StartsWith(" ") || line.StartsWith("\t"))
+                    else if (inHeaders && (line.StartsWith(" ") || line.StartsWith("\t")))
                     {
                         // Folded continuation: the first whitespace character becomes one space
                         // and the line joins the previous one, e.g. "A: b" then "\tc" gives "A: b
@@ -236,8 +235,12 @@ namespace Norvirex.Connection.Network.DataControlHttp
                         string mergedLine = currentRaw.Last() + " " + line.Substring(1);
                         currentRaw[currentRaw.Count - 1] = mergedLine;
                     }
-                    else
+                    else if (currentRaw != null)
                     {
+                        if (line.Length == 0)
+                        {
+                            inHeaders = false;
+                        }
                         currentRaw.Add(line);
                     }
                 }
@@ -258,9 +261,9 @@ namespace Norvirex.Connection.Network.DataControlHttp
                         for (int i = 1; i < part.Count; i++)
                         {
                             string headerLine = part[i];
-                            string[] headerValues = headerLine.Split(':');
-                            // A header must split into exactly two pieces on ':'. A value that
-                            // itself contains a colon makes the whole parse return null.
+                            string[] headerValues = headerLine.Split(new[] { ':' }, 2);
+                            // A header is split on its first ':' only, so a value may itself
+                            // contain a colon.
                             if (headerValues.Length != 2)
                             {
                                 if (headerLine.Length == 0)
@@ -305,8 +308,8 @@ namespace Norvirex.Connection.Network.DataControlHttp
                             }
                         }
 
-                        // The body goes back to bytes as UTF-8 from the decoded text.
-                        byte[] byteData = Encoding.UTF8.GetBytes(bodyBuf.ToString());
+                        // The body goes back to its original bytes from the decoded text.
+                        byte[] byteData = Encoding.GetEncoding("ISO-8859-1").GetBytes(bodyBuf.ToString());
                         baseStream.Write(byteData, 0, byteData.Length);
                         // Rewound so that the recursive call reads the body from its start.
                         baseStream.Seek(0, SeekOrigin.Begin);
