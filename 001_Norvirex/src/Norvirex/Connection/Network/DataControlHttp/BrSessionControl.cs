@@ -310,7 +310,7 @@ namespace Norvirex.Connection.Network.DataControlHttp
                 // session is gone: mark it expired, notify, and stop polling.
                 using (HttpWebResponse response = (HttpWebResponse)e.Response)
                 {
-                    if (response.StatusCode == HttpStatusCode.NotFound)
+                    if (response != null && response.StatusCode == HttpStatusCode.NotFound)
                     {
                         SessionExpired = true;
                         CallOnSerioEvent(new BrSessionExpiredEvent(mSerioControl.getSessionId()));
