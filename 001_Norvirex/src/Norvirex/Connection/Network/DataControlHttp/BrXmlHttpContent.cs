@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Net.Http;
 using System.Xml.Serialization;
@@ -10,6 +12,9 @@ namespace Norvirex.Connection.Network.DataControlHttp
     /// </summary>
     public class BrXmlHttpContent : ByteArrayContent
     {
+        private static readonly ConcurrentDictionary<Tuple<Type, string>, XmlSerializer> serializers =
+            new ConcurrentDictionary<Tuple<Type, string>, XmlSerializer>();
+
         private BrXmlHttpContent(byte[] content)
             : base(content)
         {
@@ -22,7 +27,8 @@ namespace Norvirex.Connection.Network.DataControlHttp
         public static BrXmlHttpContent Create<T>(XmlSerializerNamespaces ns, string localName, T root) where T : BrXmlRootElement
         {
             // Serialize the root element to XML text.
-            XmlSerializer xs = new XmlSerializer(typeof(T), new XmlRootAttribute(localName));
+            XmlSerializer xs = serializers.GetOrAdd(Tuple.Create(typeof(T), localName),
+                key => new XmlSerializer(key.Item1, new XmlRootAttribute(key.Item2)));
             using (MemoryStream strm = new MemoryStream())
             {
                 xs.Serialize(strm, root, ns);
