@@ -44,6 +44,7 @@ namespace Norvirex.Connection.Network
         private List<BrIPAddress> _searchAddresses;
         private int _receive_wait_time = RECEIVE_WAIT_TIME;
         private object _lockObj = new object();
+        private object _oidLock = new object();
 
         public ZenreNiaDeviceEnumerator(
             List<string> searchAddresses,
@@ -325,12 +326,13 @@ namespace Norvirex.Connection.Network
         {
             try
             {
+                lock (_oidLock)
                 using (var client = CreateSnmpClient())
                 {
                     if (client.Connect(deviceInfo.IPAddress))
                     {
                         // These OID objects are fields shared by all interface tasks, so
-                        // concurrent completions evaluate into the same instances.
+                        // completions are serialized by _oidLock.
                         var oidList = new List<MIBQueryObject>()
                         {
                             _oidNodeName,
@@ -646,9 +648,9 @@ namespace Norvirex.Connection.Network
                 {
                     if (client.Connect(ipAddr.ToString()))
                     {
-                        // With no node name or no MAC list, answering SNMP at this address counts
+                        // With no node name, answering SNMP at this address counts
                         // as the device existing; no identity check is made.
-                        if (string.IsNullOrEmpty(nodeName) || macAddresses == null)
+                        if (string.IsNullOrEmpty(nodeName))
                         {
                             return true;
                         }
