@@ -219,11 +219,11 @@ namespace Norvirex.DataBuilder
             if (parameters.scale == BrPrintScale.CustomScaling &&
                parameters.customScaling != null)
             {
-                // This is integer division of the output dpi by the requested resolution. For
+                // This is floating-point division of the output dpi by the requested resolution. For
                 // example, 600 / 300 gives 2, doubling the custom scale factors. Line 194 then
                 // overwrites the resolution with the output dpi, so any later page computes 600 /
                 // 600 = 1 and leaves the scaling unchanged.
-                int dpi = inputDpi / parameters.resolution.Max;
+                double dpi = (double)inputDpi / parameters.resolution.Max;
                 parameters.customScaling.ScaleX *= dpi;
                 parameters.customScaling.ScaleY *= dpi;
             }
@@ -424,9 +424,9 @@ namespace Norvirex.DataBuilder
             if (parameters.scale == BrPrintScale.CustomScaling &&
                parameters.customScaling != null)
             {
-                // This is the same integer ratio as the blocking path. For example, 600 / 300 = 2.
+                // This is the same floating-point ratio as the blocking path. For example, 600 / 300 = 2.
                 // After line 383 the ratio becomes 1 for later pages.
-                int dpi = inputDpi / parameters.resolution.Max;
+                double dpi = (double)inputDpi / parameters.resolution.Max;
                 parameters.customScaling.ScaleX *= dpi;
                 parameters.customScaling.ScaleY *= dpi;
             }
@@ -683,7 +683,7 @@ namespace Norvirex.DataBuilder
                         mediaSize = 25;
                         break;
                     case BrMediaSize.JIS_B5:
-                        mediaSize = 100;
+                        mediaSize = 45;
                         break;
                     case BrMediaSize.NA_Legal:
                         mediaSize = 3;
