@@ -676,7 +676,7 @@ namespace Norvirex.DataBuilder
 							sb.Append("/BROutbinMode 14");
 							break;
 						case BrPaperEjectionTray.Mailbox5:
-							sb.Append("/BROutbinMode 13");
+							sb.Append("/BROutbinMode 15");
 							break;
 					}
 
