@@ -13,14 +13,14 @@ namespace Norvirex.DataControl
         public string baContactId { get; set; }
 
         /// <summary>
-        /// Two members compare equal by contact id only when this id is non-null. Otherwise the
+        /// Two members compare by contact id when either id is non-null. Otherwise the
         /// comparison falls back to the base equality.
         /// </summary>
         public override bool Equals(object o)
         {
-            if (o != null && o is BrBaMember && this.baContactId != null)
+            if (o != null && o is BrBaMember && (this.baContactId != null || ((BrBaMember)o).baContactId != null))
             {
-                return ((BrBaMember)o).baContactId.Equals(this.baContactId);
+                return string.Equals(this.baContactId, ((BrBaMember)o).baContactId);
             }
             return base.Equals(o);
         }
