@@ -249,9 +249,9 @@ namespace Norvirex.DataControl
                         {
                             if (o.GetType().IsArray)
                             {
-                                // The object[] cast works only for arrays of reference types. A
-                                // value-type array throws InvalidCastException.
-                                foreach (object child in (object[])o)
+                                // Arrays are walked through IList, so arrays of value types are
+                                // handled as well.
+                                foreach (object child in (System.Collections.IList)o)
                                 {
                                     updateChild(child, constrained);
                                 }
