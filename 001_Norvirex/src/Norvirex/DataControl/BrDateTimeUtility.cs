@@ -31,7 +31,7 @@ namespace Norvirex.DataControl
             if (dateOffset.Offset == TimeSpan.Zero)
             {
                 // if there is no information to any offset value, remove system's timeoffset.
-                var offset = DateTimeOffset.Now.Offset;
+                var offset = TimeZoneInfo.Local.GetUtcOffset(dateOffset);
                 // LocalDateTime already added the system offset, so subtracting it gives the
                 // wall-clock value as written. For example, "2017-01-01T00:00:00Z" on a +09:00
                 // system becomes 09:00 local, then 00:00.
