@@ -42,7 +42,7 @@ namespace Norvirex.DataControl
                 {BrPsfMandatory.UNKNOWN,""},
                 {BrPsfMandatory.Conditional,"psk:Conditional"},
                 {BrPsfMandatory.Unconditional,"psk:Unconditional"},
-                {BrPsfMandatory.Optional,"psk:Unconditional"},
+                {BrPsfMandatory.Optional,"psk:Optional"},
             };
 
         /// <summary>
