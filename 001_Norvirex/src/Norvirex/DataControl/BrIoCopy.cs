@@ -457,11 +457,10 @@ namespace Norvirex.DataControl
                 case BrDocumentDuplex.TwoSidedLongEdge:
                     duplexScanEnable = Boolean.TrueString;
                     break;
-                // Scanning short-edge duplex is written as "False", just like one-sided. After
-                // setScanDocumentDuplex(TwoSidedShortEdge), getScanDocumentDuplex therefore
-                // reports OneSided.
+                // Scanning short-edge duplex is written as "True", just like long-edge, because the
+                // scan setting is a single flag.
                 case BrDocumentDuplex.TwoSidedShortEdge:
-                    duplexScanEnable = Boolean.FalseString;
+                    duplexScanEnable = Boolean.TrueString;
                     break;
                 default:
                     // Unknown enum values clear the field, which makes getScanDocumentDuplex
@@ -486,8 +485,8 @@ namespace Norvirex.DataControl
                 return BrDocumentDuplex.UNKNOWN;
             }
 
-            // The value "True" always maps back to TwoSidedShortEdge, although the setter writes
-            // "True" only for TwoSidedLongEdge.
+            // The value "True" always maps back to TwoSidedShortEdge, because the stored flag does
+            // not record which edge was requested.
             if (!Boolean.Parse(duplexScanEnable.ToLower()))
             {
                 return BrDocumentDuplex.OneSided;
