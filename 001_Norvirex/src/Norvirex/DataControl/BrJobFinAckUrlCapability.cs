@@ -7,7 +7,7 @@ namespace Norvirex.DataControl
     {
         protected override string Name
         {
-            get { return "JobStatusAckUrl"; }
+            get { return "JobFinAckUrl"; }
         }
     }
 }
