@@ -131,9 +131,8 @@ namespace Norvirex.DataControl
         public override BrJsonObject toJsonObject()
         {
             BrJsonObject ret = base.toJsonObject();
-            // getBrStatus can be null when the Status element is absent, and then this call throws
-            // NullReferenceException, which the ToString fallback does not catch.
-            ret.put("Status", this.getBrStatus().ToString());
+            // getBrStatus can be null when the Status element is absent, and then null is written.
+            ret.put("Status", (this.getBrStatus() != null) ? this.getBrStatus().ToString() : null);
             ret.put("status", this.getStatus().ToString());
             ret.put("reason", BrUtility.numOrNull(this.getReason(), INVALID));
             ret.put("UserOptionIndex", (this.getUserOptionIndex() != null) ? (this.getUserOptionIndex()).toJsonObject() : null);
