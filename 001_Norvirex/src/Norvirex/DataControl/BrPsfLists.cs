@@ -464,9 +464,9 @@ namespace Norvirex.DataControl
 			jsonObject.put(jsonKey(typeof(BrPageOutputQuality), true), BrUtility.createJsonArray<BrPageOutputQuality>(getPageOutputQualityList()));
 
 			jsonObject.put(jsonKey(typeof(BrDocumentInputBin), typeof(BrSerioNameAltItem<BrDocumentInputBin>), false), BrSerioNameAltItem<BrDocumentInputBin>.createJsonArray<BrDocumentInputBin>(getDocumentInputBinListWithAltItem()));
-			// Unlike the other features, the input-bin name list keeps constrained items and drops
-			// only alternates, and UNKNOWN is not removed.
-			jsonObject.put(jsonKey(typeof(BrDocumentInputBin), true), BrUtility.createJsonArray<BrDocumentInputBin>(getDocumentInputBinListWithAltItem().withoutAlternate().ofName()));
+			// Like the other features, the input-bin name list drops constrained and alternate
+			// items, and UNKNOWN is removed.
+			jsonObject.put(jsonKey(typeof(BrDocumentInputBin), true), BrUtility.createJsonArray<BrDocumentInputBin>(getDocumentInputBinList()));
 
 			// Passing null as the default makes a missing definition come out as a null JSON
 			// value.
