@@ -203,9 +203,17 @@ namespace Norvirex.DataControl
             obj.put(jsonKey("PBXSymbol") , getPBXSymbol(null));
             obj.put(jsonKey("PauseSymbol") , getPauseSymbol(null));
             obj.put(jsonKey(typeof(BrCharacterType)) , (characterType == BrCharacterType.UNKNOWN) ? (string)null : characterType.ToString());
-            // This throws when the name is null or not in the table, so the whole export fails for
-            // an unknown parameter.
-            obj.put("name",BrTool.GetEnumFromString<BrPsfParameterDefName>(getNameString(),BrEnumDictionaries.PsfParameterDefNameTable).ToString());
+            // A name that is not in the table is exported as its raw string.
+            string nameValue;
+            try
+            {
+                nameValue = BrTool.GetEnumFromString<BrPsfParameterDefName>(getNameString(),BrEnumDictionaries.PsfParameterDefNameTable).ToString();
+            }
+            catch(System.ArgumentException)
+            {
+                nameValue = getNameString();
+            }
+            obj.put("name",nameValue);
             // The key count is always above zero after the puts above, so this null return is
             // never reached.
             if(obj.Length > 0)
