@@ -60,9 +60,9 @@ namespace Norvirex.DataControl
             // null.
             if( type != BrPsfValueType.UNKNOWN)
             {
-                // The enum name is compared case-insensitively with the whole attribute, prefix
-                // included.
-                if((xsiType == null) || (! xsiType.Equals(type.ToString(),StringComparison.OrdinalIgnoreCase))) 
+                // The enum name is compared case-insensitively with the attribute's local name,
+                // namespace prefix excluded.
+                if((xsiType == null) || (! xsiType.Substring(xsiType.IndexOf(':') + 1).Equals(type.ToString(),StringComparison.OrdinalIgnoreCase))) 
                 {
                     return defaultValue;
                 }
