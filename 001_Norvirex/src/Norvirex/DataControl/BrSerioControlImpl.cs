@@ -358,6 +358,10 @@ namespace Norvirex.DataControl
 			}
             catch (WebException e)
             {
+                if (e.Response == null)
+                {
+                    throw new BrSerioIOException("createSession error=" + e.Status.ToString(), e);
+                }
                 using (HttpWebResponse res = (HttpWebResponse)e.Response)
                 {
                     throw new BrSerioIOException("createSession status=" + res.StatusCode.ToString(), (int)res.StatusCode);
@@ -407,6 +411,7 @@ namespace Norvirex.DataControl
                 mSessionControl = null;
 			}
 
+            mTrueIfSessionLock = false;
             Uri uri = URL_DELETE_SESSION();
             uri = BrTool.Set(uri, FIELD_SESSION_ID, sessionDummy.ToString());
 			HttpContent content = new StringContent("", Encoding.UTF8);
@@ -572,6 +577,10 @@ namespace Norvirex.DataControl
                 }
 
             } catch (WebException e) {
+                if (e.Response == null)
+                {
+                    throw new BrSerioIOException("registerCommand error=" + e.Status.ToString(), e);
+                }
                 HttpWebResponse res = (HttpWebResponse)e.Response;
                 throw new BrSerioIOException("registerCommand status=" + res.StatusCode.ToString(), e);
             }
@@ -613,6 +622,10 @@ namespace Norvirex.DataControl
                 }
 
             } catch (WebException e) {
+                if (e.Response == null)
+                {
+                    throw new BrSerioIOException("registerSubCommand error=" + e.Status.ToString(), e);
+                }
                 HttpWebResponse res = (HttpWebResponse)e.Response;
                 throw new BrSerioIOException("registerSubCommand status=" + res.StatusCode.ToString(), e);
             }
@@ -644,6 +657,10 @@ namespace Norvirex.DataControl
 
             } catch (WebException e) {
 
+                if (e.Response == null)
+                {
+                    throw new BrSerioIOException("deleteCommand error=" + e.Status.ToString(), e);
+                }
                 using (WebResponse res = e.Response)
                 {
                     HttpWebResponse hres = (HttpWebResponse)res;
