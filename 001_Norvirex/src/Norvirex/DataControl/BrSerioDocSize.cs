@@ -103,7 +103,7 @@ namespace Norvirex.DataControl
             {BrDocSize.Executive,   new BrSerioDocSize(new BrRealSize(184.15,  266.7),   new BrRealSize(7.25,    10.5  ))},
             {BrDocSize.Times4x6,    new BrSerioDocSize(new BrRealSize(101.6,   152.4),   new BrRealSize(4,       6     ))},
             {BrDocSize.PhotoL,      new BrSerioDocSize(new BrRealSize(89,      127),     new BrRealSize(3.5,     5     ))},
-            {BrDocSize.Photo2L,     new BrSerioDocSize(new BrRealSize(320,     450),     new BrRealSize(12.6,    17.72 ))},
+            {BrDocSize.Photo2L,     new BrSerioDocSize(new BrRealSize(127,     178),     new BrRealSize(5,       7     ))},
             {BrDocSize.Ledger,      new BrSerioDocSize(new BrRealSize(279.4,   431.8),   new BrRealSize(11,      17    ))}
 
         };
