@@ -168,6 +168,7 @@ namespace Norvirex.DataControl {
 			listadd(list,dbReadDoneEvent);
 			listadd(list,dbUpdateDoneEvent);
 			listadd(list,jobOnePagePrintedEvent);
+			listadd(list,jobOnePageScannedEvent);
 			listadd(list,jobDataCommDoneEvent);
 			listadd(list,dlImgIdentifiedEvent);
 			listadd(list,jobStatusChangedEvent);
