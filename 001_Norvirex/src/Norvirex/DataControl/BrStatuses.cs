@@ -12,9 +12,9 @@ namespace Norvirex.DataControl
     public class BrStatuses : IBrJsonArray
     {
         /// <summary>
-        /// Declared as an XmlAttribute even though the list holds complex BrStatus objects.
+        /// Declared as an XmlElement because the list holds complex BrStatus objects.
         /// </summary>
-        [XmlAttribute("Status")]
+        [XmlElement("Status")]
         public List<BrStatus> statusList { get; set;}
         public List<BrStatus> getStatusList()
         {
