@@ -201,8 +201,8 @@ namespace Norvirex.DataControl
         /// <returns>enum type value. or defaultValue</returns>
         public static T ConvertStringToEnum<T>(T[] enumValues, T defaultValue, string name, Dictionary<T, string> conversionTable) where T : struct, IFormattable, IComparable
         {
-            // Only a null name returns the default. A name missing from the table throws from
-            // GetEnumFromString instead of falling back.
+            // A null name returns the default, and so does a name that GetEnumFromString
+            // cannot convert.
             if (name == null)
             {
                 return defaultValue;
@@ -215,7 +215,15 @@ namespace Norvirex.DataControl
             }
 
             // convert from string value to enum value.
-            T enumValue = BrTool.GetEnumFromString<T>(name, conversionTable);
+            T enumValue;
+            try
+            {
+                enumValue = BrTool.GetEnumFromString<T>(name, conversionTable);
+            }
+            catch (ArgumentException)
+            {
+                return defaultValue;
+            }
 
             // check whether converted enumValue is conatined in enumValues or not
             if (enumValues.Contains(enumValue))
