@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
@@ -277,14 +278,13 @@ namespace Norvirex.DataControl
         }
 
         /// <summary>
-        /// filterClass is an instance, but it is compared against a Type object, so a non-null
-        /// filter never matches and neither list is added. The final "as" cast yields null unless T
-        /// is BrContactInfoBase itself.
+        /// A null filter takes both lists; otherwise only the list matching the filter's type is
+        /// taken. Entries that are not of type T are left out of the result.
         /// </summary>
         public List<T> getContactInfoList<T>(T filterClass) where T : BrContactInfoBase
         {
             List<BrContactInfoBase> list = new List<BrContactInfoBase>();
-            if (filterClass == null || filterClass.Equals(typeof(BrTel)))
+            if (this.tel != null && (filterClass == null || filterClass is BrTel))
             {
                 using (IEnumerator<BrTel> enumerator = this.tel.GetEnumerator())
                 {
@@ -295,7 +295,7 @@ namespace Norvirex.DataControl
                     }
                 }
             }
-            if (filterClass == null || filterClass.Equals(typeof(BrEmail)))
+            if (this.email != null && (filterClass == null || filterClass is BrEmail))
             {
                 using (IEnumerator<BrEmail> enumerator2 = this.email.GetEnumerator())
                 {
@@ -308,16 +308,16 @@ namespace Norvirex.DataControl
             }
             // The list is sorted by index ascending, so tels and emails come out interleaved.
             list.Sort(BrVcard.mComparator);
-            return list as List<T>;
+            return list.OfType<T>().ToList();
         }
 
         /// <summary>
-        /// Replaces all contact info. It assumes both lists are non-null.
+        /// Replaces all contact info. A missing list is created by setContactInfo when needed.
         /// </summary>
         public IBrVcardSpeed<BrVcard> setContactInfoList(List<BrContactInfoBase> list)
         {
-            this.tel.Clear();
-            this.email.Clear();
+            this.tel?.Clear();
+            this.email?.Clear();
             this.addContactInfoList(list);
             return this;
         }
@@ -365,6 +365,10 @@ namespace Norvirex.DataControl
 
         private BrTel findTelByIndex(int idx1)
         {
+            if (this.tel == null)
+            {
+                return null;
+            }
             using (List<BrTel>.Enumerator enumerator = this.tel.GetEnumerator())
             {
                 while (enumerator.MoveNext())
@@ -381,6 +385,10 @@ namespace Norvirex.DataControl
 
         private BrEmail findEmailByIndex(int idx1)
         {
+            if (this.email == null)
+            {
+                return null;
+            }
             using (List<BrEmail>.Enumerator enumerator = this.email.GetEnumerator())
             {
                 while (enumerator.MoveNext())
@@ -406,6 +414,10 @@ namespace Norvirex.DataControl
             this.RemoveContectInfo(num);
             if (newInfo is BrTel)
             {
+                if (this.tel == null)
+                {
+                    this.tel = new List<BrTel>();
+                }
                 this.tel.Add((BrTel)newInfo);
             }
             else
@@ -415,6 +427,10 @@ namespace Norvirex.DataControl
                     // The old entry has already been removed at this point, so an unsupported type
                     // both throws and drops whatever held that index.
                     throw new BrPhoenixFormatException("unsupport type " + newInfo.GetType());
+                }
+                if (this.email == null)
+                {
+                    this.email = new List<BrEmail>();
                 }
                 this.email.Add((BrEmail)newInfo);
             }
