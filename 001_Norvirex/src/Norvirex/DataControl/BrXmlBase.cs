@@ -265,8 +265,8 @@ namespace Norvirex.DataControl {
         }
 
         public override int GetHashCode() {
-            // base.GetHashCode is reference-based, so equal items can hash differently.
-            return base.GetHashCode() ^
+            // The hash uses only the fields compared by Equals, so equal items hash alike.
+            return
                 name.GetHashCode() ^
                 alternate.GetHashCode() ^
                 constrained.GetHashCode();
