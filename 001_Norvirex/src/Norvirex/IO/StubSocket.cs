@@ -91,7 +91,7 @@ namespace Norvirex.IO
             /// </summary>
             public static Stream DeviceReceivedData = null;
             /// <summary>
-            /// Shared by all stubs. When ReceiveDataSetDir is set it is reopened on every Receive,
+            /// Shared by all stubs. When ReceiveDataSetDir is set it is reopened on the first Receive of each burst,
             /// and Dispose of any stub closes it.
             /// </summary>
             public static Stream DeviceSentData = null;
@@ -151,11 +151,11 @@ namespace Norvirex.IO
                     return System.Text.Encoding.UTF8.GetBytes(okmsg, 0, okmsg.Length, buffer, byteOffset);
                 }
 
-                if (ReceiveDataSetDir != null)
+                if (ReceiveDataSetDir != null && _direction != SocketRecorder.SocketDirection.Receive)
                 {
                     _direction = SocketRecorder.SocketDirection.Receive;
                     // GetFile returns null when the file is absent, so Open then throws. Because
-                    // the file is reopened on each call, every Receive reads from its start.
+                    // the file is opened once per receive burst, later Receive calls continue where the last one stopped.
                     var sentFile = ReceiveDataSetDir.GetFile("Receive_" + datacount + ".basedata");
                     if (DeviceSentData != null)
                     {
@@ -178,7 +178,7 @@ namespace Norvirex.IO
                     return System.Text.Encoding.UTF8.GetBytes(okmsg, 0, okmsg.Length, buffer, 0);
                 }
 
-                if (ReceiveDataSetDir != null)
+                if (ReceiveDataSetDir != null && _direction != SocketRecorder.SocketDirection.Receive)
                 {
                     _direction = SocketRecorder.SocketDirection.Receive;
                     var sentFile = ReceiveDataSetDir.GetFile("Receive_" + datacount + ".basedata");
