@@ -87,6 +87,7 @@ namespace Norvirex.Imaging
             if (!_inProcessing)
             {
                 _canceled = false;
+                _event.Reset();
                 _currentTask = Task.Factory.StartNew(ImageProcessTask);
             }
         }
