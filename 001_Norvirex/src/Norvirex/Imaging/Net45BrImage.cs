@@ -368,9 +368,9 @@ namespace Norvirex.Imaging {
                                 }
                             }
 
-                            // The BrPixels stride passed here is width, although the buffer is
-                            // filled using the padded stride.
-                            return new BrPixels(grayColors, width, height, width, format); 
+                            // The BrPixels stride passed here is the padded stride used to fill
+                            // the buffer.
+                            return new BrPixels(grayColors, width, height, stride, format); 
                         }
                     }
                     case BrPixels.BrColorFormat.BW1:
@@ -609,11 +609,11 @@ namespace Norvirex.Imaging {
 
                 BitmapData bmpData = null;
                 try {
-                    // The WriteOnly lock is also read from below; the loop depends on the lock
+                    // The ReadWrite lock is also read from below; the loop depends on the lock
                     // exposing the existing pixel values.
                     bmpData = _bitmap.LockBits(
                         new Rectangle(0, 0, _bitmap.Width, _bitmap.Height),
-                        ImageLockMode.WriteOnly, pixelformat);
+                        ImageLockMode.ReadWrite, pixelformat);
 
 
                     int srcIndexA;
