@@ -257,10 +257,10 @@ namespace Rendatix.Common.DeviceControl
 
         if (total >= length)
         {
-          // The acknowledgement is read when all data was sent, but its result is not returned.
-          checkSendSuccess(connection);
+          // The acknowledgement is read when all data was sent, and its result is returned.
+          return checkSendSuccess(connection);
         }
-        return BrPrintState.Success;
+        return BrPrintState.ErrorPrint;
       }
     }
 
