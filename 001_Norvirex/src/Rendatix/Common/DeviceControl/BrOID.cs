@@ -523,11 +523,11 @@ namespace Rendatix.Common.DeviceControl
 				//結果セット用のインスタンスがなければ生成
 				if (mResult == null)
 				{
-					// The collected result is a new object, so the CharSet that EvaluateOIDs sets
-					// on each response does not reach it. Its CharSet is whatever BrSnmpResult
-					// sets by default.
+					// The collected result is a new object, so it takes the CharSet that
+					// EvaluateOIDs set on the first response.
 					mResult = new BrSnmpResult();
 					mResult.State = result.State;
+					mResult.CharSet = result.CharSet;
 				}
 
 				//成功・NoSuchName以外の状態は上書き
@@ -1051,10 +1051,10 @@ namespace Rendatix.Common.DeviceControl
 				string tmp = data;
 				string cmdStr = "CMD:";
 				int found = tmp.IndexOf(cmdStr);
-				// When "CMD:" is missing, found is -1 and the search starts at index 3. The found
+				// When "CMD:" is missing, found is -1 and no search for ";" is made. The found
 				// >= 0 check below rejects that case anyway.
 				int start = found + cmdStr.Length;
-				int end = tmp.IndexOf(";", start);
+				int end = (found >= 0) ? tmp.IndexOf(";", start) : -1;
 				if ((found >= 0) && (end >= 0))
 				{
 					string val = tmp.Substring(start, end - start);
@@ -1164,6 +1164,8 @@ namespace Rendatix.Common.DeviceControl
 				base.InitializeQuery();
 
 				// 給紙トレー情報を、辞書に登録
+				mRetValue = null;
+				mFeedingTrays.Clear();
 				mFeedingTrays.Add(BrPaperFeedingTrayExtention.MibName(BrPaperFeedingTray.AutoTray), BrPaperFeedingTray.AutoTray);
 				mFeedingTrays.Add(BrPaperFeedingTrayExtention.MibName(BrPaperFeedingTray.MPTray), BrPaperFeedingTray.MPTray);
 				mFeedingTrays.Add(BrPaperFeedingTrayExtention.MibName(BrPaperFeedingTray.Tray1), BrPaperFeedingTray.Tray1);
@@ -1255,6 +1257,8 @@ namespace Rendatix.Common.DeviceControl
 				base.InitializeQuery();
 
 				// 排紙トレー情報を、辞書に登録
+				mRetValue = null;
+				mEjectionTray.Clear();
 				mEjectionTray.Add(BrPaperEjectionTrayExtention.MibName(BrPaperEjectionTray.Auto), BrPaperEjectionTray.Auto);
 				mEjectionTray.Add(BrPaperEjectionTrayExtention.MibName(BrPaperEjectionTray.Tray1), BrPaperEjectionTray.Tray1);
 				mEjectionTray.Add(BrPaperEjectionTrayExtention.MibName(BrPaperEjectionTray.Mailbox1), BrPaperEjectionTray.Mailbox1);
