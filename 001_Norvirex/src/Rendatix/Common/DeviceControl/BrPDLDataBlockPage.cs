@@ -73,7 +73,7 @@ namespace Rendatix.Common.DeviceControl
           }
           catch (Exception ex)
           {
-            String message = ex.Message;
+            throw new IOException(ex.Message, ex);
           }
           break;
 
