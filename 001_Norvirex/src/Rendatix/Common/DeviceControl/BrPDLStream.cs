@@ -72,10 +72,15 @@ namespace Rendatix.Common.DeviceControl
 
         // Past the last block, bytes stays at 0 to signal the end.
         mIndex++;
-        if (mIndex < mData.Count)
+        while (mIndex < mData.Count)
         {
           mCurrentBlock = mData[mIndex];
           bytes = mCurrentBlock.Read(buffer, offset, length);
+          if (bytes > 0)
+          {
+            break;
+          }
+          mIndex++;
         }
       }
 
