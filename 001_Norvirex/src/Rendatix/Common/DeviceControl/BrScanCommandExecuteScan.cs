@@ -154,6 +154,8 @@ namespace Rendatix.Common.DeviceControl
                 // the next toByteArray call.
                 this.PageIndex++;
                 this.ADFContinue = true;
+                this.mImageContainer.DataEnded = false;
+                this.mImageContainer.PageContinued = false;
             }
 
             public override byte[] toByteArray()
@@ -950,17 +952,25 @@ namespace Rendatix.Common.DeviceControl
 
                         info.Format = BrScanCommandParameters.BrScanImageDataFormat.Bitmap_R_G_B_24;
                         MemoryStream stream = new MemoryStream();
+                        byte[] blank = new byte[stride];
+                        for (int j = 0; j < blank.Length; ++j)
+                        {
+                            blank[j] = 0xFF;
+                        }
                         foreach (ScannedBlock b in rBlocks)
                         {
-                            stream.Write(b.BlockData, 0, b.BlockData.Length);
+                            byte[] d = b.Header.FullWhite ? blank : b.BlockData;
+                            stream.Write(d, 0, d.Length);
                         }
                         foreach (ScannedBlock b in gBlocks)
                         {
-                            stream.Write(b.BlockData, 0, b.BlockData.Length);
+                            byte[] d = b.Header.FullWhite ? blank : b.BlockData;
+                            stream.Write(d, 0, d.Length);
                         }
                         foreach (ScannedBlock b in bBlocks)
                         {
-                            stream.Write(b.BlockData, 0, b.BlockData.Length);
+                            byte[] d = b.Header.FullWhite ? blank : b.BlockData;
+                            stream.Write(d, 0, d.Length);
                         }
                         result = stream.ToArray();
                     }
