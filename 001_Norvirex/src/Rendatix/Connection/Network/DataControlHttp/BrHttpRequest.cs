@@ -32,11 +32,19 @@ namespace Rendatix.Connection.Network.DataControlHttp
         /// </summary>
         public virtual async Task<BrHttpResponse> Execute()
         {
+            if (mRequestContent != null && mTryCount > 1)
+            {
+                await mRequestContent.LoadIntoBufferAsync().ConfigureAwait(false);
+            }
             for (int count = 0; count < mTryCount; count++)
             {
                 try
                 {
-                    // The content is written again on every attempt, into the same HttpWebRequest.
+                    if (count > 0)
+                    {
+                        mRequest = CopyRequest(mRequest);
+                    }
+                    // The content is written again on every attempt, into a new HttpWebRequest after the first.
                     if (mRequestContent != null)
                     {
                         using (Stream request = await mRequest.GetRequestStreamAsync().ConfigureAwait(false))
@@ -61,6 +69,35 @@ namespace Rendatix.Connection.Network.DataControlHttp
         public virtual void CancelRequest()
         {
             this.mRequest.Abort();
+        }
+
+        private static HttpWebRequest CopyRequest(HttpWebRequest source)
+        {
+            HttpWebRequest copy = WebRequest.CreateHttp(source.RequestUri);
+            copy.Method = source.Method;
+            copy.Timeout = source.Timeout;
+            copy.ReadWriteTimeout = source.ReadWriteTimeout;
+            copy.Credentials = source.Credentials;
+            copy.PreAuthenticate = source.PreAuthenticate;
+            copy.CookieContainer = source.CookieContainer;
+            copy.Proxy = source.Proxy;
+            copy.ClientCertificates = source.ClientCertificates;
+            copy.ServerCertificateValidationCallback = source.ServerCertificateValidationCallback;
+            copy.AllowAutoRedirect = source.AllowAutoRedirect;
+            copy.AutomaticDecompression = source.AutomaticDecompression;
+            copy.KeepAlive = source.KeepAlive;
+            copy.Accept = source.Accept;
+            copy.ContentType = source.ContentType;
+            copy.UserAgent = source.UserAgent;
+            copy.Referer = source.Referer;
+            if (source.ContentLength >= 0)
+                copy.ContentLength = source.ContentLength;
+            foreach (string name in source.Headers.AllKeys)
+            {
+                if (!WebHeaderCollection.IsRestricted(name))
+                    copy.Headers[name] = source.Headers[name];
+            }
+            return copy;
         }
 
         /// <summary>
