@@ -94,18 +94,18 @@ namespace Rendatix.Connection.Network.DataControlHttp
             {
                 return null;
             }
-            // Used as given. Boundary lines must equal "--" + boundary exactly, with no trailing
-            // spaces.
-            string boundary = parameter.Value;
+            // Surrounding quotes are removed. Boundary lines must equal "--" + boundary exactly,
+            // with no trailing spaces.
+            string boundary = parameter.Value.Trim('"');
 
             BrMultipartContents resultContents = new BrMultipartContents(streamContent.Headers);
 
             using (Stream inputStream = await streamContent.ReadAsStreamAsync().ConfigureAwait(false))
             {
-                // The whole body is read as UTF-8 text and split on CRLF only; a bare LF stays
-                // inside its line. Part bodies are rebuilt from that text, so bytes that are not
-                // valid UTF-8 do not survive unchanged.
-                using (StreamReader streamReader = new StreamReader(inputStream, Encoding.UTF8))
+                // The whole body is read as ISO-8859-1 text and split on CRLF only; a bare LF stays
+                // inside its line. Part bodies are rebuilt from that text, so every byte survives
+                // unchanged.
+                using (StreamReader streamReader = new StreamReader(inputStream, Encoding.GetEncoding("ISO-8859-1"), false))
                 {
                     // Divided by line
                     String[] lines = streamReader.ReadToEnd().Split(CRLF_SEPARATOR, StringSplitOptions.None);
@@ -122,6 +122,7 @@ namespace Rendatix.Connection.Network.DataControlHttp
                     String boundaryEnd = BOUNDARY_HYPHEN + boundary + BOUNDARY_HYPHEN;
                     var bodies = new List<List<String>>();
                     List<String> currentBody = null;
+                    bool inHeaders = false;
                     foreach (String line in lines)
                     {
                         // ReSharper disable once ImpureMethodCallOnReadonlyValueField
@@ -133,6 +134,7 @@ namespace Rendatix.Connection.Network.DataControlHttp
                             }
                             currentBody = new List<String>();
                             currentBody.Add(line);
+                            inHeaders = true;
 
                             // ReSharper disable once ImpureMethodCallOnReadonlyValueField
                         }
@@ -145,18 +147,26 @@ namespace Rendatix.Connection.Network.DataControlHttp
                         }
                         else
                         {
+                            if (currentBody == null)
+                            {
+                                continue;
+                            }
                             // responsibility is a newline shifting (Line wrapped)
-                            if (line.StartsWith(" ") || line.StartsWith("\t"))
+                            if (inHeaders && (line.StartsWith(" ") || line.StartsWith("\t")))
                             {
                                 // Folded line: its first space or tab becomes one space joined to
                                 // the previous line. For example, "Content-Type: text/xml;" and
                                 // "\tcharset=utf-8" give "Content-Type: text/xml; charset=utf-8".
-                                // This applies to body lines too.
+                                // Body lines are kept as they are.
                                 String lastLine = currentBody.Last() + " " + line.Substring(1);
                                 currentBody[currentBody.Count - 1] = lastLine;
                             }
                             else
                             {
+                                if (line.Length == 0)
+                                {
+                                    inHeaders = false;
+                                }
                                 currentBody.Add(line);
                             }
                         }
@@ -174,9 +184,9 @@ namespace Rendatix.Connection.Network.DataControlHttp
                         for (int index = 1; index < bodyLines.Count; index++)
                         {
                             String line = bodyLines[index];
-                            // The line must split into exactly two pieces, so a header value
-                            // containing ':' counts as a non-header line.
-                            String[] keyvalue = line.Split(new Char[] { ':' });
+                            // The line is split at its first ':', so a header value may itself
+                            // contain ':'.
+                            String[] keyvalue = line.Split(new Char[] { ':' }, 2);
                             if (keyvalue.Length != 2)
                             {
                                 // Header/body split point Fig "separate point index" line storage
@@ -229,7 +239,7 @@ namespace Rendatix.Connection.Network.DataControlHttp
 
                         }
 
-                        byte[] content = System.Text.Encoding.UTF8.GetBytes(builder.ToString());
+                        byte[] content = System.Text.Encoding.GetEncoding("ISO-8859-1").GetBytes(builder.ToString());
 
                         bodyStream.Write(content, 0, content.Length);
                         // Rewind so the recursive call reads the part from its start. A part that
