@@ -196,7 +196,7 @@ namespace Rendatix.Connection.Network.DataControlHttp
             {
                 Task<BrSerioEvent> readTask = mSerioControl.ExecuteFetch();
                 // Blocks the session thread until the fetch finishes, so fetches never overlap.
-                readTask.Wait();
+                readTask.GetAwaiter().GetResult();
                 BrSerioEvent serioEvent = readTask.Result;
 
                 if (serioEvent == null)
