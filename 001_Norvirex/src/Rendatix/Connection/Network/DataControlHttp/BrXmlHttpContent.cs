@@ -1,5 +1,6 @@
 using Rendatix.DataControl;
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -9,6 +10,7 @@ namespace Rendatix.Connection.Network.DataControlHttp
 {
     public class BrXmlHttpContent : ByteArrayContent
     {
+        private static readonly ConcurrentDictionary<Tuple<Type, String>, XmlSerializer> serializers = new ConcurrentDictionary<Tuple<Type, String>, XmlSerializer>();
         private BrXmlHttpContent(Byte[] content) : base(content)
         {
         }
@@ -18,7 +20,7 @@ namespace Rendatix.Connection.Network.DataControlHttp
         /// </summary>
         public static BrXmlHttpContent Create<T>(XmlSerializerNamespaces ns, String localName, T root) where T : BrXmlRootElement
         {
-            XmlSerializer xs = new XmlSerializer(typeof(T), new XmlRootAttribute(localName));
+            XmlSerializer xs = serializers.GetOrAdd(Tuple.Create(typeof(T), localName), key => new XmlSerializer(key.Item1, new XmlRootAttribute(key.Item2)));
             using (MemoryStream stream = new MemoryStream())
             {
                 xs.Serialize(stream, root, ns);
