@@ -490,7 +490,7 @@ namespace Rendatix.DataBuilder
                         paperSize = 3;
                         break;
                     case BrMediaSize.JIS_B5:
-                        paperSize = 100;
+                        paperSize = 45;
                         break;
                     case BrMediaSize.ISO_A5:
                         paperSize = 25;
