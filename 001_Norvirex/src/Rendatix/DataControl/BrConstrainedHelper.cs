@@ -286,10 +286,9 @@ namespace Rendatix.DataControl
                         }
                         if (objvalue.GetType().IsArray)
                         {
-                            // The cast to Object[] yields null for arrays of value types, which
-                            // would throw NullReferenceException; that is not an
-                            // ArgumentException, so it is not swallowed.
-                            foreach (var child in (objvalue as Object[]))
+                            // The value is enumerated as Array, so arrays of value types are
+                            // walked too, with each element boxed.
+                            foreach (var child in (objvalue as Array))
                             {
                                 updateChild(child, currentNodeConstrainedOrNull);
                             }
