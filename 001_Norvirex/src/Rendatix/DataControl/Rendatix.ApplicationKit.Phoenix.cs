@@ -242,7 +242,7 @@ namespace Rendatix.DataControl
                 using (var response = (HttpWebResponse) e.Response)
                 {
                     throw new BrSerioIOException("createSession status="
-                                                    + response.StatusCode, e);
+                                                    + (response != null ? response.StatusCode.ToString() : e.Status.ToString()), e);
                 }
             }
         }
@@ -282,6 +282,7 @@ namespace Rendatix.DataControl
             if (!trueIfForceUnlock && mTrueIfSessionLock) {
                 return;
             }
+            mTrueIfSessionLock = false;
             if (mSessionControl != null) {
                 mSessionControl.Shutdown();
                 mSessionControl = null;
@@ -464,9 +465,9 @@ namespace Rendatix.DataControl
                 }
 
             } catch (WebException e) {
-                var response = (HttpWebResponse) e.Response;
+                var response = e.Response as HttpWebResponse;
                 throw new BrSerioIOException("registerCommand status="
-                        + response.StatusCode, e);
+                        + (response != null ? response.StatusCode.ToString() : e.Status.ToString()), e);
             }
         }
 
@@ -499,9 +500,9 @@ namespace Rendatix.DataControl
                 {
                 }
             } catch (WebException e) {
-                var response = (HttpWebResponse) e.Response;
+                var response = e.Response as HttpWebResponse;
                 throw new BrSerioIOException("registerSubCommand status="
-                                       + response.StatusCode, e);
+                                       + (response != null ? response.StatusCode.ToString() : e.Status.ToString()), e);
             }
         }
 
@@ -531,6 +532,10 @@ namespace Rendatix.DataControl
                 {
                 }
             } catch (WebException e) {
+                if (e.Response == null)
+                {
+                    throw new BrSerioIOException("deleteCommand status=" + e.Status, e);
+                }
                 using (WebResponse webResponse = e.Response)
                 {
                     var response = (HttpWebResponse) webResponse;
