@@ -110,6 +110,7 @@ namespace Rendatix.IO
             private int datacount = 0;
             private SocketRecorder.SocketDirection _direction;
             private IBrFileInfo CurrentSendFile = null;
+            private bool ReceiveFileOpened = false;
             ///For Connecting Command
             private bool ConnectingStart = false;
 
@@ -169,10 +170,10 @@ namespace Rendatix.IO
                     return Encoding.UTF8.GetBytes(s, 0, s.Length, buffer, byteOffset);
                 }
 
-                // Each Receive reopens "Receive_N.basedata" from its start and disposes the
-                // previous stream, so replayed replies restart on every call; GetFile returns null
-                // when the file is missing.
-                if (ReceiveDataSetDir != null)
+                // The first Receive of a run opens "Receive_N.basedata" from its start and disposes
+                // the previous stream; later calls in the same run continue reading it. GetFile
+                // returns null when the file is missing.
+                if (ReceiveDataSetDir != null && (_direction != SocketRecorder.SocketDirection.Receive || !ReceiveFileOpened))
                 {
                     _direction = SocketRecorder.SocketDirection.Receive;
                     IBrFileInfo readFile = ReceiveDataSetDir.GetFile("Receive_" + datacount + ".basedata");
@@ -181,6 +182,7 @@ namespace Rendatix.IO
                         DeviceSentData.Dispose();
                     }
                     DeviceSentData = readFile.Open(BrFileMode.Open);
+                    ReceiveFileOpened = true;
                 }
                 // Without ReceiveDataSetDir, DeviceSentData must be set by the caller; reaching
                 // the end of it returns 0.
@@ -195,7 +197,7 @@ namespace Rendatix.IO
                     string s = "+OK";
                     return Encoding.UTF8.GetBytes(s, 0, s.Length, buffer, 0);
                 }
-                if (ReceiveDataSetDir != null)
+                if (ReceiveDataSetDir != null && (_direction != SocketRecorder.SocketDirection.Receive || !ReceiveFileOpened))
                 {
                     _direction = SocketRecorder.SocketDirection.Receive;
                     IBrFileInfo readFile = ReceiveDataSetDir.GetFile("Receive_" + datacount + ".basedata");
@@ -204,6 +206,7 @@ namespace Rendatix.IO
                         DeviceSentData.Dispose();
                     }
                     DeviceSentData = readFile.Open(BrFileMode.Open);
+                    ReceiveFileOpened = true;
                 }
                 return DeviceSentData.Read(buffer, 0, buffer.Length);
             }
