@@ -328,7 +328,7 @@ namespace Rendatix.Imaging
 					BrRectangle distRect;
 					CreateMatrixAndRectForDrawing(drawingParam, srcSize, i, useOffsetParam, preview, out matrix, out distRect);
 
-					if (distRect != null)
+					if (clippingRectOnImage != null)
 					{
 						// Limits each page's clip to the margin area. If either rectangle is null,
 						// the other one is used.
@@ -1033,7 +1033,8 @@ namespace Rendatix.Imaging
 						}
 						else
 						{
-							orientationOut = refFirstPageOrientation;
+							// 2-in-1 gets back the swapped orientation, so it is swapped back here.
+							orientationOut = param.Layout == BrPrintLayout.L_2in1 ? SwitchPortraitAndLandscape(refFirstPageOrientation) : refFirstPageOrientation;
 						}
 
 						if (orientationOut == BrPrintOrientation.Portrait)
