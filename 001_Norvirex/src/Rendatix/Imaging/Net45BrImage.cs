@@ -166,10 +166,10 @@ namespace Rendatix.Imaging
                                         Int32 index = (x * 4) + (width * y * 4);
                                         // The quantum indices from BrPixels place each source byte
                                         // at the offset the requested layout expects.
-                                        data[index + indexA] = dataPtr[sourceIndex];
-                                        data[index + indexR] = dataPtr[sourceIndex + 1];
-                                        data[index + indexG] = dataPtr[sourceIndex + 2];
-                                        data[index + indexB] = dataPtr[sourceIndex + 3];
+                                        data[index + indexB] = dataPtr[sourceIndex];
+                                        data[index + indexG] = dataPtr[sourceIndex + 1];
+                                        data[index + indexR] = dataPtr[sourceIndex + 2];
+                                        data[index + indexA] = dataPtr[sourceIndex + 3];
                                     }
                                 }
                                 return new BrPixels(data, width, height, width * 4, format);
@@ -207,14 +207,14 @@ namespace Rendatix.Imaging
                                         for (int x = 0; x < width; ++x)
                                         {
                                             Int32 sourceIndex = (x * 4) + (sourceStride * y);
-                                            byte a = sourcePtr[sourceIndex];
+                                            byte a = sourcePtr[sourceIndex + 3];
                                             // The pixel is composited over the white background by
                                             // alpha. For example, alpha 128 and channel 0 give
                                             // (0*128 + 255*127)/255 = 127, and alpha 0 always
                                             // gives 255.
-                                            byte r = (byte)((sourcePtr[sourceIndex + 1] * a + BackGroundGrayscaleColor * (255 - a)) / 255.0);
-                                            byte g = (byte)((sourcePtr[sourceIndex + 2] * a + BackGroundGrayscaleColor * (255 - a)) / 255.0);
-                                            byte b = (byte)((sourcePtr[sourceIndex + 3] * a + BackGroundGrayscaleColor * (255 - a)) / 255.0);
+                                            byte r = (byte)((sourcePtr[sourceIndex + 2] * a + BackGroundGrayscaleColor * (255 - a)) / 255.0);
+                                            byte g = (byte)((sourcePtr[sourceIndex + 1] * a + BackGroundGrayscaleColor * (255 - a)) / 255.0);
+                                            byte b = (byte)((sourcePtr[sourceIndex] * a + BackGroundGrayscaleColor * (255 - a)) / 255.0);
                                             // The output holds 3 bytes per pixel with no padding,
                                             // because alpha has been folded into the colour.
                                             Int32 index = 3 * (x + width * y);
@@ -231,7 +231,10 @@ namespace Rendatix.Imaging
                                         System.Drawing.Imaging.ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
                                     byte[] data = new byte[width * height * 3];
                                     int length = width * height;
-                                    System.Runtime.InteropServices.Marshal.Copy(bmpdata.Scan0, data, 0, data.Length);
+                                    for (int y = 0; y < height; ++y)
+                                    {
+                                        System.Runtime.InteropServices.Marshal.Copy(IntPtr.Add(bmpdata.Scan0, y * bmpdata.Stride), data, y * width * 3, width * 3);
+                                    }
                                     // For RGB888 the copied bytes are kept in the order they came
                                     // from the bitmap. Other layouts are reordered in place
                                     // through the quantum indices.
@@ -284,13 +287,13 @@ namespace Rendatix.Imaging
                                         for (int x = 0; x < width; ++x)
                                         {
                                             Int32 sourceIndex = (x * 4) + (stride * y);
-                                            byte alpha = pointer[sourceIndex];
+                                            byte alpha = pointer[sourceIndex + 3];
                                             // Colours are flattened onto white by alpha before the
                                             // gray value is taken. A fully transparent pixel
                                             // therefore becomes 255.
-                                            byte red = (byte)((pointer[sourceIndex + 1] * alpha + BackGroundGrayscaleColor * (255 - alpha)) / 255.0);
-                                            byte green = (byte)((pointer[sourceIndex + 2] * alpha + BackGroundGrayscaleColor * (255 - alpha)) / 255.0);
-                                            byte blue = (byte)((pointer[sourceIndex + 3] * alpha + BackGroundGrayscaleColor * (255 - alpha)) / 255.0);
+                                            byte red = (byte)((pointer[sourceIndex + 2] * alpha + BackGroundGrayscaleColor * (255 - alpha)) / 255.0);
+                                            byte green = (byte)((pointer[sourceIndex + 1] * alpha + BackGroundGrayscaleColor * (255 - alpha)) / 255.0);
+                                            byte blue = (byte)((pointer[sourceIndex] * alpha + BackGroundGrayscaleColor * (255 - alpha)) / 255.0);
                                             Int32 index = (x + width * y);
                                             // The weights 0.3, 0.59 and 0.11 add up to 1, so equal
                                             // channels keep roughly their level. For example,
@@ -320,9 +323,9 @@ namespace Rendatix.Imaging
                                             // This branch locks as 24bpp, so pixels are 3 bytes
                                             // apart and alpha is not considered.
                                             Int32 sourceIndex = (x * 3) + (stride * y);
-                                            byte red = pointer[sourceIndex];
+                                            byte red = pointer[sourceIndex + 2];
                                             byte green = pointer[sourceIndex + 1];
-                                            byte blue = pointer[sourceIndex + 2];
+                                            byte blue = pointer[sourceIndex];
                                             Int32 index = (x + width * y);
                                             data[index] = (byte)(red * 0.3d + green * 0.59d + blue * 0.11d);
                                         }
@@ -360,12 +363,12 @@ namespace Rendatix.Imaging
             {
                 // Alpha is scaled to 0..1 for blending the gray value toward white: 0 gives pure
                 // white, 1 keeps the gray.
-                double alpha = Marshal.ReadByte(pData, i * 4) / 255.0;
+                double alpha = Marshal.ReadByte(pData, (i * 4) + 3) / 255.0;
 
-                byte exB = Marshal.ReadByte(pData, (i * 4) + 1);
-                byte exG = Marshal.ReadByte(pData, (i * 4) + 2);
-                byte exR = Marshal.ReadByte(pData, (i * 4) + 3);
-                double exGray = exB * 0.30 + exG * 0.59 + exR * 0.11;
+                byte exB = Marshal.ReadByte(pData, i * 4);
+                byte exG = Marshal.ReadByte(pData, (i * 4) + 1);
+                byte exR = Marshal.ReadByte(pData, (i * 4) + 2);
+                double exGray = exR * 0.30 + exG * 0.59 + exB * 0.11;
 
                 // The result is clamped at 255 before conversion, because the blended value can
                 // reach or slightly exceed it.
