@@ -195,14 +195,18 @@ namespace Rendatix.Imaging
             Bitmap temp = new Bitmap(pixels.Width, pixels.Height);
 
 
-            // The buffer is copied in one block starting at Scan0, so its row length has to match
-            // Stride; GDI+ pads rows to 4 bytes, so a 24bpp image whose width*3 is not a multiple
-            // of 4 does not line up.
+            // The buffer is copied row by row starting at Scan0, each row placed at Stride; GDI+
+            // pads rows to 4 bytes, so the source row length may differ from Stride.
             BitmapData tempData = temp.LockBits(new Rectangle(0, 0, temp.Width, temp.Height), ImageLockMode.ReadWrite, palettePixelFormat);
 
             IntPtr imagePtr = tempData.Scan0;
 
-            Marshal.Copy(pixels.PixelsData, 0, imagePtr, pixels.PixelsData.Length);
+            int srcRow = pixels.PixelsData.Length / pixels.Height;
+            int copyLen = Math.Min(srcRow, pixels.Width * (Image.GetPixelFormatSize(palettePixelFormat) / 8));
+            for (int y = 0; y < pixels.Height; y++)
+            {
+                Marshal.Copy(pixels.PixelsData, y * srcRow, IntPtr.Add(imagePtr, y * tempData.Stride), copyLen);
+            }
 
             temp.UnlockBits(tempData);
 
