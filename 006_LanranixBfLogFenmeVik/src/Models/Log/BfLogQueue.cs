@@ -48,7 +48,10 @@ namespace Lanranix.BfLog.FenmeVik.Models.Log
             var threadId = Thread.CurrentThread.ManagedThreadId;
             // The first caller becomes the owner; other callers get their own id back, so their
             // Flush does nothing except unlock.
-            if (lockId == null) lockId = threadId;
+            lock (((ICollection)logQueue).SyncRoot)
+            {
+                if (lockId == null) lockId = threadId;
+            }
             return threadId;
         }
 
@@ -79,6 +82,17 @@ namespace Lanranix.BfLog.FenmeVik.Models.Log
                 }
             }
             else unlock(threadId);
+            // Work that arrived while the owner was leaving its drain loop is picked up here.
+            if (hasPending() && !isFlushing) Flush(TryLockToFlush());
+        }
+
+        private static bool hasPending()
+        {
+            lock (((ICollection)logQueue).SyncRoot)
+            {
+                // Only unowned work: an owner drains it and checks again after its own unlock.
+                return lockId == null && (logQueue.Count > 0 || forceUlFlag || clearBuffer);
+            }
         }
 
         private static JsonLog Dequeue()
@@ -112,7 +126,10 @@ namespace Lanranix.BfLog.FenmeVik.Models.Log
         }
         static void unlock(int? threadId)
         {
-            if (lockId == threadId) lockId = null;
+            lock (((ICollection)logQueue).SyncRoot)
+            {
+                if (lockId == threadId) lockId = null;
+            }
         }
     }
 }
