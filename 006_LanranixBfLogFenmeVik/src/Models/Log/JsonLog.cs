@@ -110,7 +110,7 @@ namespace Lanranix.BfLog.FenmeVik.Models.Log
                     { "common.appId", MyInfo.AppId },
                     { "common.appVersion", MyInfo.Version },
                     { "common.menu.menuId", MyInfo.MenuId },
-                    { "common.loggedAt", DateTime.UtcNow.ToString("yyyy/MM/dd HH:mm:ss") },
+                    { "common.loggedAt", DateTime.UtcNow.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) },
                     { "common.trackId", Guid.NewGuid().ToString() },
                     { "common.logVersion", SettingManager.GetString(SettingKeys.LogVersion) }
                 });
