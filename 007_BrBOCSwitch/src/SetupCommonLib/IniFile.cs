@@ -122,7 +122,7 @@ namespace SetupCommonLib
         {
             List<string> sections = new List<string>();
 
-            IntPtr data_ptr = Marshal.AllocCoTaskMem(InConstants.MAX_SIZE);
+            IntPtr data_ptr = Marshal.AllocCoTaskMem(InConstants.MAX_SIZE * 2);
             uint length = GetPrivateProfileSectionNames(data_ptr, InConstants.MAX_SIZE, FFilePath);
 
             if (length != 0)
