@@ -70,7 +70,7 @@ namespace ZenreNia
             this.lstTransBuffer.Add(this.GetPackage(setCommunityName));
 
             // Start with no inserted bytes.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < 5; i++)
             {
                 this.pjs.Add(0);
             }
@@ -389,7 +389,7 @@ namespace ZenreNia
             resendData[16 + offset + pjs[0] + pjs[1]] = Convert.ToByte((len - 17 - offset - pjs[0] - pjs[1]).ToString());
             resendData[30 + offset + pjs[0] + pjs[1] + pjs[2]] = Convert.ToByte((len - 31 - offset - pjs[0] - pjs[1] - pjs[2]).ToString());
             resendData[32 + offset + pjs[0] + pjs[1] + pjs[2] + pjs[3]] = Convert.ToByte((len - 33 - offset - pjs[0] - pjs[1] - pjs[2] - pjs[3]).ToString());
-            resendData[52 + offset + pjs[0] + pjs[1] + pjs[2] + pjs[3]] = Convert.ToByte((len - 53 - offset - pjs[0] - pjs[1] - pjs[2] - pjs[3]).ToString());
+            resendData[52 + offset + pjs[0] + pjs[1] + pjs[2] + pjs[3] + pjs[4]] = Convert.ToByte((len - 53 - offset - pjs[0] - pjs[1] - pjs[2] - pjs[3] - pjs[4]).ToString());
 
             try
             {
@@ -451,12 +451,16 @@ namespace ZenreNia
             {
                 tempBytes = AddByte(tempBytes, 32 + offset + results[0] + results[1] + results[2]);
             }
+            if (results[4] == 1)
+            {
+                tempBytes = AddByte(tempBytes, 52 + offset + results[0] + results[1] + results[2] + results[3]);
+            }
 
             lstTransBuffer[2] = tempBytes;
         }
 
         /// <summary>
-        /// With length 143 and offset 0, 141 gives 1,0,0,0. Convert.ToByte throws once length - 2
+        /// With length 143 and offset 0, 141 gives 1,0,0,0,0. Convert.ToByte throws once length - 2
         /// or length - 2 - offset passes 255.
         /// </summary>
         private List<int> pcNameJudge(int length, int offset)
@@ -467,11 +471,13 @@ namespace ZenreNia
             int result143 = Convert.ToByte((length - 2 - offset).ToString()) < 143 ? 0 : 1;
             int result157 = Convert.ToByte((length - 2 - offset).ToString()) < 157 ? 0 : 1;
             int result159 = Convert.ToByte((length - 2 - offset).ToString()) < 159 ? 0 : 1;
+            int result179 = Convert.ToByte((length - 2 - offset).ToString()) < 179 ? 0 : 1;
 
             results.Add(result128);
             results.Add(result143);
             results.Add(result157);
             results.Add(result159);
+            results.Add(result179);
 
             return results;
         }
