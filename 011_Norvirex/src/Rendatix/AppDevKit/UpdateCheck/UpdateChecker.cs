@@ -94,7 +94,7 @@ namespace Rendatix.AppDevKit.UpdateCheck
             // result.
             var appInfoListWithNo = applicationInformationList?.ToApplicationInformationWithOrderNumber() ?? new List<ApplicationsInformationWithOrderNumber>();
 
-            var requestInfo = new RequestInfoForUpdateToolCreater().CreateRequestInfo(fwInfoListWithNo, appInfoListWithNo, osEnviroment, InspectMode.Off);
+            var requestInfo = new RequestInfoForUpdateToolCreater().CreateRequestInfo(fwInfoListWithNo, appInfoListWithNo, osEnviroment, mode);
 
             // 1. リクエストXML情報を文字列に変換する
             var request = requestInfo.ToXMLString();
