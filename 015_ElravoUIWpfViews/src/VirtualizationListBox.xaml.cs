@@ -19,8 +19,8 @@ namespace Elravo.UI.Wpf.Views
         /// </summary>
         public VirtualizationListBox()
         {
-            // The Loaded and Unloaded handlers each remove themselves, so each runs at most once
-            // per instance.
+            // The Loaded and Unloaded handlers each remove themselves and re-add the other, so
+            // each runs once per load cycle.
             this.Loaded += VirtualizationListBox_Loaded;
             this.Unloaded += VirtualizationListBox_Unloaded;
             // WPF raises TargetUpdated only for bindings with NotifyOnTargetUpdated set. This is
@@ -88,6 +88,10 @@ namespace Elravo.UI.Wpf.Views
             // have fired before Loaded.
             this.UpdateCollectionChangedEvent();
             this.Loaded -= VirtualizationListBox_Loaded;
+            this.TargetUpdated -= VirtualizationListBox_TargetUpdated;
+            this.TargetUpdated += VirtualizationListBox_TargetUpdated;
+            this.Unloaded -= VirtualizationListBox_Unloaded;
+            this.Unloaded += VirtualizationListBox_Unloaded;
         }
 
         /// <summary>
@@ -110,6 +114,8 @@ namespace Elravo.UI.Wpf.Views
             }
             this.TargetUpdated -= VirtualizationListBox_TargetUpdated;
             this.Unloaded -= VirtualizationListBox_Unloaded;
+            this.Loaded -= VirtualizationListBox_Loaded;
+            this.Loaded += VirtualizationListBox_Loaded;
         }
 
         /// <summary>
@@ -143,7 +149,7 @@ namespace Elravo.UI.Wpf.Views
             foreach (var item in listBox.Items)
             {
                 var imageItem = item as IVirtualizableImageItem;
-                // Null for items whose container is not generated. Those are skipped and do not
+                // Null for items whose container is not generated. Those are skipped but still
                 // advance index.
                 var listBoxItem = (FrameworkElement)listBox.ItemContainerGenerator.ContainerFromItem(imageItem);
                 if (listBoxItem != null)
@@ -175,10 +181,9 @@ namespace Elravo.UI.Wpf.Views
                         // スクロールビュー外ならば画像の開放を行う
                         imageItem.UnloadImage();
                     }
-                    // Counts only items with a generated container.
-                    index++;
                 }
-
+                // Counts every item, matching the index of GetMaxAspectRatioItemIndex.
+                index++;
             }
         }
 
@@ -198,7 +203,7 @@ namespace Elravo.UI.Wpf.Views
             {
                 var imageItem = item as IVirtualizableImageItem;
                 var imageSize = imageItem.GetImageSize();
-                // Items with an empty size are skipped and not counted in index.
+                // Items with an empty size are skipped but still counted in index.
                 if (!imageSize.isEmpty())
                 {
                     // Height over width. A 1000x1400 page gives 1.4 and a 1000x700 page gives 0.7.
@@ -209,8 +214,8 @@ namespace Elravo.UI.Wpf.Views
                         maxAspectRatio = aspectRatio;
                         maxAspectRatioItemIndex = index;
                     }
-                    index++;
                 }
+                index++;
             }
             return maxAspectRatioItemIndex;
         }
