@@ -45,8 +45,11 @@ namespace LorroRio
                             RXString.Substring(0, RXstringOKUTC.Length) == RXstringOKUTC)
                         {
                             // Skips six characters, one past "OKUTC"; for "OKUTC+0900" this stores
-                            // "0900", assuming a one-character separator.
-                            parentClass.TopClass.faxJobInfo.RXTimeZone = RXString.Substring(6, RXString.Length - 6);
+                            // "0900", assuming a one-character separator; a minus sign is kept.
+                            if (RXString.Length >= 6)
+                            {
+                                parentClass.TopClass.faxJobInfo.RXTimeZone = (RXString[5] == '-' ? "-" : string.Empty) + RXString.Substring(6, RXString.Length - 6);
+                            }
                             return AtResult.Ok;
                         }
 
