@@ -110,10 +110,10 @@ namespace LorroRio
                     return AtResult.Ok;
                 }
 
-                if ((tstate.Length == nRXstringFHNG) && (tstate.Substring(0, RXstringFHNG.Length) == RXstringFHNG))
+                if ((tstate.Length >= nRXstringFHNG) && (tstate.Substring(0, RXstringFHNG.Length) == RXstringFHNG))
                 {
                     //'+FHNG:' 添加停機原因碼錯誤
-                    nFHNG = int.Parse(tstate.Substring(RXstringFHNG.Length, 1), CultureInfo.CurrentCulture);
+                    nFHNG = int.Parse(tstate.Substring(RXstringFHNG.Length).Trim(), CultureInfo.CurrentCulture);
                     blFHNG = true;
                 }
 
@@ -152,10 +152,10 @@ namespace LorroRio
                     return AtResult.Ok;
                 }
 
-                if ((tstate.Length == nRXstringFHS) && (tstate.Substring(0, RXstringFHS.Length) == RXstringFHS))
+                if ((tstate.Length >= nRXstringFHS) && (tstate.Substring(0, RXstringFHS.Length) == RXstringFHS))
                 {
                     //'+FHS:' 添加停機原因碼錯誤
-                    nFHS = int.Parse(tstate.Substring(RXstringFHS.Length, 1), CultureInfo.CurrentCulture);
+                    nFHS = int.Parse(tstate.Substring(RXstringFHS.Length).Trim(), NumberStyles.HexNumber, CultureInfo.CurrentCulture);
                     blFHNG = true;
                 }
 
