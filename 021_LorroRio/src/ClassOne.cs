@@ -1359,6 +1359,7 @@ namespace LorroRio
 
 	        m_bECM = false;
 	        m_bT6Encoding = false;
+	        m_bColorSupported = false;
 
 	        // Bit 0x01 of octet 36 is the extend flag. Each later octet is read only if the
 	        // previous one has its extend bit set and the frame is long enough, so short frames
@@ -1384,6 +1385,9 @@ namespace LorroRio
 	                        m_DISParams.FaxApiParameters.Ecm = 2;
 	                    }
 	                }
+
+	                if ((octet58 & 0x02) > 0)
+	                    m_bT6Encoding = true;
 
 	                if (((octet58 & 0x01) > 0) && (mHDLCFrame.Length > 7))
 	                {
@@ -1419,7 +1423,7 @@ namespace LorroRio
 	        }
 
 	        // Runs after m_b2D and m_bECM are known, so the file encoding is downgraded to 1D when
-	        // the receiver cannot take 2D or colour needs ECM it lacks.
+	        // the receiver cannot take 2D, T6 or colour, or T6 or colour needs ECM it lacks.
 	        FileTypeCheck();
 	    }
 
@@ -1432,7 +1436,11 @@ namespace LorroRio
 	                    data.SetFileType(FileEncodeType.BWCcitt1D);
 	                break;
 	            case FileEncodeType.ColorJpeg:
-	                if (!m_bECM || !m_bECMSupported)
+	                if (!m_bECM || !m_bECMSupported || !m_bColorSupported)
+	                    data.SetFileType(FileEncodeType.BWCcitt1D);
+	                break;
+	            case FileEncodeType.BWCcittT6:
+	                if (!m_bT6Encoding || !m_bECM || !m_bECMSupported)
 	                    data.SetFileType(FileEncodeType.BWCcitt1D);
 	                break;
 	        }
@@ -1902,7 +1910,7 @@ namespace LorroRio
 	        else
 	            m_DCSParams.FaxApiParameters.VertRes = 0;
 
-	        if (m_bECMSupported && TopClass.faxsetting.UseEcm)
+	        if (m_bECM && m_bECMSupported && TopClass.faxsetting.UseEcm)
 	        {
 	            m_bECM = true;
 	            octet58 |= 0x20;
