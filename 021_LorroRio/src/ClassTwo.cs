@@ -1955,7 +1955,7 @@ namespace LorroRio
                 }
                 // ReadOnly is cleared only while PageType is written, then set again.
                 TopClass.faxsetting.ReadOnly = false;
-                // 2 maps to Unimit, 1 to B4, and anything else (0, or a value above 2) to A3. For
+                // 2 maps to Unimit, 1 to B4, and anything else (0, or a value above 2) to A4. For
                 // example, "0,1" gives 1, so the type is B4.
                 if (num == 2)
                 {
@@ -1967,7 +1967,7 @@ namespace LorroRio
                 }
                 else
                 {
-                    TopClass.faxsetting.PageType = FaxPageType.A3;
+                    TopClass.faxsetting.PageType = FaxPageType.A4;
                 }
                 TopClass.faxsetting.ReadOnly = true;
             }
