@@ -1070,7 +1070,7 @@ namespace LorroRio
                         TopClass.faxsetting.PageType = FaxPageType.B4;
                         break;
                     default:
-                        TopClass.faxsetting.PageType = FaxPageType.A3;
+                        TopClass.faxsetting.PageType = FaxPageType.A4;
                         break;
                 }
                 TopClass.faxsetting.ReadOnly = true;
