@@ -234,8 +234,8 @@ namespace LorroRio
             }
             else
             {
-                // Unlike the query command, a count of 13 bytes is sent as is here, so a 13-byte
-                // name puts 0x0D in the length field.
+                // As with the query command, a count of 13 bytes is swapped for 0x7D so the
+                // length field never holds 0x0D.
                 String name = parentClass.TopClass.faxsetting.PcName;
 
                 int byte_count = 0;
@@ -247,6 +247,11 @@ namespace LorroRio
                 else
                 {
                     byte_count = System.Text.Encoding.Default.GetByteCount(name);
+                }
+
+                if (byte_count == 0x0D)   //0D エラー回避用
+                {
+                    byte_count = 0x7D;
                 }
 
                 // The "1" after the command marks the network form carrying the PC name; the USB
@@ -302,8 +307,11 @@ namespace LorroRio
                     byte_count = System.Text.Encoding.Default.GetByteCount(name);
                 }
 
-                // As with the receive-off command, no 0x0D substitution is made for a 13-byte
-                // name.
+                // As with the receive-off command, a 13-byte name's count is swapped for 0x7D.
+                if (byte_count == 0x0D)   //0D エラー回避用
+                {
+                    byte_count = 0x7D;
+                }
                 string TXstring2 = "AT+BRFAXSTART1{0}\r";
 
                 TXstring2 = string.Format(CultureInfo.CurrentCulture, TXstring2, name);
