@@ -27,9 +27,8 @@ namespace Norvirex.AppDevKit.Query2.Communication.Command.Common.Message
                     return (b < 0xa0) ? b : tblRoman8[b - 0xa0];
                 }
             }).ToArray();
-            // The remapped bytes are decoded as UTF-8, so any remapped byte of 0x80 or above is
-            // decoded as a single UTF-8 byte.
-            return System.Text.Encoding.UTF8.GetString(byteArray, 0, byteArray.Count());
+            // The table gives Windows-1252 codes, so the remapped bytes are decoded as code page 1252.
+            return System.Text.Encoding.GetEncoding(1252).GetString(byteArray, 0, byteArray.Count());
         }
 
         public string ConvertToString(IEnumerable<byte> data, DeviceCharset charset)
