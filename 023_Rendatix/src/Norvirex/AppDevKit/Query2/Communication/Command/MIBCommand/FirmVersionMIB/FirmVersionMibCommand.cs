@@ -102,9 +102,13 @@ namespace Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.FirmVersion
                     .ConfigureAwait(false);
             var result = new FirmwareVersionParser().Parse(firmInfoMibRaws);
 
-            // Matched without regard to case. If no entry has FirmID MAIN, this is null and
-            // building the result below throws a NullReferenceException.
+            // Matched without regard to case. If no entry has FirmID MAIN, the parsed result
+            // is returned as it is.
             var mainIDFirm = result.FirmVersions.FirstOrDefault(f => f.FirmID.ToUpper() == "MAIN");
+            if (mainIDFirm == null)
+            {
+                return result;
+            }
 
             //メインのみ入れ替える
             return new FirmwareInformation(
