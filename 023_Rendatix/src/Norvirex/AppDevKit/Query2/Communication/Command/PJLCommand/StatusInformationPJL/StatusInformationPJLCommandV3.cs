@@ -46,7 +46,7 @@ namespace Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInfor
       var brDevStatusInfo = await new BrDevStatusOnPJLCommand().QueryAsync(communication, token).ConfigureAwait(false);
       // Any PJLCommandException raised in either query propagates to the caller; no partial
       // StatusInformation is built.
-      var supplyData = await QuerySuppliesAsync(communication, token).ConfigureAwait(false);
+      var supplyData = CommandBaseStringOfNotifyBrMaintenancePJL == null ? null : await QuerySuppliesAsync(communication, token).ConfigureAwait(false);
 
       // SupplyMethodType comes from the constructor argument, not from the reply, so the same
       // instance always reports the same method type.
