@@ -55,11 +55,11 @@ namespace Norvirex.AppDevKit.Query2.Device.Network
         /// </summary>
         /// <param name="token"></param>
         /// <returns></returns>
-        public Task<DiagnosisData> QueryDiagnosisInformation(CancellationToken? token = null)
+        public async Task<DiagnosisData> QueryDiagnosisInformation(CancellationToken? token = null)
         {
             using (var communication = new NetworkCommunicationByPJL(_Factory, IPAddress))
             {
-                return DiagnosisPJLCommand.QueryAsync(communication, token);
+                return await DiagnosisPJLCommand.QueryAsync(communication, token);
             }
         }
 
