@@ -99,14 +99,14 @@ namespace Norvirex.AppDevKit.Query2.Device.USB
         }
 
         /// <summary>
-        /// The using block ends as soon as the task is returned, not when it finishes, so the
-        /// connection may be disposed while the query is still running.
+        /// The query is awaited inside the using block, so the connection is disposed only after
+        /// the query has finished.
         /// </summary>
-        private static Task<DeviceInfoAndStatusCommand> QueryDeviceInfoAndStatusCommandAsync(string printerName, CultureInfo culture = null, TimeSpan? communicationTimeout = null, CancellationToken? token = null)
+        private static async Task<DeviceInfoAndStatusCommand> QueryDeviceInfoAndStatusCommandAsync(string printerName, CultureInfo culture = null, TimeSpan? communicationTimeout = null, CancellationToken? token = null)
         {
             using (var usbCommuncation = new FenviRa(printerName, true))
             {
-                return QueryDeviceInfoAndStatusCommandAsync(usbCommuncation, culture, communicationTimeout, token);
+                return await QueryDeviceInfoAndStatusCommandAsync(usbCommuncation, culture, communicationTimeout, token).ConfigureAwait(false);
             }
         }
 
