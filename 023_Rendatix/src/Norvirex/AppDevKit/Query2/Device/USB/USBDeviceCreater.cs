@@ -113,11 +113,11 @@ namespace Norvirex.AppDevKit.Query2.Device.USB
             return new SimpleUSBDevice("Scanner", communication);
         }
 
-        static Task<DeviceInfoAndStatusCommand> QueryDeviceInfoAndStatusCommandAsync(string printerName, CultureInfo culture = null, TimeSpan? communicationTimeout = null, CancellationToken? token = null)
+        static async Task<DeviceInfoAndStatusCommand> QueryDeviceInfoAndStatusCommandAsync(string printerName, CultureInfo culture = null, TimeSpan? communicationTimeout = null, CancellationToken? token = null)
         {
             using (var usbCommunication = new FenviRa(printerName))
             {
-                return QueryDeviceInfoAndStatusCommandAsync(usbCommunication, culture, communicationTimeout, token);
+                return await QueryDeviceInfoAndStatusCommandAsync(usbCommunication, culture, communicationTimeout, token).ConfigureAwait(false);
             }
         }
 
