@@ -35,8 +35,8 @@ namespace Rendatix.AppDevKit.Query2.Communication.Command.Common.Message
       // index 1.
       byte[] tmp = data.Select((b) => b <= 31 ? (byte)32 : (b < 0xA0 ? b : tblRoman8[b - 0xA0])).ToArray();
 
-      // to utf8 encoding 
-      return Encoding.UTF8.GetString(tmp, 0, tmp.Count());
+      // the table gives Windows-1252 codes
+      return Encoding.GetEncoding(1252).GetString(tmp, 0, tmp.Count());
     }
 
     /// <summary>
