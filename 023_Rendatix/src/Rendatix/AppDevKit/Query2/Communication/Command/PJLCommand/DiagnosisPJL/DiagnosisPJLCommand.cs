@@ -41,9 +41,9 @@ namespace Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.DiagnosisPJ
 
 		public async Task<DiagnosisData> QueryAsync(ICommunicationByPJL communication, CancellationToken? token = null)
 		{
-			// This always creates a new BrAllSupplyPJLCommand and does not use the
-			// SupplyPJLCommand property.
-			var supplyInfo = await new BrAllSupplyPJLCommand().QueryAsync(communication, token);
+			// This uses the SupplyPJLCommand property, which holds the injected or the
+			// default BrAllSupplyPJLCommand.
+			var supplyInfo = await SupplyPJLCommand.QueryAsync(communication, token);
 
 			// A failed supply read throws before any firmware query is sent.
 			if(!supplyInfo.IsSuccessed)
