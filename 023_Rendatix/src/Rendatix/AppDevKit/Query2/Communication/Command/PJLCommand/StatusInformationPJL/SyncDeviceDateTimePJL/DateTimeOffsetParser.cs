@@ -32,7 +32,7 @@ namespace Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInfor
         public string ParseToStringForPJL(DateTimeOffset date)
         {
             // DINQUIRE DATETIME/DEFAULT DATETIMEで用いる時刻文字列への変換でoffsetのコロンを落とす
-            return date.ToString(PjlDateTimeOffsetFormat).Replace(":", "");
+            return date.ToString(PjlDateTimeOffsetFormat, DateTimeFormatInfo.InvariantInfo).Replace(":", "");
         }
     }
 }
