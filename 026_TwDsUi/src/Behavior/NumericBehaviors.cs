@@ -149,10 +149,15 @@ namespace TwDsUi.Behavior
     }
 
     /// <summary>
-    /// Shared by every text box using IsTextLimit, so the last edited box's value is what is
-    /// restored on any box.
+    /// Shared by every text box using IsTextLimit; holds the last edited box's value.
     /// </summary>
     static int m_textVal;
+
+    /// <summary>
+    /// Per text box value restored on losing focus or pressing Return.
+    /// </summary>
+    private static readonly DependencyProperty TextValProperty
+      = DependencyProperty.RegisterAttached("TextVal", typeof(int), typeof(NumericBehaviors), new PropertyMetadata(0));
 
     private static void TextChanged(object sender, TextChangedEventArgs e)
     {
@@ -163,6 +168,7 @@ namespace TwDsUi.Behavior
         // there.
         textbox.Text = Math.Max(MINIMUM, Math.Min(MAXIMUM, int.Parse(textbox.Text))).ToString();
         m_textVal = int.Parse(textbox.Text);
+        textbox.SetValue(TextValProperty, m_textVal);
         // Rewriting Text moves the caret to the start, so it is put back at the end.
         textbox.Select(textbox.Text.Length, 0);
       }
@@ -173,13 +179,13 @@ namespace TwDsUi.Behavior
 
     private static void _LostFocus(object sender, RoutedEventArgs e)
     {
-      (sender as TextBox).Text = m_textVal.ToString();
+      (sender as TextBox).Text = ((int)(sender as TextBox).GetValue(TextValProperty)).ToString();
     }
     private static void _KeyDown(object sender, KeyEventArgs e)
     {
       TextBox tb = sender as TextBox;
       if (e.Key == Key.Return)
-        tb.Text = m_textVal.ToString();
+        tb.Text = ((int)tb.GetValue(TextValProperty)).ToString();
     }
     #endregion
   }
