@@ -88,7 +88,7 @@ namespace TwDsUi.ViewModels.AdvControlsVM
                 // In the other unit sizes are in thousandths of an inch; e.g. 8500 * 25.4 / 1000
                 // gives 215.9 mm.
                 _maxWidthMm = model.DevCaps.maxPaperSizes.size.x * 25.4 / 1000;
-                _maxHeightMm = Math.Max(model.DevCaps.maxPaperSizes.size.y * 25.4, model.DevCaps.longPaper.maxLengthInch) / 1000;
+                _maxHeightMm = Math.Max(model.DevCaps.maxPaperSizes.size.y * 25.4, model.DevCaps.longPaper.maxLengthInch * 25.4) / 1000;
             }
 
             // Area values are converted with the unit that is stored in the area itself (100 per
