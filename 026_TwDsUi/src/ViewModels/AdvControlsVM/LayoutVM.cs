@@ -27,9 +27,9 @@ namespace TwDsUi.ViewModels.AdvControlsVM
 		private bool _is2in1ShortEdge;
 
 		/// <summary>
-		/// Starts true, so before Initialize runs the divide flags do not match the model.
+		/// Starts false like the other divide flag, so Initialize sets the divide flags from the model alone.
 		/// </summary>
-		private bool _is1to2LongEdge = true;
+		private bool _is1to2LongEdge;
 
 		private bool _is1to2ShortEdge;
 
