@@ -450,6 +450,10 @@ namespace TwDsUi.Views
 										// Basic、User settingどちらに追加するのか
 										save_param.name = PutFileName(save_param.name, ucm.IsBasic);
 										AddTabItem(save_param, false, true);
+										if ((this.SettingTab.Items.Count - s_DlgParam.presetParamAry.num) >= 64)
+										{
+											this.CanAddSettings = false;
+										}
 
 										//設定を戻す
 										ucvm.RetunSetting();
@@ -630,6 +634,10 @@ namespace TwDsUi.Views
 							save_param.name = PutFileName(save_param.name, GetUserControlVM().model.IsBasic);
 
 							AddTabItem(save_param, false, true);
+							if ((this.SettingTab.Items.Count - s_DlgParam.presetParamAry.num) >= 64)
+							{
+								this.CanAddSettings = false;
+							}
 							// The current tab is reset after its edits were copied into a new user
 							// tab.
 							nowModel.SetDefault(); //保存時にデフォルト名に戻す
