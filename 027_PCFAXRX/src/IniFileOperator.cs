@@ -90,11 +90,9 @@ namespace PCFAXRX
                     fsRead.Close();
                     fsRead.Dispose();
 
-                    File.Delete(path);
-
                     #endregion
 
-                    FileStream fsWrite = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
+                    FileStream fsWrite = new FileStream(path + ".tmp", FileMode.Create, FileAccess.ReadWrite);
                     StreamWriter sw = new StreamWriter(fsWrite, Encoding.Unicode);
                     foreach (string line in originalLines)
                     {
@@ -103,6 +101,9 @@ namespace PCFAXRX
                     sw.Close();
                     fsWrite.Close();
                     fsWrite.Dispose();
+
+                    File.Delete(path);
+                    File.Move(path + ".tmp", path);
 
 
                 }
@@ -258,7 +259,7 @@ namespace PCFAXRX
         {
             StringCollection sectionValues = new StringCollection();
             byte[] returnedString = new byte[32768];
-            GetPrivateProfileSection(section, returnedString, returnedString.GetUpperBound(0), filename);
+            GetPrivateProfileSection(section, returnedString, returnedString.Length / 2, filename);
             string[] values = Encoding.Unicode.GetString(returnedString).ToString().TrimEnd('\0').Split(new string[] { "\0" }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string value in values)
             {
@@ -318,7 +319,7 @@ namespace PCFAXRX
         private bool checkImagePathSectionExist()
         {
             byte[] returnedString = new byte[32768];
-            GetPrivateProfileSection(IMAGEPATH, returnedString, returnedString.GetUpperBound(0), FaxiniPath);
+            GetPrivateProfileSection(IMAGEPATH, returnedString, returnedString.Length / 2, FaxiniPath);
             if (returnedString[0] != 0)
                 return true;
             else
