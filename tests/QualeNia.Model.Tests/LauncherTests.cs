@@ -117,8 +117,8 @@ namespace QualeNia.Model.Tests
         {
             ApplicationService.GetInstance().AppInitialize();
 
-            // A program that cannot be started counts as started (a Win32Exception, see Execution.Run).
-            Assert.True(EntryFactory.CreateObject("Tool", "/nowhere/tool.exe /x").Run().Succeed);
+            // A program that is not there is a failure too (see Execution.Run).
+            Assert.False(EntryFactory.CreateObject("Tool", "/nowhere/tool.exe /x").Run().Succeed);
             // Anything else returns its exception, shown with the launch error text.
             RunResult file = EntryFactory.CreateObject("Guide", Path.Combine(dir, "no such guide.pdf")).Run();
             Assert.False(file.Succeed);

@@ -61,15 +61,15 @@ namespace QualeNia.Model.SettingManagement.Entry
                 // waited on.
                 return new RunResult(true);
             }
-            catch (Win32Exception ex)
+            catch (Win32Exception ex) when (ex.NativeErrorCode != 2 && ex.NativeErrorCode != 3)
             {
                 // マニュアルPDFを開いたまま起動すると起動に失敗する
                 return new RunResult(true);
             }
             catch (Exception ex)
             {
-                // Any failure other than Win32Exception is reported as a failure and carries the
-                // exception back to the caller.
+                // A missing file or folder (Win32 errors 2 and 3) and any other failure are
+                // reported as a failure and carry the exception back to the caller.
                 return new RunResult(false, ex);
             }
             finally
