@@ -162,8 +162,9 @@ namespace HttpToUsbBridgeClient
             try
             {
                 // Probes ports 50000, 50010, ... up to 50990 in steps of 10, so 100 ports at most.
-                // _portNum keeps the port that answered, so later calls start from it and
+                // Each call starts again from 50000; _portNum keeps the port that answered, so
                 // GetDeviceUrl uses it.
+                _portNum = 50000;
                 do
                 {
                     // Status is detected by substring, so "200" anywhere in the reply, not only
