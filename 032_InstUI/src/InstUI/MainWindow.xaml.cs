@@ -115,6 +115,7 @@ namespace InstUI
                     // removed when closing is allowed again.
                     if (!viewModel.CloseEnable)
                     {
+                        s.RemoveHook(Proc);
                         s.AddHook(Proc);
                     }
                     else
@@ -365,6 +366,7 @@ namespace InstUI
             {
                 // While the current page forbids closing, this hook blocks Alt+F4, close and move.
                 // It is separate from Proc, and each is added and removed on its own.
+                source.RemoveHook(WlanWizProc);
                 source.AddHook(WlanWizProc);
             }
             else {
