@@ -111,10 +111,12 @@ namespace InstUI.ViewModel
             list.Sort((mca1, mca2) => mca1.index - mca2.index);
             // Ticking a button sets Index to its place in the sorted list, the place ExitPage reads.
             list.ForEach(item => item.PropertyChanged += (sender, e) => { if (item.IsChecked) Index = list.IndexOf(item); });
-            // This assigns a new collection instead of filling the one cleared above. The setter
-            // raises no change notice, so a view bound to the old instance does not see the new
-            // list.
-            InterfaceList = new ObservableCollection<ConnectInterface>(list);
+            // The sorted buttons fill the collection cleared above, so a view bound to it sees
+            // each one added.
+            foreach (var item in list)
+            {
+                InterfaceList.Add(item);
+            }
         }
 
         public override void ExitPage(Dictionary<string, string> settingPath)
