@@ -82,11 +82,15 @@ namespace InstUI.ViewModel
             if (!string.IsNullOrEmpty(MainViewModel.SilentLang))
             {
                 // In silent mode the match is on the dat file's LangName, ignoring case. If
-                // nothing matches, SelectIndex becomes -1 and LangID would fail in ExitPage.
-                this.SelectIndex = orgList.FindIndex(lang => {
+                // nothing matches, the preselected language is kept.
+                int silentIndex = orgList.FindIndex(lang => {
                     IniFile datFile = new IniFile(lang.DatName);
                     return datFile["Lang", "LangName"].Equals(MainViewModel.SilentLang, StringComparison.OrdinalIgnoreCase);
                 });
+                if (-1 != silentIndex)
+                {
+                    this.SelectIndex = silentIndex;
+                }
             }
             ExitPage(settingPath);
         }
