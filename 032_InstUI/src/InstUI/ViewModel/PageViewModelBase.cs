@@ -37,7 +37,7 @@ namespace InstUI.ViewModel
 
 
         public Step step;
-        protected Visibility _visibility;
+        protected Visibility _visibility = Visibility.Collapsed;
         /// <summary>
         /// These are the number of pages moved by Next and Back. They default to one page.
         /// </summary>
@@ -99,14 +99,16 @@ namespace InstUI.ViewModel
             }
             set
             {
+                bool wasVisible = _visibility == Visibility.Visible;
                 _visibility = value;
-                // Every assignment changes the step's count, even when the value is unchanged.
-                // Assigning the same value twice unbalances the count and can leave a step shown
-                // or collapsed wrongly.
-                if (value == Visibility.Visible)
-                    step.VisibilityCount++;
-                else
-                  step.VisibilityCount--;
+                // The step's count changes only when the page moves between shown and not shown.
+                if (wasVisible != (value == Visibility.Visible))
+                {
+                    if (value == Visibility.Visible)
+                        step.VisibilityCount++;
+                    else
+                      step.VisibilityCount--;
+                }
 
                 RaisePropertyChanged("Visibility");
             }
