@@ -143,7 +143,7 @@ namespace Updater.Wpf.Model
                                         // ServiceUnavailable.
                                         throw new HttpRequestException();
                                     }
-                                    readTask.Wait(1000);
+                                    Task.WaitAny(new[] { readTask }, 1000);
                                 }
                                 cancelToken.ThrowIfCancellationRequested();     // キャンセルされた場合に中断させる
 
@@ -275,7 +275,7 @@ namespace Updater.Wpf.Model
                                     {
                                         throw new HttpRequestException();
                                     }
-                                    readTask.Wait(1000);
+                                    Task.WaitAny(new[] { readTask }, 1000);
                                 }
                                 cancelToken.ThrowIfCancellationRequested();     // キャンセルされた場合に中断させる
 
