@@ -45,6 +45,11 @@ namespace Updater.Wpf.View
         private const int closeAppTimeout = 5000;
 
         /// <summary>
+        /// Setup finished but needs a restart, which -norestart leaves to the user (ERROR_SUCCESS_REBOOT_REQUIRED)
+        /// </summary>
+        private const int setupRebootRequired = 3010;
+
+        /// <summary>
         /// プロセス名
         /// </summary>
         private const string iPSProcessName = "Rendatix iPrint&Scan";
@@ -119,9 +124,14 @@ namespace Updater.Wpf.View
                     try
                     {
                         proc = Process.Start(psi);
-                        proc.WaitForExit(setupTimeout);
-
-                        this.SetupResult = SetupResultState.Completed;
+                        if (proc.WaitForExit(setupTimeout) && (proc.ExitCode == 0 || proc.ExitCode == setupRebootRequired))
+                        {
+                            this.SetupResult = SetupResultState.Completed;
+                        }
+                        else
+                        {
+                            this.SetupResult = SetupResultState.FailedToSetup;
+                        }
                     }
                     catch
                     {
