@@ -47,8 +47,8 @@ namespace PromptSettingOn.Views
             // Places the window at the bottom-right of the primary working area, so it stays above
             // the taskbar. With a 1920x1040 area and a 400x200 window, Left is 1520 and Top is
             // 840.
-            Left = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - this.Width;
-            Top = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height - this.Height;
+            Left = SystemParameters.WorkArea.Right - this.Width;
+            Top = SystemParameters.WorkArea.Bottom - this.Height;
         }
     }
 }
