@@ -26,6 +26,11 @@ namespace LorbeDor.Common.Behavior
             obj.SetValue(ImageSourceProperty, value);
         }
 
+        public static void SetImageSource(DependencyObject obj, ImageSource value)
+        {
+            obj.SetValue(ImageSourceProperty, value);
+        }
+
 
     }
 }
