@@ -89,6 +89,10 @@ namespace LorbeDor.Common.Behavior
         {
             switch (e.Key)
             {
+                case Key.Space:
+                    // Space does not raise PreviewTextInput, so it is blocked here.
+                    e.Handled = true;
+                    break;
                 case Key.Up:
                     // CanExecute gets null but Execute gets a new object, so commands must not
                     // depend on the parameter.
