@@ -46,6 +46,7 @@ namespace LorbeDor.Services
             // Maps the native active window handle back to a WPF window; gives null if no window
             // of this application matches.
             var windowHandle = NativeMethods.GetActiveWindow();
+            if (windowHandle == IntPtr.Zero) return null;
             return Application.Current.Windows.OfType<Window>()
                 .SingleOrDefault(window => new WindowInteropHelper(window).Handle == windowHandle);
         }
