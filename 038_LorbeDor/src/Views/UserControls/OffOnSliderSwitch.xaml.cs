@@ -66,6 +66,7 @@ namespace LorbeDor.Views.UserControls
         public void SetSwitch(bool isSliderOn)
         {
             onoff_text.Text = isSliderOn ? "ON" : "OFF";
+            onoff_button.IsChecked = isSliderOn;
         }
 
         /// <summary>
