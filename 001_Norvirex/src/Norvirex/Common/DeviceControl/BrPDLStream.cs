@@ -80,11 +80,12 @@ namespace Norvirex.Common.DeviceControl
                 }
 
                 mIndex++;
-                // Past the last block, read stays 0 and marks the end of the stream.
+                // Past the last block, read stays 0 and marks the end of the stream. The next block
+                // is read through Read itself, so an empty block is passed over like a finished one.
                 if (mIndex < mData.Count)
                 {
                     mCurrentBlock = mData[mIndex];
-                    read = mCurrentBlock.Read(buffer, offset, length);
+                    read = Read(buffer, offset, length);
                 }
             }
             return read;
