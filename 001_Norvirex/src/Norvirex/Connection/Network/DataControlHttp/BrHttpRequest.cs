@@ -49,6 +49,11 @@ namespace Norvirex.Connection.Network.DataControlHttp
             {
                 try
                 {
+                    // A request that timed out cannot be sent again, so each retry uses a copy.
+                    if (i > 0)
+                    {
+                        mRequest = CopyRequest(mRequest);
+                    }
                     // The body is written before the response is requested. With no content, no
                     // request stream is opened.
                     if (mRequestContent != null)
@@ -80,6 +85,30 @@ namespace Norvirex.Connection.Network.DataControlHttp
 
             // Null only when every attempt timed out.
             return (webResponse != null) ? new BrHttpResponse(webResponse) : null;
+        }
+
+        private static HttpWebRequest CopyRequest(HttpWebRequest source)
+        {
+            HttpWebRequest copy = WebRequest.CreateHttp(source.RequestUri);
+            copy.Method = source.Method;
+            copy.Timeout = source.Timeout;
+            copy.ReadWriteTimeout = source.ReadWriteTimeout;
+            copy.Credentials = source.Credentials;
+            copy.PreAuthenticate = source.PreAuthenticate;
+            copy.Proxy = source.Proxy;
+            copy.ServerCertificateValidationCallback = source.ServerCertificateValidationCallback;
+            copy.AllowAutoRedirect = source.AllowAutoRedirect;
+            copy.KeepAlive = source.KeepAlive;
+            copy.Accept = source.Accept;
+            copy.UserAgent = source.UserAgent;
+            foreach (string name in source.Headers.AllKeys)
+            {
+                if (!WebHeaderCollection.IsRestricted(name))
+                {
+                    copy.Headers[name] = source.Headers[name];
+                }
+            }
+            return copy;
         }
 
         public virtual void CancelRequest()
