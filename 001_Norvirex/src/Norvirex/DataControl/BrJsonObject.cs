@@ -29,9 +29,8 @@ namespace Norvirex.DataControl
         /// <param name="value">JsonObject to put.</param>
         public void put( string key, object value )
         {
-            // Dictionary.Add throws ArgumentException if the key already exists, so a key cannot
-            // be overwritten.
-            this.mData.Add( key, value );
+            // A key that is put again takes the new value.
+            this.mData[ key ] = value;
         }
         /// <summary>
         /// get count of key-value
