@@ -275,7 +275,7 @@ namespace Norvirex.Imaging
                     // applied.
                     CreateMatrixAndRectForDrawing(drawingParam, srcSize, i, useOffsetParam, preview, dpiRateForCustomScaling,  out matrix, out nupClipRectangle);
                     
-                    if(nupClipRectangle != null)
+                    if(visibleRect != null)
                     {
                         // Narrows the n-up cell to the margin area, so content never draws into
                         // the margins.
@@ -995,7 +995,8 @@ namespace Norvirex.Imaging
                         }
                         else
                         {
-                            orient = refFirstPageOrientation;
+                            // 2-in-1 gets back the swapped orientation, so it is swapped back here.
+                            orient = param.Layout == BrPrintLayout.L_2in1 ? SwitchPortraitAndLandscape(refFirstPageOrientation) : refFirstPageOrientation;
                         }
 
                         if (orient == BrPrintOrientation.Portrait)
