@@ -23,8 +23,8 @@ namespace Rendatix.Common.DeviceControl
     protected abstract Stream Next();
 
     /// <summary>
-    /// Returns 0 only after the last sub-stream is exhausted; an empty sub-stream in the middle can
-    /// also yield 0 because only one following stream is read.
+    /// Returns 0 only after the last sub-stream is exhausted; empty sub-streams in the middle are
+    /// skipped.
     /// </summary>
     public int Read(byte[] buffer, int offset, int length)
     {
@@ -38,13 +38,14 @@ namespace Rendatix.Common.DeviceControl
       }
 
       int bytes = mStream.Read(buffer, offset, length);
-      if (bytes <= 0)
+      while (bytes <= 0)
       {
         mStream.Dispose();
         mStream = Next();
         if (null == mStream)
         {
           mEndOfStreams = true;
+          break;
         }
         else
         {
