@@ -42,15 +42,14 @@ namespace Rendatix.DataControl
         };
 
         /// <summary>
-        /// Maps the mandatory attribute of a parameter. Two keys give the same code, so a search by
-        /// value can return either key.
+        /// Maps the mandatory attribute of a parameter, one code for each key.
         /// </summary>
         public static Dictionary<BrPsfMandatory, string> PsfMandatoryTable = new Dictionary<BrPsfMandatory, string>()
         {
             { BrPsfMandatory.UNKNOWN, "" },
             { BrPsfMandatory.Conditional, "psk:Conditional" },
             { BrPsfMandatory.Unconditional, "psk:Unconditional" },
-            { BrPsfMandatory.Optional, "psk:Unconditional" }
+            { BrPsfMandatory.Optional, "psk:Optional" }
         };
 
         /// <summary>
