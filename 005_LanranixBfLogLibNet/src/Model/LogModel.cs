@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Lanranix.BfLog.Lib.Net.Constants;
 using System.Web.Script.Serialization;
 
@@ -26,7 +27,7 @@ namespace Lanranix.BfLog.Lib.Net.Model
                 {"common.appId", MyInfo.AppId},
                 {"common.appVersion", MyInfo.Version},
                 {"common.menu.menuId", MyInfo.MenuId},
-                {"common.loggedAt", DateTime.UtcNow.ToString("yyyy/MM/dd HH:mm:ss")},
+                {"common.loggedAt", DateTime.UtcNow.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)},
                 {"common.trackId", Guid.NewGuid().ToString()}
             };
             return model;
@@ -47,7 +48,7 @@ namespace Lanranix.BfLog.Lib.Net.Model
         internal string ToJSON()
         {
             // Timestamp is taken at send time in UTC and overwrites any caller-supplied value.
-            this["common.loggedAt"] = DateTime.UtcNow.ToString("yyyy/MM/dd HH:mm:ss");
+            this["common.loggedAt"] = DateTime.UtcNow.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
             var mergedDic = mergeDictionary(this, _defaultValues);
             return serializer.Serialize(mergedDic);
         }
