@@ -222,7 +222,7 @@ namespace Norvirex.AppDevKit.UpdateCheck
                     firmwareInformationList: firmwareInformationWithOrderNumber,
                     applicationInformationList: applicationInformationWithOrderNumber,
                     osEnviroment: osEnviroment,
-                    mode: InspectMode.Off);
+                    mode: mode);
 
             /* サーバ通信 */
 
