@@ -177,7 +177,7 @@ namespace LorroRio
                 do
                 {
                     string tstate = Systemcommon.GetOldestString();
-                    if (tstate.StartsWith("+FHS:", StringComparison.Ordinal) && tstate.Substring(5).Trim() != "0")
+                    if (tstate.StartsWith("+FHS:", StringComparison.Ordinal) && int.Parse(tstate.Substring(5).Trim(), NumberStyles.HexNumber, CultureInfo.InvariantCulture) != 0)
                     {
                         return AtResult.Error;
                     }
