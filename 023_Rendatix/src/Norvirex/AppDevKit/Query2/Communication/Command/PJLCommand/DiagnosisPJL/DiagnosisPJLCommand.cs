@@ -39,9 +39,8 @@ namespace Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.DiagnosisPJ
     /// <returns>解析結果</returns>
     public async Task<DiagnosisData> QueryAsync(ICommunicationByPJL communication, System.Threading.CancellationToken? token = null)
     {
-      // This builds a new BrAllSupplyPJLCommand rather than using the injected SupplyPJLCommand,
-      // so an injected supply command has no effect here.
-      var supplyInfo = await new BrAllSupplyPJLCommand().QueryAsync(communication, token).ConfigureAwait(false);
+      // Uses SupplyPJLCommand, the injected supply command or the default one.
+      var supplyInfo = await SupplyPJLCommand.QueryAsync(communication, token).ConfigureAwait(false);
       if (!supplyInfo.IsSuccessed)
       {
         // Supplies are read before the firmware, so a supply failure throws here and no firmware
