@@ -48,7 +48,7 @@ namespace Rendatix.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInfor
             var brDevStatusInfo = await brDevStatusCmd.QueryAsync(communication, token);
 
             // 消耗品情報の問い合わせ。
-            var suppliesStaus = await QuerySuppliesAsync(communication, token);
+            var suppliesStaus = this.CommandBaseStrinOfNotifyBrMaintenancePJL == null ? new List<SupplyStatus>() : await QuerySuppliesAsync(communication, token);
 
             return new StatusInformation(
                 brDevStatusInfo.StatusCode,
