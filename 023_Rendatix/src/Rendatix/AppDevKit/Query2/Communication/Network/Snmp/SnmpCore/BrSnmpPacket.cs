@@ -168,10 +168,9 @@ namespace Norvirex.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore
                 foreach (Norvirex.Common.DeviceControl.BrAsn1Sequence varbind in response.VarBinds)
                 {
                     Norvirex.Common.DeviceControl.BrAsn1Object varbindByte = (Norvirex.Common.DeviceControl.BrAsn1Object)(varbind.Children[0]);
-                    bool notFound = false;
-                    // Only the first length of mib bytes are compared, so a longer OID with the
-                    // same start also matches; the first match wins.
-                    for (int i = 0; i < mib.Octets.Length; i++)
+                    // Only an OID of the same length can match; the first match wins.
+                    bool notFound = varbindByte.Object.Length != mib.Octets.Length;
+                    for (int i = 0; !notFound && i < mib.Octets.Length; i++)
                     {
                         if (mib.Octets[i] != varbindByte.Object[i])
                         {
