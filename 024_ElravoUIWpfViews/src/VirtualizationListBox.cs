@@ -38,8 +38,8 @@ namespace Elravo.UI.Wpf.Views
 		/// </summary>
 		public VirtualizationListBox()
 		{
-			// Loaded and Unloaded each detach themselves, so after Unloaded this control no longer
-			// follows scrolling or collection changes.
+			// Loaded and Unloaded each detach themselves and attach the other, so each runs once
+			// per load cycle.
 			Loaded += VirtualizationListBox_Loaded;
 			Unloaded += VirtualizationListBox_Unloaded;
 			TargetUpdated += VirtualizationListBox_TargetUpdated;
@@ -62,8 +62,12 @@ namespace Elravo.UI.Wpf.Views
 				HandleVirtualization(this, scrollViewer, null, this.DecodePixelWidth);
 			}
 			UpdateCollectionChangedEvent();
-			// Runs once; a later Loaded does not subscribe again.
+			// Runs once per load; Unloaded attaches it again.
 			Loaded -= VirtualizationListBox_Loaded;
+			TargetUpdated -= VirtualizationListBox_TargetUpdated;
+			TargetUpdated += VirtualizationListBox_TargetUpdated;
+			Unloaded -= VirtualizationListBox_Unloaded;
+			Unloaded += VirtualizationListBox_Unloaded;
 		}
 
 		/// <summary>
@@ -85,6 +89,8 @@ namespace Elravo.UI.Wpf.Views
 			}
 			TargetUpdated -= VirtualizationListBox_TargetUpdated;
 			Unloaded -= VirtualizationListBox_Unloaded;
+			Loaded -= VirtualizationListBox_Loaded;
+			Loaded += VirtualizationListBox_Loaded;
 		}
 
 		/// <summary>
