@@ -115,6 +115,24 @@ namespace Norvirex.Tests
         }
 
         [Fact]
+        public void PrintOverPort9100_CancelledDataEndsAsCancelledJob()
+        {
+            string dir = TestFiles.Folder();
+            BrPDLStream data = BuildPrintData("MFC-9420CN", dir, TestFiles.Page(dir, "a.png", ImageFormat.Png));
+            data.Cancel();
+            string[] before = _device.JobFiles();
+            using (var client = new ZenreNiaPort9100Client())
+            {
+                Assert.True(client.Connect("127.0.0.1"));
+                var sending = System.Threading.Tasks.Task.Run(() => client.Send(data, new NoCallback()));
+                Assert.True(sending.Wait(10000), "still sending");
+                Assert.Equal(BrPrintState.ErrorPrintCancelJob, sending.Result);
+            }
+            // the job start and the cancel data reach the device
+            Assert.Single(_device.WaitForNewJobs(before, 1));
+        }
+
+        [Fact]
         public void PrintOverLpr_StoresJpegJobWithBothPages()
         {
             string dir = TestFiles.Folder();

@@ -4,6 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using Norvirex.Common;
 using Norvirex.Common.Device;
 using Norvirex.Common.DeviceControl;
@@ -133,6 +134,26 @@ namespace Norvirex.Tests
             Assert.EndsWith("\u001B%-12345X@PJL EOJ \n\u001B%-12345X", text);
         }
 
+        [Fact]
+        public void BlocksOfAFailedBuild_EndInsteadOfWaiting()
+        {
+            string dir = TestFiles.Folder();
+            BrDeviceSpec spec = BrDeviceSpec.StoredDeviceInfo("MFC-9420CN");
+            // borderless is refused before the job starts; a missing page image fails after the job start
+            foreach (BrPrintMargin margin in new[] { BrPrintMargin.Borderless, BrPrintMargin.Normal })
+            {
+                var param = new BrPrintParameters { encoding = BrPrinterPDL.PCL_BrMonochrome, quality = BrPrintOutputQuality.Normal, margin = margin };
+                BrPrintPDLBuilderBase builder = BrPrintPDLBuilderFactory.createPDLBuilder(spec, param, new NoCallback(), TestFiles.Cache(dir));
+                builder.ImageFiles = new List<IBrFileInfo> { Current.FileSystem.CreateBrFileInfo(Path.Combine(dir, "gone.png")) };
+                var blocks = new BrPDLDataBlocks();
+                Assert.ThrowsAny<Exception>(() => builder.BuildDataBlocks(blocks));
+
+                Task<int> reading = Task.Run(() => { int n = 0; while (blocks.GetDataBlock() != null) n++; return n; });
+                Assert.True(reading.Wait(5000), margin + ": the reader still waits for blocks");
+                Assert.Equal(BrPDLDataBlocksErrorState.ErrorByInvalidArgument, blocks.State);
+            }
+        }
+
         [Theory]
         [InlineData(BrPrinterModelType.PRINT_LASER)]
         [InlineData(BrPrinterModelType.PRINT_INKJET)]
@@ -148,6 +169,26 @@ namespace Norvirex.Tests
                 Assert.Equal((paper.Width - area.Width) / 2, page.Offset.X, 3);
                 Assert.Equal((paper.Height - area.Height) / 2, page.Offset.Y, 3);
             }
+        }
+
+        [Fact]
+        public void PclBuilder_JisB5AtHalfTheRequestedResolution()
+        {
+            string dir = TestFiles.Folder();
+            BrDeviceSpec spec = BrDeviceSpec.StoredDeviceInfo("MFC-9420CN");
+            // 300 dpi output for an image given at 600 dpi: drawn at half its pixel size
+            var param = new BrPrintParameters { encoding = BrPrinterPDL.PCL_BrMonochrome, quality = BrPrintOutputQuality.Normal, paperSize = BrMediaSize.JIS_B5,
+                scale = BrPrintScale.CustomScaling, resolution = new BrResolution(600, 600) };
+            BrPrintPDLBuilderBase builder = BrPrintPDLBuilderFactory.createPDLBuilder(spec, param, new NoCallback(), TestFiles.Cache(dir));
+            builder.ImageFiles = new List<IBrFileInfo> { Current.FileSystem.CreateBrFileInfo(TestFiles.Page(dir, "a.png", ImageFormat.Png)) };
+
+            byte[] data = TestFiles.Read(builder.BuildStream());
+
+            string text = Encoding.GetEncoding("iso-8859-1").GetString(data);
+            Assert.Contains("\u001B&l45A", text);
+            int pos = text.IndexOf("\u001B*b1030M") + 8;
+            int black = DecodeRaster(data, ref pos, out int width).Sum(r => r.Sum(b => Convert.ToString(b, 2).Count(c => c == '1')));
+            Assert.InRange(black, 3500, 4500);
         }
     }
 }

@@ -1,8 +1,13 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Xml.Serialization;
+using Norvirex.Connection.Network.DataControlHttp;
 using Norvirex.DataControl;
 using Norvirex.Environment;
 using Xunit;
@@ -74,6 +79,60 @@ namespace Norvirex.Tests
                 }
                 Assert.True(device.Logged("HTTP POST /serio_smp/session/delete?session_id=1"));
             }
+        }
+
+        [Fact]
+        public async Task Session_PlainDeleteAfterAForcedUnlock_AndNoDevice()
+        {
+            using (var device = StandIn.Start("--snmp-port off --raw-port off --lpr-port off --scan-port off --http-port 0"))
+            {
+                var serio = (BrSerioControlImpl)Current.CreateSerioClient(new BrSerioControlImpl.Config().setNodeName(device.Node).setUA("test"));
+                BrSerioControlImpl.setSecureConnection(false);
+                try
+                {
+                    Assert.Equal(1, await serio.CreateSession(true));
+                    await serio.DeleteSession(true);
+                    // the next session holds no lock, so the user's own delete closes it
+                    Assert.Equal(2, await serio.CreateSession());
+                    await serio.DeleteSession();
+                    Assert.Equal(BrSerioControlImpl.INVALID, serio.getSessionId());
+                    Assert.True(device.Logged("HTTP POST /serio_smp/session/delete?session_id=2"));
+                }
+                finally
+                {
+                    await serio.shutdown();
+                }
+            }
+
+            // nothing listens: the session error, not a null reference
+            IBrSerioControl none = Current.CreateSerioClient(new BrSerioControlImpl.Config().setNodeName("127.0.0.1:1").setUA("test"));
+            await Assert.ThrowsAsync<BrSerioIOException>(() => none.CreateSession());
+        }
+
+        [Fact]
+        public void ScannedPageEvent_IsInTheReceivedList()
+        {
+            var ev = (BrSerioEvent)new XmlSerializer(typeof(BrSerioEvent)).Deserialize(new StringReader("<SerioEvent version='1'><JobOnePageScaned/></SerioEvent>"));
+            Assert.IsType<BrJobOnePageScannedEvent>(Assert.Single(ev.getReceivedEventList()));
+        }
+
+        [Fact]
+        public async Task MultipartReply_PartKeepsItsNameHeadersAndBytes()
+        {
+            // a preamble, a quoted boundary, a filename after the name, a header value with ':'
+            // and a binary body with an indented line
+            byte[] body = { 0xFF, 0xD8, 0x80, 0x0D, 0x0A, 0x20, 0x41 };
+            byte[] head = Encoding.ASCII.GetBytes("preamble\r\n--b0\r\nContent-Disposition: form-data; name=\"Event\"; filename=\"e.jpg\"\r\n" +
+                "Content-Location: http://127.0.0.1/e.jpg\r\n\r\n");
+            var content = new StreamContent(new MemoryStream(head.Concat(body).Concat(Encoding.ASCII.GetBytes("\r\n--b0--\r\n")).ToArray()));
+            content.Headers.ContentType = MediaTypeHeaderValue.Parse("multipart/mixed; boundary=\"b0\"");
+
+            BrMultipartContents parts = await BrMultipartContents.Create(content);
+
+            var part = (BrMultipartContent)Assert.Single(parts.Contents);
+            Assert.Equal("Event", part.BodyName);
+            Assert.Equal("http://127.0.0.1/e.jpg", part.Headers.ContentLocation.ToString());
+            Assert.Equal(body, part.ContentBody);
         }
     }
 }
