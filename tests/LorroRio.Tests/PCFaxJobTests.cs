@@ -98,6 +98,19 @@ namespace LorroRio.Tests
         }
 
         [Fact]
+        public void PcNameOfThirteenBytesKeepsTheStartCommandWhole()
+        {
+            using (FaxDevice device = new FaxDevice())
+            using (PCFaxJob job = NewJob(device, TempFolder(), false))
+            {
+                job.FaxSettingInfo().PcName = "THIRTEEN-PC13";
+                job.ReceiveStart();
+                WaitMessage(m => m.EndsWith("_4003"), 30000);
+                Assert.Contains("AT AT+BRFAXSTART1 name=THIRTEEN-PC13 length=13", device.Log);
+            }
+        }
+
+        [Fact]
         public void FaxOfTwoPagesIsStoredPageByPageAndEndsWithItsData()
         {
             string folder = TempFolder();

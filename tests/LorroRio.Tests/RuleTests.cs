@@ -91,6 +91,23 @@ namespace LorroRio.Tests
         }
 
         [Fact]
+        public void HangupCodesOfSeveralDigitsAreRead()
+        {
+            ClassTwo machine = Machine();
+            machine.TopClass.faxsetting.ReadOnly = false;
+            machine.TopClass.faxsetting.ClassType = FaxClassType.Two;
+            Reply("+FHNG:50", "OK");
+            Assert.Equal(AtResult.Loop, new ATFDRResult { parentClass = machine }.Receive());
+            // Class 2.0 reports the code as two hex digits.
+            machine.TopClass.faxsetting.ClassType = FaxClassType.Twoz;
+            Reply("+FHS:00", "OK");
+            Assert.Equal(AtResult.End, new ATFDRResult { parentClass = machine }.Receive());
+            Reply("+FHS:00", "OK");
+            Assert.Equal(AtResult.Ok, new DataSendResult().Receive(false));
+            Systemcommon.ClearReceive();
+        }
+
+        [Fact]
         public void DisWidthFieldSetsThePaperOfTheReceive()
         {
             ClassTwo machine = Machine();
