@@ -1,12 +1,20 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Norvirex.AppDevKit.Query2.BRDevKitQueryCommonDataLib.CommonData;
+using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.Common;
+using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL;
+using Norvirex.AppDevKit.Query2.Communication.Command.PJLCommand.StatusInformationPJL.SyncDeviceDateTimePJL;
 using Norvirex.AppDevKit.Query2.Communication.Common.Parser.BrInfoMaintenance;
 using Norvirex.AppDevKit.Query2.Communication.Common.Parser.Common;
 using Norvirex.AppDevKit.Query2.Communication.Common.Parser.FunctionCapability;
 using Norvirex.AppDevKit.Query2.Communication.Common.Parser.ModelInfo;
 using Norvirex.AppDevKit.Query2.Communication.Common.Parser.Status.BrDevStatusParser;
 using Norvirex.AppDevKit.Query2.Communication.Common.Parser.Status.UStatus;
+using Norvirex.AppDevKit.Query2.Communication.USB.Connection.IF;
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
 using Xunit;
 
@@ -98,6 +106,45 @@ namespace Rendatix.Tests
             var black = (InkTonnerSupplyStatus)new BrInfoMaintenanceParser().Parse(BlackAndCyan, false, reply)[0];
             Assert.Equal(80, black.CurrentNum);
             Assert.False(black.IsoLifePageStatus.IsSupported);
+        }
+
+        [Fact]
+        public async Task StatusV3_WithSuppliesOff_AsksNoMaintenance()
+        {
+            // the device answers "?" to INFO BRMAINTENANCE, which is why supplies are off
+            var status = await new StatusInformationPJLCommandV3(false, BlackAndCyan).QueryAsync(new DeviceWithoutMaintenance());
+            Assert.Equal((40000, 0), (status.StatusCode, status.Supplies.Count));
+        }
+
+        [Fact]
+        public void DeviceClock_IsWrittenInGregorianYears_UnderAThaiCulture()
+        {
+            var saved = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+            try
+            {
+                var text = new DateTimeOffsetParser().ParseToStringForPJL(new DateTimeOffset(2024, 1, 2, 3, 4, 5, TimeSpan.FromHours(9)));
+                Assert.Equal("20240102030405+0900", text);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = saved;
+            }
+        }
+
+        private class DeviceWithoutMaintenance : ICommunicationByPJL
+        {
+            public TimeSpan CommunicationTimeout => TimeSpan.FromSeconds(1);
+
+            public Task<BrCommunicationReceiveResult> QueryAsync(PJLCommandBaseString pjl, CancellationToken? token = null)
+            {
+                var reply = pjl.ResponcePJLCommanID.Contains("BRDEVSTATUS") ? "@PJL INFO BRDEVSTATUS\r\nCODE=40000\r\nTYPE=5\r\nDISPLAY=\"Paper jam\"\r\n" : "?\r\n";
+                return Task.FromResult(new BrCommunicationReceiveResult(BrCommunicationResult.Success, reply, null));
+            }
+
+            public void Dispose()
+            {
+            }
         }
     }
 }
