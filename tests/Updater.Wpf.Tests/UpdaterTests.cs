@@ -125,5 +125,35 @@ namespace Updater.Wpf.Tests
                 File.Delete(target);
             }
         }
+
+        /// <summary>
+        /// The user cancels while the next chunk is still awaited (the server has sent only part of the body).
+        /// </summary>
+        [Fact]
+        public void Download_CanceledWhileAChunkIsAwaited_IsCanceled()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var target = Path.Combine(Path.GetTempPath(), "UpdaterTests-" + Guid.NewGuid() + ".bin");
+            try
+            {
+                var cancel = new CancellationTokenSource();
+                var download = new HttpService().SaveData("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/files/IPSWSetup.bin",
+                    p => { if (p.State == HttpServiceState.InProcessingReadStream) cancel.CancelAfter(300); }, cancel.Token, target);
+                using (var client = listener.AcceptTcpClient())
+                {
+                    var stream = client.GetStream();
+                    stream.Read(new byte[4096], 0, 4096);
+                    var part = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 100\r\n\r\n0123456789");
+                    stream.Write(part, 0, part.Length);
+                    Assert.Equal(HttpServiceResult.Canceled, download.Result.Result);
+                }
+            }
+            finally
+            {
+                listener.Stop();
+                File.Delete(target);
+            }
+        }
     }
 }
