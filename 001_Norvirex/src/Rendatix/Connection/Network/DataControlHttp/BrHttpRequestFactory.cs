@@ -115,6 +115,8 @@ namespace Rendatix.Connection.Network.DataControlHttp
             if (context.BufferSize > 0)
                     request.ServicePoint.ReceiveBufferSize = context.BufferSize;
 
+            request.AllowAutoRedirect = context.AllowAutoRedirect;
+
             if (context.ReadWriteTimeout > 0)
                 request.ReadWriteTimeout = context.ReadWriteTimeout;
 
