@@ -149,11 +149,6 @@ namespace TwDsUi.Behavior
     }
 
     /// <summary>
-    /// Shared by every text box using IsTextLimit; holds the last edited box's value.
-    /// </summary>
-    static int m_textVal;
-
-    /// <summary>
     /// Per text box value restored on losing focus or pressing Return.
     /// </summary>
     private static readonly DependencyProperty TextValProperty
@@ -167,8 +162,7 @@ namespace TwDsUi.Behavior
         // Setting Text raises TextChanged again; the clamped value is then stable, so it stops
         // there.
         textbox.Text = Math.Max(MINIMUM, Math.Min(MAXIMUM, int.Parse(textbox.Text))).ToString();
-        m_textVal = int.Parse(textbox.Text);
-        textbox.SetValue(TextValProperty, m_textVal);
+        textbox.SetValue(TextValProperty, int.Parse(textbox.Text));
         // Rewriting Text moves the caret to the start, so it is put back at the end.
         textbox.Select(textbox.Text.Length, 0);
       }

@@ -69,16 +69,9 @@ namespace Norvirex.Common.DeviceControl
             if (mState == PageState.PageStart)
             {
                 mState = PageState.PageData;
-                try
-                {
-                    // If opening fails the exception is passed on to the caller, so a page
-                    // without its data is never sent as if it were complete.
-                    return mPageData.Open();
-                }
-                catch (Exception)
-                {
-                    throw;
-                }
+                // If opening fails the exception is passed on to the caller, so a page
+                // without its data is never sent as if it were complete.
+                return mPageData.Open();
             }
             else if (mState == PageState.PageData)
             {

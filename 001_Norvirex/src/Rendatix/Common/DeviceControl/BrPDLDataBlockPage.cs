@@ -75,7 +75,6 @@ namespace Rendatix.Common.DeviceControl
           {
             throw new IOException(ex.Message, ex);
           }
-          break;
 
         case PageState.PageData:
           mState = PageState.PageEnd;
