@@ -1,4 +1,4 @@
-using Norvirex.AppDevKit.Query2.ObroNo.CommonData;
+using Norvirex.AppDevKit.Query2.BRDevKitQueryCommonDataLib.CommonData;
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
 using System.Collections.Generic;
 

@@ -77,8 +77,7 @@ namespace Norvirex.AppDevKit.Query2.Device.USB
             var fenviRa = new FenviRa(printerName, false);
             var usbCommuncationByPJL = new UsbCommunicationByPJL(fenviRa, null, communicationTimeout);
 
-            var result = new SimpleUSBDevice(printerName, usbCommuncationByPJL, null, null);
-            return result;
+            return new SimpleUSBDevice(printerName, usbCommuncationByPJL, null, null);
         }
 
         /// <summary>
@@ -94,8 +93,7 @@ namespace Norvirex.AppDevKit.Query2.Device.USB
             var usbCommuncationByPJL = new UsbCommunicationByPJL(fenviRa, null, communicationTimeout);
 
             // The destination name is always the literal "Scanner", whatever the IDs are.
-            var result = new SimpleUSBDevice("Scanner", usbCommuncationByPJL, null, null);
-            return result;
+            return new SimpleUSBDevice("Scanner", usbCommuncationByPJL, null, null);
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-using Rendatix.AppDevKit.Query2.IxriLioQueryCommonDataLib.CommonData;
+using Rendatix.AppDevKit.Query2.BRDevKitQueryCommonDataLib.CommonData;
 using Rendatix.AppDevKit.Query2.Device.DeviceInfo.Supply;
 using System.Collections.Generic;
 using Rendatix.AppDevKit.Query2.Device.DeviceInfo;

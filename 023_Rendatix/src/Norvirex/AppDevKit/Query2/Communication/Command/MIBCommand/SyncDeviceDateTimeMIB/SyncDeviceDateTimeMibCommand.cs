@@ -39,8 +39,7 @@ namespace Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.SyncDeviceD
 			}
 
 			// DateTime.Now writes the computer's local time, not UTC.
-			var result = await new DeviceDateTimeMibCommand().SetAsync(DateTime.Now, factory, ipAddress, token).ConfigureAwait(false);
-			return result;
+			return await new DeviceDateTimeMibCommand().SetAsync(DateTime.Now, factory, ipAddress, token).ConfigureAwait(false);
 		}
 
 	}

@@ -1,5 +1,5 @@
 using Rendatix.AppDevKit.Common;
-using Rendatix.AppDevKit.Query2.ObroNo.CommonData;
+using Rendatix.AppDevKit.Query2.BRDevKitQueryCommonDataLib.CommonData;
 using System.Globalization;
 using System.Runtime.Serialization;
 

@@ -60,8 +60,7 @@ namespace Norvirex.AppDevKit.Query2.Communication.Command.MIBCommand.DeviceInfor
             var supplyModelNumberResponse = await new SingleMibCommand().SendAsync(factory, ipAddress, new OID_SupplyCartridgeNumber(index), token).ConfigureAwait(false);
             // Trailing and leading NUL characters are stripped so that fixed-width device strings
             // compare as plain text. A null reply stays null.
-            var ret = supplyModelNumberResponse?.Trim('\0');
-            return ret;
+            return supplyModelNumberResponse?.Trim('\0');
         }
 
         /// <summary>

@@ -283,11 +283,11 @@ namespace TwDsUiSample
                             // extracting the struct removes the id together with its fields.
                             switch (GetCommandId(Data))
                             {
-                                case 0x00000001:
+                                case TwUiIfDefines.DSUI_CMD_SHOWMAINDIALOG:
                                     // メインダイアログ表示
                                     this.ShowMainDialogProcess(ref Data);
                                     break;
-                                case 0x00000002:
+                                case TwUiIfDefines.DSUI_CMD_ENDPROCESS:
                                     // 終了コマンド
                                     TwUiLog.Logger.Write("End UI Process");
                                     // The end command carries only its four-byte id. bRet only
@@ -297,51 +297,51 @@ namespace TwDsUiSample
                                     // プロセス終了
                                     bRet = true;
                                     break;
-                                case 0x00000003:
+                                case TwUiIfDefines.DSUI_CMD_SHOWPREVIEWIMAGE:
                                     // プレビューイメージ表示
                                     ShowPreviewImageProcess(ref Data);
                                     break;
-                                case 0x00000101:
+                                case TwUiIfDefines.DSUI_CMD_SHOWPROGRESSBAR:
                                     // プログレスバー表示
                                     this.ShowProgressBar(ref Data);
                                     break;
-                                case 0x00000103:
+                                case TwUiIfDefines.DSUI_CMD_CLOSEPROGRESSBAR:
                                     // プログレスバー非表示
                                     this.ExtractParameter<int>(ref Data);
                                     this.CloseProgressBar();
                                     break;
-                                case 0x00000102:
+                                case TwUiIfDefines.DSUI_CMD_UPDATEPROGRESSBAR:
                                     // プログレスバー更新
                                     this.UpdateProgressBar(ref Data);
                                     break;
-                                case 0x00000201:
+                                case TwUiIfDefines.DSUI_CMD_SHOWMESSAGEBOX:
                                     // メッセージボックス表示
                                     this.ShowMessageBox(ref Data);
                                     break;
-                                case 0x00000203:
+                                case TwUiIfDefines.DSUI_CMD_CLOSEMESSAGEBOX:
                                     // メッセージボックス非表示
                                     this.ExtractParameter<int>(ref Data);
                                     this.CloseMessageBox();
                                     break;
-                                case 0x00000004:
+                                case TwUiIfDefines.DSUI_CMD_DISABLEMAINDIALOG:
                                     // メインダイアログ無効
                                     this.ExtractParameter<int>(ref Data);
                                     this.IsenableMainDialog(false);
                                     break;
-                                case 0x00000005:
+                                case TwUiIfDefines.DSUI_CMD_ENABLEMAINDIALOG:
                                     // メインダイアログ有効
                                     this.ExtractParameter<int>(ref Data);
                                     this.IsenableMainDialog(true);
                                     break;
-                                case 0x00000202:
+                                case TwUiIfDefines.DSUI_CMD_SHOWSCANRESULT:
                                     // 白紙除去結果表示
                                     this.SHOWSCANRESULT(ref Data);
                                     break;
-                                case 0x00000204:
+                                case TwUiIfDefines.DSUI_CMD_SHOWAUTOCONTINUOUS:
                                     // 自動連続スキャンダイアログ表示
                                     this.ShowAutoContinuousDialog(ref Data);
                                     break;
-                                case 0x00000205:
+                                case TwUiIfDefines.DSUI_CMD_UPDATEAUTOCONTINUOUS:
                                     // 自動連続スキャン残り時間更新
                                     this.UpdateAutoContinuousDialog(ref Data);
                                     break;
@@ -628,7 +628,7 @@ namespace TwDsUiSample
 
             // This is the acknowledgement id sent to the driver after a close command. It is
             // written as a single four-byte int, with no parameters.
-            int Command = 0x00011000;
+            int Command = TwUiIfDefines.DSUI_CMD_COMMAND_PROC_END;
 
             TwUiLog.Logger.Write("Notyfy command process end");
 
@@ -1132,7 +1132,7 @@ namespace TwDsUiSample
             TwUiLog.Logger.Write("Clicked stop button at progress bar.");
             
             // UIデータ作成
-            Int32 Command = 0x00010101;
+            Int32 Command = TwUiIfDefines.DSUI_CMD_PROGRESSBARCANCELPRESSED;
 
             // スキャンキャンセルを送信する
             byte[] writeBuf = BitConverter.GetBytes(Command);
