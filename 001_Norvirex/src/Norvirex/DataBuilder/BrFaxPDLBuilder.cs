@@ -94,7 +94,7 @@ namespace Norvirex.DataBuilder {
                 new BrPDLDataBlockPage(
                     pageStart: command.pageStart((int)mh_file.Length()),
                     pageEnd: command.pageEnd(),
-                    pageData: new BrSimplePDLFileInfo((IBrFileInfo)mh_file)
+                    pageData: new BrSimplePDLFileInfo(mh_file)
                     )
                 );
 
@@ -186,7 +186,7 @@ namespace Norvirex.DataBuilder {
                 new BrPDLDataBlockPage(
                             pageStart: command.pageStart((int)mh_file.Length()),
                             pageEnd: command.pageEnd(),
-                            pageData: new BrSimplePDLFileInfo((IBrFileInfo)mh_file)
+                            pageData: new BrSimplePDLFileInfo(mh_file)
                             )
                         );
 

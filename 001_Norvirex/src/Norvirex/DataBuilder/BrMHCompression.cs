@@ -502,7 +502,7 @@ namespace Norvirex.DataBuilder {
          if (bits == 0) 
          {
             output[sizeP++] = (byte)(eol_code >> 8);
-            output[sizeP] = (byte)eol_code;
+            output[sizeP] = eol_code;
             bits = 4;
          } 
          else if (bits >= 4) 

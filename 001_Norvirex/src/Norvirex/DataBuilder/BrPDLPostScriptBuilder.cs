@@ -390,7 +390,7 @@ namespace Norvirex.DataBuilder
 				byte[] buffer = new byte[4096];
 				byte[] asciiBuffer = new byte[8192];
 
-				while ((srcLeng = await ifs.ReadAsync(buffer, 0, (int)4096)) > 0)
+				while ((srcLeng = await ifs.ReadAsync(buffer, 0, 4096)) > 0)
 				{
 					int destLeng = EncodeWithAscii85(buffer, srcLeng, asciiBuffer);
 					await ofs.WriteAsync(asciiBuffer, 0, destLeng);
@@ -459,19 +459,19 @@ namespace Norvirex.DataBuilder
 				// 52200625 = 85^4, 614125 = 85^3, 7225 = 85^2. Every digit is below 85 because the
 				// value is below 2^32 < 85^5. Example: 0xFFFFFFFF gives digits 82 23 54 12 0,
 				// written as "s8W-!".
-				keta = (byte)(binaryVal / (long)52200625);
+				keta = (byte)(binaryVal / 52200625);
 				buffer[source] = (byte)(keta + 33);
 				binaryVal -= (keta * (long)52200625);
 
-				keta = (byte)(binaryVal / (long)614125);
+				keta = (byte)(binaryVal / 614125);
 				buffer[source + 1] = (byte)(keta + 33);
 				binaryVal -= (keta * (long)614125);
 
-				keta = (byte)(binaryVal / (long)7225);
+				keta = (byte)(binaryVal / 7225);
 				buffer[source + 2] = (byte)(keta + 33);
 				binaryVal -= (keta * (long)7225);
 
-				keta = (byte)(binaryVal / (long)85);
+				keta = (byte)(binaryVal / 85);
 				buffer[source + 3] = (byte)(keta + 33);
 				binaryVal -= (keta * (long)85);
 
@@ -741,13 +741,13 @@ namespace Norvirex.DataBuilder
 				{
 					if (cs_info.rotateFlag)
 					{       // long-fitting && rotate
-						left_margin = left_margin + (int)(((float)width - (cs_info.mUseInputWidth * cs_info.scale)) / 2f + 0.5);
+						left_margin = left_margin + (int)((width - (cs_info.mUseInputWidth * cs_info.scale)) / 2f + 0.5);
 						width = (int)(imageHeight * cs_info.scale);
 						width = (int)(width * scaleHeightRatio);
 					}
 					else
 					{           // long-fitting
-						left_margin = left_margin + (int)(((float)width - (cs_info.mUseInputWidth * cs_info.scale)) / 2f + 0.5);
+						left_margin = left_margin + (int)((width - (cs_info.mUseInputWidth * cs_info.scale)) / 2f + 0.5);
 						width = (int)(imageWidth * cs_info.scale);
 						width = (int)(width * scaleWidthRatio);
 					}
@@ -756,13 +756,13 @@ namespace Norvirex.DataBuilder
 				{
 					if (cs_info.rotateFlag)
 					{ // short-fitting && rotate
-						bottom_margin = bottom_margin + (int)(((float)height - (cs_info.mUseInputHeight * cs_info.scale)) / 2f + 0.5);
+						bottom_margin = bottom_margin + (int)((height - (cs_info.mUseInputHeight * cs_info.scale)) / 2f + 0.5);
 						height = (int)(imageWidth * cs_info.scale);
 						height = (int)(height * scaleWidthRatio);
 					}
 					else
 					{           // short-fitting
-						bottom_margin = bottom_margin + (int)(((float)height - (cs_info.mUseInputHeight * cs_info.scale)) / 2f + 0.5);
+						bottom_margin = bottom_margin + (int)((height - (cs_info.mUseInputHeight * cs_info.scale)) / 2f + 0.5);
 						height = (int)(imageHeight * cs_info.scale);
 						height = (int)(height * scaleHeightRatio);
 					}

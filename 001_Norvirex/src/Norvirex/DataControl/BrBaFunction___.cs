@@ -110,7 +110,7 @@ namespace Norvirex.DataControl
         {
             // Replaces the whole quality element and returns this so calls can be chained.
             this.baQuality = BrVcardQuality.createBaQuality(qualityType);
-            return (BrBaIfax)this;
+            return this;
         }
     }
 
@@ -183,7 +183,7 @@ namespace Norvirex.DataControl
         {
             // Throws KeyNotFoundException if newColor has no entry in VcardColorTypeTable.
             this.baColor = BrEnumDictionaries.VcardColorTypeTable[newColor];
-            return (BrBaMail)this;
+            return this;
         }
 
         public BrVcardFileType getFileType(BrVcardFileType defaultFileType)
@@ -204,7 +204,7 @@ namespace Norvirex.DataControl
         {
             // Throws KeyNotFoundException if newFileType has no entry in VcardFileTypeTable.
             this.baFileType = BrEnumDictionaries.VcardFileTypeTable[newFileType];
-            return (BrBaMail)this;
+            return this;
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace Norvirex.DataControl
         public BrBaMail setQuality(BrVcardQualityType qualityType)
         {
             this.baQuality = BrVcardQuality.createBaQuality(qualityType);
-            return (BrBaMail)this;
+            return this;
         }
     }
 }

@@ -224,7 +224,7 @@ namespace Norvirex.DataControl
 		/// フィールドの値をそのままxmlタグのconstrained属性値とします。
 		/// </summary>
 		public static void updateChild(object obj){
-            updateChild(obj, (String)null);
+            updateChild(obj, null);
         }
 
         /// <summary>

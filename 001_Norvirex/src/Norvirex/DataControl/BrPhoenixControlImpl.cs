@@ -121,7 +121,7 @@ namespace Norvirex.DataControl
         }
 
         public BrPhoenixControlImpl(string node, string ua)
-          : this((IBrSerioControlConfig)new BrSerioControlImpl.Config()
+          : this(new BrSerioControlImpl.Config()
           {
               nodeName = node,
               UA = ua
@@ -177,7 +177,7 @@ namespace Norvirex.DataControl
         public IBrPhoenixControl init()
         {
             lock (this.lockObj)
-                return (IBrPhoenixControl)this;
+                return this;
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace Norvirex.DataControl
             IBrCapabilities brCapabilities;
             if (this.mCap != null)
             {
-                brCapabilities = (IBrCapabilities)this.mCap;
+                brCapabilities = this.mCap;
             }
             else
             {
@@ -220,7 +220,7 @@ namespace Norvirex.DataControl
         public void invalidateMfpCapabilities()
         {
             lock (this.lockObj)
-                this.mCap = (BrMfpCapabilities)null;
+                this.mCap = null;
         }
 
         public async Task<IBrCapabilities> getMfpCapabilities(BrConstrained[] withoutConstrained)
@@ -242,9 +242,9 @@ namespace Norvirex.DataControl
             }
             catch (BrIllegalFormatException ex)
             {
-                throw new BrPhoenixIOException("parse error. unsupported structures", (Exception)ex);
+                throw new BrPhoenixIOException("parse error. unsupported structures", ex);
             }
-            return (IBrCapabilities)origMfpCapabilities;
+            return origMfpCapabilities;
         }
 
         public async Task<IBrCapabilities> ExecuteGetMfpCapabilities()
@@ -262,9 +262,9 @@ namespace Norvirex.DataControl
                             throw new BrPhoenixIOException("capabilities result error");
                         // The cache is filled only after the result reports success and children
                         // are updated, so a failed response never replaces mCap.
-                        BrConstrainedHelper.updateChild((object)retCaps);
+                        BrConstrainedHelper.updateChild(retCaps);
                         this.mCap = retCaps;
-                        return (IBrCapabilities)retCaps;
+                        return retCaps;
                     }
                 }
             }
@@ -274,11 +274,11 @@ namespace Norvirex.DataControl
             }
             catch (NullReferenceException ex)
             {
-                throw new BrPhoenixIOException("parse error \n" + (object)ex);
+                throw new BrPhoenixIOException("parse error \n" + ex);
             }
             catch (ArgumentException ex)
             {
-                throw new BrPhoenixIOException("maybe wrong response format", (Exception)ex);
+                throw new BrPhoenixIOException("maybe wrong response format", ex);
             }
         }
 
@@ -334,9 +334,9 @@ namespace Norvirex.DataControl
                         {
                             addCombinationDictionary(lastChild, ref previewCombinationValue, tempList, false);
                         }
-                        arrayList.Add((object)typeDictionary);
-                        arrayList.Add((object)validationGroupDictionary);
-                        arrayList.Add((object)combinationDictionary);
+                        arrayList.Add(typeDictionary);
+                        arrayList.Add(validationGroupDictionary);
+                        arrayList.Add(combinationDictionary);
                         return arrayList;
                     }
                 }
@@ -347,11 +347,11 @@ namespace Norvirex.DataControl
             }
             catch (NullReferenceException ex)
             {
-                throw new BrPhoenixIOException("parse error \n" + (object)ex);
+                throw new BrPhoenixIOException("parse error \n" + ex);
             }
             catch (ArgumentException ex)
             {
-                throw new BrPhoenixIOException("maybe wrong response format", (Exception)ex);
+                throw new BrPhoenixIOException("maybe wrong response format", ex);
             }
         }
 
@@ -551,7 +551,7 @@ namespace Norvirex.DataControl
             }
             catch (ArgumentException ex)
             {
-                throw new BrPhoenixIOException("maybe wrong response format", (Exception)ex);
+                throw new BrPhoenixIOException("maybe wrong response format", ex);
             }
         }
 
@@ -571,7 +571,7 @@ namespace Norvirex.DataControl
                 // The same index URL as the fetch; a PUT of the feed acknowledges the listed
                 // faxes.
                 BrXmlHttpContent content = BrXmlHttpContent.Create<BrFaxFeed>(BrFaxFeed.NAMESPACE_DICTIONARY, "feed", feed);
-                using (BrHttpResponse resp = await this.ExecutePut(this.responsesFactory, url, (HttpContent)content).ConfigureAwait(false))
+                using (BrHttpResponse resp = await this.ExecutePut(this.responsesFactory, url, content).ConfigureAwait(false))
                 {
                     using (Stream body = resp.ResponseStream)
                     {
@@ -585,7 +585,7 @@ namespace Norvirex.DataControl
             }
             catch (ArgumentException ex)
             {
-                throw new BrPhoenixIOException("maybe wrong response format", (Exception)ex);
+                throw new BrPhoenixIOException("maybe wrong response format", ex);
             }
         }
 
@@ -637,7 +637,7 @@ namespace Norvirex.DataControl
             }
             catch (ArgumentException ex)
             {
-                throw new BrPhoenixIOException("maybe wrong response format", (Exception)ex);
+                throw new BrPhoenixIOException("maybe wrong response format", ex);
             }
         }
 
@@ -682,7 +682,7 @@ namespace Norvirex.DataControl
             }
             catch (ArgumentException ex)
             {
-                throw new BrPhoenixIOException("maybe wrong response format", (Exception)ex);
+                throw new BrPhoenixIOException("maybe wrong response format", ex);
             }
         }
 
@@ -710,7 +710,7 @@ namespace Norvirex.DataControl
                 // Write operations always use strict mode.
                 url = BrTool.Set(url, "mode", PB_MODE_STRICT);
                 BrXmlHttpContent content = BrXmlHttpContent.Create<BrVcards>(BrVcards.NAMESPACE_DICTIONARY, "vcards", vcards);
-                using (BrHttpResponse resp = await this.ExecutePost(this.responsesFactory, url, (HttpContent)content).ConfigureAwait(false))
+                using (BrHttpResponse resp = await this.ExecutePost(this.responsesFactory, url, content).ConfigureAwait(false))
                 {
                     using (Stream body = resp.ResponseStream)
                     {
@@ -729,7 +729,7 @@ namespace Norvirex.DataControl
             }
             catch (ArgumentException ex)
             {
-                throw new BrPhoenixIOException("maybe wrong response format", (Exception)ex);
+                throw new BrPhoenixIOException("maybe wrong response format", ex);
             }
         }
 
@@ -742,7 +742,7 @@ namespace Norvirex.DataControl
             if (vcard == null || response == null)
                 throw new BrPhoenixIOException("Execute result vcard or response =null");
             if (vcard.Count != response.Count)
-                throw new BrPhoenixIOException("Execute result vcard.size(" + (object)vcard.Count + " != response.size(" + (object)response.Count + ")");
+                throw new BrPhoenixIOException("Execute result vcard.size(" + vcard.Count + " != response.size(" + response.Count + ")");
             for (int index = 0; index < vcard.Count; ++index)
             {
                 BrResponse brResponse = response[index];
@@ -777,7 +777,7 @@ namespace Norvirex.DataControl
                     url = BrTool.Set(url, "name", phoneBook.getName());
                 url = BrTool.Set(url, "mode", PB_MODE_STRICT);
                 BrXmlHttpContent content = BrXmlHttpContent.Create<BrVcards>(BrVcards.NAMESPACE_DICTIONARY, "vcards", vcards);
-                using (BrHttpResponse resp = await this.ExecutePut(this.responsesFactory, url, (HttpContent)content).ConfigureAwait(false))
+                using (BrHttpResponse resp = await this.ExecutePut(this.responsesFactory, url, content).ConfigureAwait(false))
                 {
                     using (Stream body = resp.ResponseStream)
                     {
@@ -791,7 +791,7 @@ namespace Norvirex.DataControl
             }
             catch (ArgumentException ex)
             {
-                throw new BrPhoenixIOException("maybe wrong response format", (Exception)ex);
+                throw new BrPhoenixIOException("maybe wrong response format", ex);
             }
         }
 
@@ -817,7 +817,7 @@ namespace Norvirex.DataControl
                     url = BrTool.Set(url, "name", phoneBook.getName());
                 url = BrTool.Set(url, "mode", PB_MODE_STRICT);
                 BrXmlHttpContent content = BrXmlHttpContent.Create<BrVcards>(BrVcards.NAMESPACE_DICTIONARY, "vcards", vcards);
-                using (BrHttpResponse resp = await this.ExecuteDelete(this.responsesFactory, url, (HttpContent)content).ConfigureAwait(false))
+                using (BrHttpResponse resp = await this.ExecuteDelete(this.responsesFactory, url, content).ConfigureAwait(false))
                 {
                     using (Stream body = resp.ResponseStream)
                     {
@@ -831,7 +831,7 @@ namespace Norvirex.DataControl
             }
             catch (ArgumentException ex)
             {
-                throw new BrPhoenixIOException("maybe wrong response format", (Exception)ex);
+                throw new BrPhoenixIOException("maybe wrong response format", ex);
             }
         }
 
@@ -851,7 +851,7 @@ namespace Norvirex.DataControl
             {
                 Uri url = URL_SET_MIB;
                 StringContent stringContent = new StringContent(content, Encoding.UTF8, "application/json");
-                using (BrHttpResponse resp = await this.ExecutePost(this.responsesFactory, url, (HttpContent)stringContent).ConfigureAwait(false))
+                using (BrHttpResponse resp = await this.ExecutePost(this.responsesFactory, url, stringContent).ConfigureAwait(false))
                 {
                     using (StreamReader reader = new StreamReader(resp.ResponseStream))
                     {

@@ -202,7 +202,7 @@ namespace Norvirex.DataControl
             obj.put(jsonKey("DefaultValue") , BrUtility.numOrNull(getDefaultValue(-1),-1) );
             obj.put(jsonKey("PBXSymbol") , getPBXSymbol(null));
             obj.put(jsonKey("PauseSymbol") , getPauseSymbol(null));
-            obj.put(jsonKey(typeof(BrCharacterType)) , (characterType == BrCharacterType.UNKNOWN) ? (string)null : characterType.ToString());
+            obj.put(jsonKey(typeof(BrCharacterType)) , (characterType == BrCharacterType.UNKNOWN) ? null : characterType.ToString());
             // A name that is not in the table is exported as its raw string.
             string nameValue;
             try

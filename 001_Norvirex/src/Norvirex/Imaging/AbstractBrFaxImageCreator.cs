@@ -104,7 +104,7 @@ namespace Norvirex.Imaging
 
             for (int i = 0; i < srcPixels.Height; i++)
             {
-                row = (long)(i * srcPixels.BytesPerRow);
+                row = (i * srcPixels.BytesPerRow);
                 for (int j = 0; j < srcPixels.Width; j++)
                 {
                     clmn = (long)(row + (long)(j * pxlBytesPerCol));
@@ -360,11 +360,11 @@ namespace Norvirex.Imaging
             if (isScaleAlignW)
             {
                 x = 0.0f;
-                y = (newHeight - (float)baseHeight * scale) / 2.0f;
+                y = (newHeight - baseHeight * scale) / 2.0f;
             }
             else
             {
-                x = (newWidth - (float)baseWidth * scale) / 2.0f;
+                x = (newWidth - baseWidth * scale) / 2.0f;
                 y = 0.0f;
             }
             newMatrix.AppendTranslate(x, y);

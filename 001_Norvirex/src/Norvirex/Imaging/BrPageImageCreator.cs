@@ -482,7 +482,7 @@ namespace Norvirex.Imaging
                 // Angle is only 0, 90, 180 or 270, which makes the bounding box exact. For
                 // example, at 90 degrees a 2400x3400 area becomes 3400x2400. The float cosine of
                 // 90 degrees is not exactly 0, so the (int) cast can still drop a fraction.
-                float radian = (float)drawingParam.Angle / 180f * (float)Math.PI;
+                float radian = drawingParam.Angle / 180f * (float)Math.PI;
 
                 int areaWidth = (int)(printableSize.WidthPixel * Math.Abs(Math.Cos(radian)) + printableSize.HeightPixel * Math.Abs(Math.Sin(radian)));
                 int areaHeight = (int)(printableSize.WidthPixel * Math.Abs(Math.Sin(radian)) + printableSize.HeightPixel * Math.Abs(Math.Cos(radian)));

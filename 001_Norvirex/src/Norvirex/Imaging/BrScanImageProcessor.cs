@@ -246,32 +246,32 @@ namespace Norvirex.Imaging
                     return brimage;
                 case BrScanCommandParameters.BrScanImageDataFormat.Bitmap_BlackAndWhite:
                     format = BrPixels.BrColorFormat.BW1;
-                    imageWidth = ((int)image.Stride * 8);
+                    imageWidth = (image.Stride * 8);
                     imageHeight = ((int)image.Data.Length / (int)image.Stride);
                     break;
                 case BrScanCommandParameters.BrScanImageDataFormat.Bitmap_BlackAndWhiteReversal:
                     format = BrPixels.BrColorFormat.WB1;
-                    imageWidth = ((int)image.Stride * 8);
+                    imageWidth = (image.Stride * 8);
                     imageHeight = ((int)image.Data.Length / (int)image.Stride);
                     break;
                 case BrScanCommandParameters.BrScanImageDataFormat.Bitmap_Gray8:
                     format = BrPixels.BrColorFormat.Gray8;
-                    imageWidth = ((int)image.Stride);
+                    imageWidth = (image.Stride);
                     imageHeight = ((int)image.Data.Length / (int)image.Stride);
                     break;
                 case BrScanCommandParameters.BrScanImageDataFormat.Bitmap_RGB24:
                     format = BrPixels.BrColorFormat.RGB888;
-                    imageWidth = ((int)image.Stride / 3);
+                    imageWidth = (image.Stride / 3);
                     imageHeight = ((int)image.Data.Length / (int)image.Stride);
                     break;
                 case BrScanCommandParameters.BrScanImageDataFormat.Bitmap_BGR24:
                     format = BrPixels.BrColorFormat.BGR888;
-                    imageWidth = ((int)image.Stride / 3);
+                    imageWidth = (image.Stride / 3);
                     imageHeight = ((int)image.Data.Length / (int)image.Stride);
                     break;
                 case BrScanCommandParameters.BrScanImageDataFormat.Bitmap_R_G_B_24:
                     format = BrPixels.BrColorFormat.R8_G8_B8;
-                    imageWidth = ((int)image.Stride / 3);
+                    imageWidth = (image.Stride / 3);
                     imageHeight = ((int)image.Data.Length / (int)image.Stride);
                     break;
                 default:
@@ -282,7 +282,7 @@ namespace Norvirex.Imaging
             BrPixels pixelsData = new BrPixels(
                    image.Data,
                    imageWidth, imageHeight,
-                   (int)image.Stride,
+                   image.Stride,
                    format
                 );
             brimage = ImageFactory.CreateImageObject(pixelsData);

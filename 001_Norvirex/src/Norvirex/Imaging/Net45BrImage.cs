@@ -280,7 +280,7 @@ namespace Norvirex.Imaging {
                                         // Weighted luma with weights 0.3, 0.59 and 0.11, which sum
                                         // to 1.0, so pure white 255,255,255 stays at 255 after
                                         // truncation.
-                                        graycolor = (double)rcolor * 0.3 + gcolor * 0.59 + bcolor * 0.11;
+                                        graycolor = rcolor * 0.3 + gcolor * 0.59 + bcolor * 0.11;
 
                                         graycolors[basej + x] = (byte)graycolor;
 
@@ -315,7 +315,7 @@ namespace Norvirex.Imaging {
                                         gcolor = p[j + srcIndexG];
                                         bcolor = p[j + srcIndexB];
 
-                                        graycolor = (double)rcolor * 0.3 + gcolor * 0.59 + bcolor * 0.11;
+                                        graycolor = rcolor * 0.3 + gcolor * 0.59 + bcolor * 0.11;
 
                                         graycolors[basej + x] = (byte)graycolor;
                                     }
@@ -362,7 +362,7 @@ namespace Norvirex.Imaging {
                                     gcolor = p[srcI + srcIndexG];
                                     bcolor = p[srcI + srcIndexB];
 
-                                    graycolor = (double)rcolor * 0.3 + gcolor * 0.59 + bcolor * 0.11;
+                                    graycolor = rcolor * 0.3 + gcolor * 0.59 + bcolor * 0.11;
 
                                     grayColors[dstI] = (byte)graycolor;
                                 }
@@ -554,7 +554,7 @@ namespace Norvirex.Imaging {
                 gcolor = System.Runtime.InteropServices.Marshal.ReadByte(p, j + srcIndexG);
                 bcolor = System.Runtime.InteropServices.Marshal.ReadByte(p, j + srcIndexB);
 
-                graycolor = (double)rcolor * 0.3 + gcolor * 0.59 + bcolor * 0.11;
+                graycolor = rcolor * 0.3 + gcolor * 0.59 + bcolor * 0.11;
 
                 // The alpha blend is applied after the gray conversion; DoubleToByte caps the
                 // result at 255.
@@ -760,7 +760,7 @@ namespace Norvirex.Imaging {
 
                         // The quality parameter is passed to both the JPEG and PNG encoders.
                         EncoderParameters myEncoderParameters = new EncoderParameters(1);
-                        var myEncoderParameter = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)quality);
+                        var myEncoderParameter = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, quality);
                         myEncoderParameters.Param[0] = myEncoderParameter;
                         
                         var mineType = "";

@@ -75,10 +75,10 @@ namespace Norvirex.Common.DeviceControl
 
             if (data != null && data.Length > 0)
             {
-                byte first = (byte)((int)data[0] / 40);
+                byte first = (byte)(data[0] / 40);
                 strMib += first + ".";
 
-                first = (byte)((int)data[0] % 40);
+                first = (byte)(data[0] % 40);
                 strMib += first + ".";
 
                 int bitField = 0;               

@@ -161,7 +161,7 @@ namespace Norvirex.Common.DeviceControl {
 
             private void disposeUnprocessedBuffer()
             {
-                storeUnprocessedBuffer((MemoryStream)null);
+                storeUnprocessedBuffer(null);
             }
 
 			private void storeUnprocessedBuffer(MemoryStream memoryStream) {

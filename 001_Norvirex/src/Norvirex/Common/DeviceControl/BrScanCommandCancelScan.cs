@@ -38,8 +38,8 @@ namespace Norvirex.Common.DeviceControl
 				{
 					MemoryStream stream = new MemoryStream();
 
-					stream.WriteByte((byte)0x1B);	// ESC
-					stream.WriteByte((byte)0x52);	// R
+					stream.WriteByte(Escape);	// ESC
+					stream.WriteByte(0x52);	// R
 
 					data = stream.ToArray();
 				}

@@ -45,13 +45,13 @@ namespace Norvirex.Common.DeviceControl
 				{
 					MemoryStream stream = new MemoryStream();
 
-					stream.WriteByte((byte)0x1B);	// ESC
-					stream.WriteByte((byte)0x44);	// D
+					stream.WriteByte(Escape);	// ESC
+					stream.WriteByte(0x44);	// D
 
 					//---------------------------------------------------------------------------------
 					// The following data is ASCII.
 					//---------------------------------------------------------------------------------
-					stream.WriteByte((byte)0x0A);	// <Key Name> = LF
+					stream.WriteByte(LF);	// <Key Name> = LF
 
 					// The enum name itself is the value sent, so renaming a paper source member
 					// changes the bytes on the wire.
@@ -61,7 +61,7 @@ namespace Norvirex.Common.DeviceControl
 
 					// 0x80 ends the ASCII key section; the device's reply uses the same byte to
 					// mean success.
-					stream.WriteByte((byte)0x80);	// End of command data
+					stream.WriteByte(Terminator);	// End of command data
 					//---------------------------------------------------------------------------------
 
 					data = stream.ToArray();
@@ -83,7 +83,7 @@ namespace Norvirex.Common.DeviceControl
 					throw new InsufficientResponseException();
 				}
 				// Any byte other than 0x80 is taken as an error code and passed to analyzeError.
-				if ((byte)data != (byte)0x80) {
+				if ((byte)data != 0x80) {
 					throw new BrScanErrorException(String.Format("Indicated PaperSource was not found."), analyzeError(data));
 				}
 

@@ -67,8 +67,8 @@ namespace Norvirex.Common.DeviceControl
 			// 210/25.4*300 = 2480 and the height 297/25.4*300 = 3507 (truncated).
 			realScanSize = new BrScanSize()
 			{
-				Width = (int)((DEFAULT_DOCUMENTSIZE_WIDTH-(double)(2.0*sideMargin.Width))/MM_PER_INCH*(double)DEFAULT_DPI_WIDTH), 
-				Height = (int)((DEFAULT_DOCUMENTSIZE_HEIGHT-(double)(2.0*sideMargin.Height))/MM_PER_INCH*(double)DEFAULT_DPI_HEIGHT)
+				Width = (int)((DEFAULT_DOCUMENTSIZE_WIDTH-(double)(2.0*sideMargin.Width))/MM_PER_INCH*DEFAULT_DPI_WIDTH), 
+				Height = (int)((DEFAULT_DOCUMENTSIZE_HEIGHT-(double)(2.0*sideMargin.Height))/MM_PER_INCH*DEFAULT_DPI_HEIGHT)
 			};
 			brightness = 50;
 			contrast = 50;
@@ -120,11 +120,11 @@ namespace Norvirex.Common.DeviceControl
 			// Margins are converted from mm to pixels and rounded up to an even number; for
 			// example, 3 mm at 300 dpi gives 35 pixels, then 36. Document scanners use no margin.
 			int s_left_margin = (modelType == BrScannerModelType.DocumentScanner
-				? 0 : ((((int)((sideMargin.Width)/MM_PER_INCH*(double)scannerInformation.mResolution.Height)+1)/2)*2));
+				? 0 : ((((int)((sideMargin.Width)/MM_PER_INCH*scannerInformation.mResolution.Height)+1)/2)*2));
 			int s_right_margin = (modelType == BrScannerModelType.DocumentScanner
-				? 0 : ((((int)((sideMargin.Width)/MM_PER_INCH*(double)scannerInformation.mResolution.Height)+1)/2)*2));
+				? 0 : ((((int)((sideMargin.Width)/MM_PER_INCH*scannerInformation.mResolution.Height)+1)/2)*2));
 			int s_vertical_offset = (modelType == BrScannerModelType.DocumentScanner
-				? 0 : ((((int)((sideMargin.Height)/MM_PER_INCH*(double)scannerInformation.mResolution.Height)+1)/2)*2));
+				? 0 : ((((int)((sideMargin.Height)/MM_PER_INCH*scannerInformation.mResolution.Height)+1)/2)*2));
 			int width = Area.XEnd - Area.XStart - (s_left_margin+ s_right_margin);
 			int height = Area.YEnd - Area.YStart - (s_vertical_offset+s_vertical_offset);
 
@@ -315,7 +315,7 @@ namespace Norvirex.Common.DeviceControl
 				default: {
 					// Centred flatbed: the start is shifted by the left margin (0.03937 is inches
 					// per mm) before halving.
-					x_start = ((int)(context.sideMargin.Width*0.03937007859349251*(double)scannerInformation.mResolution.Width)+
+					x_start = ((int)(context.sideMargin.Width*0.03937007859349251*scannerInformation.mResolution.Width)+
 					                (scannerInformation.mMaxWidthPixel-width))/2;
 					x_end = x_start + width;
 					break;
@@ -371,8 +371,8 @@ namespace Norvirex.Common.DeviceControl
 		{
 			BrScanSize obtainedScanSize = new BrScanSize()
 			{
-				Width = (int)(area.XEnd - area.XStart),
-				Height = (int)(area.YEnd - area.YStart)};
+				Width = (area.XEnd - area.XStart),
+				Height = (area.YEnd - area.YStart)};
 
 			// Only the width sent to the device is rounded up to a multiple of 16; Item1 keeps the
 			// true width so the padding can be cropped off.

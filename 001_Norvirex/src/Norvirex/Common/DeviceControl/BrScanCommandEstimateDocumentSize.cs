@@ -11,7 +11,7 @@ namespace Norvirex.Common.DeviceControl
     {
         public class ECommand : Command
         {
-            private const byte E = (byte)(0x45);
+            private const byte E = 0x45;
 
 			private BrScanCommandContext mContext;
 
@@ -41,7 +41,7 @@ namespace Norvirex.Common.DeviceControl
 					bytearray = Encoding.UTF8.GetBytes(line);
 					stream.Write(bytearray, 0, bytearray.Length);
 
-					stream.WriteByte((byte)(0x80));  // Add end of text mark.
+					stream.WriteByte(Terminator);  // Add end of text mark.
                     result = stream.ToArray();
                 }
                 catch (Exception exp)
@@ -63,7 +63,7 @@ namespace Norvirex.Common.DeviceControl
                     throw new InsufficientResponseException();
 
                 // check status
-                if ((byte)readdata != (byte)0x00)  // error
+                if ((byte)readdata != 0x00)  // error
                     throw new BrScanErrorException("Auto Document Detect was failed.", analyzeError(readdata));
 
                 // read data size.

@@ -144,13 +144,13 @@ namespace Norvirex.Common.DeviceControl
 				{
 					using (MemoryStream ms = new MemoryStream())
 					{
-						ms.WriteByte(0x1B);
+						ms.WriteByte(Escape);
 						ms.WriteByte(X);
 						// A continue request is only ESC X 0x80; the full parameter list is sent
 						// only with the first request of the job.
 						if(!ADFContinue)
 						{
-							ms.WriteByte(0x0A);
+							ms.WriteByte(LF);
 
 							string params1 = string.Format("R={0:D},{1:D}", mContext.resolution.Width, mContext.resolution.Height) + "\n";
 							byte[] paramb1 = Encoding.UTF8.GetBytes(params1);
@@ -231,7 +231,7 @@ namespace Norvirex.Common.DeviceControl
 								}
 							}
 						}
-						ms.WriteByte(0x80);
+						ms.WriteByte(Terminator);
 						buffer = ms.ToArray();
 					}
 				}

@@ -75,11 +75,11 @@ namespace Norvirex.Common.DeviceControl
 					MemoryStream mem = new MemoryStream();
 					
 					// Command Body
-					mem.WriteByte((byte)Escape);
+					mem.WriteByte(Escape);
 					// The request is ESC 'K' LF followed by the separator, with no parameters.
-					mem.WriteByte((byte)K);
-					mem.WriteByte((byte)LF);
-					mem.WriteByte((byte)Terminator);
+					mem.WriteByte(K);
+					mem.WriteByte(LF);
+					mem.WriteByte(Terminator);
 					
 					cmd = mem.ToArray();
 				}

@@ -69,9 +69,9 @@ namespace Norvirex.Common.DeviceControl
 				{
 					MemoryStream mem = new MemoryStream();
 
-					mem.WriteByte((byte)Escape);
-					mem.WriteByte((byte)I);
-					mem.WriteByte((byte)LF);
+					mem.WriteByte(Escape);
+					mem.WriteByte(I);
+					mem.WriteByte(LF);
 					// Resolution goes as "R=width,height", e.g. 300 x 600 gives "R=300,600".
 					string commandPara = string.Format("R={0:D},{1:D}", this.mContext.resolution.Width, this.mContext.resolution.Height) + "\n";
 					byte[] data = Encoding.UTF8.GetBytes(commandPara);
@@ -94,7 +94,7 @@ namespace Norvirex.Common.DeviceControl
 						mem.Write(data, 0, data.Length);
 					}
 
-					mem.WriteByte((byte)Terminator);
+					mem.WriteByte(Terminator);
 
 					cmd = mem.ToArray();
 				}

@@ -52,7 +52,7 @@ namespace Norvirex.Common.Util
 	            x = 1.0f;
             }
             // The cast truncates toward zero, so 33.9 becomes 33.
-            return mRangeStart + (int)((float)mInterpolateRange * (x));
+            return mRangeStart + (int)(mInterpolateRange * (x));
         }
     }
 }

@@ -72,7 +72,7 @@ namespace Norvirex.Connection.Network.DataControlHttp
         /// </summary>
         private static HttpWebRequest CreateRequest(Uri uri, RequestInitializeContext context)
         {
-            HttpWebRequest webRequest = (HttpWebRequest)HttpWebRequest.CreateHttp(uri);
+            HttpWebRequest webRequest = HttpWebRequest.CreateHttp(uri);
             webRequest.PreAuthenticate = context.PreAuthenticate;
 
             if (!string.IsNullOrEmpty(context.Accept))
