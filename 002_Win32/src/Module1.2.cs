@@ -299,7 +299,7 @@ unsafe internal partial class Module1 {
             __RecursionCount = 0;
         }
 
-        __RecursionCount = (int)__RecursionCount + 1;
+        __RecursionCount = __RecursionCount + 1;
     }
 
     // Subtract 1 from the current count and release the lock object when the count is zero
@@ -308,9 +308,9 @@ unsafe internal partial class Module1 {
     {
         // Must be paired with IncrementRecursionCount; the lock object is freed only when the
         // count returns to zero.
-        __RecursionCount = (int)__RecursionCount - 1;
+        __RecursionCount = __RecursionCount - 1;
 
-        if ((int)__RecursionCount == 0)
+        if (__RecursionCount == 0)
         {
             FreeThreadLocalLockObject();
         }

@@ -238,7 +238,7 @@ namespace Norvirex.AppDevKit.Discovery
                     int hashScannerfriendlyname = !string.IsNullOrEmpty(obj.ScannerFriendlyName) ? obj.ScannerFriendlyName.GetHashCode() : 0;
                     int hashDeviceType = obj.DeviceType.GetHashCode();
                     int hashVirtualPrinterPort = !string.IsNullOrEmpty(obj.VirtualPrinterPort) ? obj.VirtualPrinterPort.GetHashCode() : 0;
-                    int hasvendorname = !string.IsNullOrEmpty(obj.VendorName) ? obj.VendorName.GetHashCode() : 0;
+                    int hashVendorName = !string.IsNullOrEmpty(obj.VendorName) ? obj.VendorName.GetHashCode() : 0;
                     int hashPrintSupport = obj.PrintSupport.GetHashCode();
                     int hashScanSupport = obj.ScanSupport.GetHashCode();
                     int hashDocumentScanner = obj.DocumentScanner.GetHashCode();
@@ -249,7 +249,7 @@ namespace Norvirex.AppDevKit.Discovery
 
                     return hashModelName ^ hashVendorID ^ hashProductId ^ hashSerialNumber
                         ^ hashprinterfriendlyname ^ hashScannerfriendlyname ^ hashDeviceType ^ hashVirtualPrinterPort
-                        ^ hasvendorname ^ hashPrintSupport ^ hashScanSupport ^ hashDocumentScanner
+                        ^ hashVendorName ^ hashPrintSupport ^ hashScanSupport ^ hashDocumentScanner
                         ^ hashPrinterDriverInstalled ^ hashScannerDriverInstalled ^ hashLoc ^ hashPossiblyMultiFunctionDevice;
                 }
 
@@ -265,23 +265,16 @@ namespace Norvirex.AppDevKit.Discovery
                         return false;
                     }
 
-                    int devVendorID = dev1.VendorID;
-                    int vendorID = dev2.VendorID;
-                    if (devVendorID != vendorID)
+                    if (dev1.VendorID != dev2.VendorID)
                     {
                         return false;
                     }
-                    int devProductId = dev1.ProductID;
-                    int productId = dev2.ProductID;
-                    if (devProductId != productId)
+                    if (dev1.ProductID != dev2.ProductID)
                     {
                         return false;
                     }
                     
-                    string serialNumber = dev1.SerialNumber;
-                    string serial = dev2.SerialNumber;
-
-                    if (!string.Equals(serialNumber, serial))
+                    if (!string.Equals(dev1.SerialNumber, dev2.SerialNumber))
                     {
                         return false;
                     }
@@ -316,24 +309,19 @@ namespace Norvirex.AppDevKit.Discovery
             {
                 lock (_lockObj)
                 {
-                    foreach (UsbDeviceInfo loc in _discoveredDevices)
+                    foreach (UsbDeviceInfo known in _discoveredDevices)
                     {
-                        if (UsbDeviceComparer.IsSameProduct(device, loc))
+                        if (UsbDeviceComparer.IsSameProduct(device, known))
                         {
-                            UsbDeviceInfo orgDev = loc;
-                            UsbDeviceInfo updatedDev = device;
-
                             // Unequal hashes prove the devices differ, which skips the full field
                             // comparison. Equal hashes still need Equals because of collisions.
-                            int x = UsbDeviceComparer.GetHashCode(updatedDev);
-                            int y = UsbDeviceComparer.GetHashCode(orgDev);
-                            if (x == y && UsbDeviceComparer.Equals(updatedDev, orgDev))
+                            if (UsbDeviceComparer.GetHashCode(device) == UsbDeviceComparer.GetHashCode(known) && UsbDeviceComparer.Equals(device, known))
                             {
                                 return DiscoveredDeviceState.CompletelySame;
                             }
                             else
                             {
-                                UpdateUsbDeviceInfo(orgDev, updatedDev);
+                                UpdateUsbDeviceInfo(known, device);
                                 return DiscoveredDeviceState.InformationUpdated;
                             }
                         }
@@ -724,8 +712,7 @@ namespace Norvirex.AppDevKit.Discovery
         {
             if (_callback != null)
             {
-                DiscoveryResult res = new DiscoveryResult();
-                _callback.DeviceDiscoverCallback(res, CreateNetworkDevice(device));
+                _callback.DeviceDiscoverCallback(new DiscoveryResult(), CreateNetworkDevice(device));
             }
         }
 

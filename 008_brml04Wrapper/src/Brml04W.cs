@@ -79,33 +79,28 @@ namespace brml04Wrapper
         // USB 通信デバイスの開く
         public ErrorCode Open(string printerName, ref int handle)
         {
-            var returnCode = OpenDevice(printerName, ref handle);
-            return ToErrorCode(returnCode);
+            return ToErrorCode(OpenDevice(printerName, ref handle));
         }
 
         public ErrorCode OpenLowPriolity(string printerName, ref int handle)
         {
-            var returnCode = OpenDeviceLowPriolity(printerName, ref handle);
-            return ToErrorCode(returnCode);
+            return ToErrorCode(OpenDeviceLowPriolity(printerName, ref handle));
         }
 
         public ErrorCode Open(string venderName, string productName, ref Guid guid, ref int handle)
         {
-            var returnCode = OpenDeviceWinUSB(venderName, productName, ref guid, ref handle);
-            return ToErrorCode(returnCode);
+            return ToErrorCode(OpenDeviceWinUSB(venderName, productName, ref guid, ref handle));
         }
 
         public ErrorCode OpenLowPriolity(string venderName, string productName, ref Guid guid, ref int handle)
         {
-            var returnCode = OpenDeviceWinUSBLowLevel(venderName, productName, ref guid, ref handle);
-            return ToErrorCode(returnCode);
+            return ToErrorCode(OpenDeviceWinUSBLowLevel(venderName, productName, ref guid, ref handle));
         }
 
         // USB通信デバイスを閉じる
         public int Close(int deviceHandle)
         {
-            var returnCode = CloseDevice(deviceHandle);
-            return returnCode;
+            return CloseDevice(deviceHandle);
         }
 
         /// <summary>

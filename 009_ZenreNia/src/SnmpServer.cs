@@ -291,9 +291,9 @@ namespace ZenreNia
                         }
                     }
 
-                    Byte[] tmpByte2 = new Byte[ilen];
-                    Buffer.BlockCopy(ReceiveByte, 0, tmpByte2, 0, ilen);
-                    return tmpByte2;
+                    Byte[] received = new Byte[ilen];
+                    Buffer.BlockCopy(ReceiveByte, 0, received, 0, ilen);
+                    return received;
                 }
                 n++;
                 if (n > nRetry)
@@ -416,13 +416,13 @@ namespace ZenreNia
         /// </summary>
         private byte[] AddByte(byte[] by, int pos)
         {
-            byte[] oldBy = new byte[by.Length + 1];
+            byte[] longer = new byte[by.Length + 1];
 
-            Buffer.BlockCopy(by, 0, oldBy, 0, pos);
-            oldBy[pos] = 129;
-            Buffer.BlockCopy(by, pos, oldBy, pos + 1, by.Length - pos);
+            Buffer.BlockCopy(by, 0, longer, 0, pos);
+            longer[pos] = 129;
+            Buffer.BlockCopy(by, pos, longer, pos + 1, by.Length - pos);
 
-            return oldBy;
+            return longer;
         }
 
         /// <summary>

@@ -60,15 +60,15 @@ namespace BolService.Service
                 // ConnectionFailed with the exception, if any.
                 if (response.Value != null)
                 {
-                    using (var stream1 = new MemoryStream(Encoding.UTF8.GetBytes(response.Value)))
+                    using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(response.Value)))
                     {
                         // Simple dictionary format lets JSON objects such as "titles" bind to
                         // Dictionary<string,string>.
                         var settings = new DataContractJsonSerializerSettings { UseSimpleDictionaryFormat = true };
-                        var res = new DataContractJsonSerializer(typeof(ServiceCapabilityResponse), settings);
+                        var serializer = new DataContractJsonSerializer(typeof(ServiceCapabilityResponse), settings);
                         // The "as" cast yields null if the parse gives another type, yet the
                         // result is still marked Supported.
-                        var result = res.ReadObject(stream1) as ServiceCapabilityResponse;
+                        var result = serializer.ReadObject(stream) as ServiceCapabilityResponse;
                         return new ServiceResult<ServiceCapabilityResponse>(result, ResultCode.Supported);
                     }
                 }

@@ -58,9 +58,7 @@ namespace Lanranix.BfLog.Lib.Net.Model
             get {
                 if(string.IsNullOrEmpty(_crc))
                 {
-                    var instMainModule = System.Diagnostics.Process.GetCurrentProcess().MainModule;
-                    var instMainFileName = instMainModule.FileName;
-                    _crc = createCrc32(instMainFileName);
+                    _crc = createCrc32(Process.GetCurrentProcess().MainModule.FileName);
                 }
                 return _crc;
             }
@@ -117,7 +115,7 @@ namespace Lanranix.BfLog.Lib.Net.Model
             for (uint n = 0; n < 256; n++ ) {
                 uint c = n;
                 for (int k =0; k < 0x8; k++) {
-                    c = ( (c & 1) == 1 ) ? (uint)0xedb88320 ^ (c >> 1) : c >> 1;
+                    c = ( (c & 1) == 1 ) ? 0xedb88320 ^ (c >> 1) : c >> 1;
                 }
                 table[n] = c;
             }

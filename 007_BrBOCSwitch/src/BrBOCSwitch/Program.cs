@@ -110,7 +110,7 @@ namespace BrBOCSwitch
                     // two BOC values alone.
                     if (newValue == Convert.ToInt32(SendInformation.Enable))
                     {
-                        ret = MIB.LorlaTix.SetRequest(destination, MIB.LorlaTix.MIB_MYSORA_ENABLE, 1);
+                        ret = MIB.LorlaTix.SetRequest(destination, MIB.LorlaTix.MIB_MYSORA_ENABLE, Convert.ToInt32(MIB.LorlaTix.MySoraClientEnable.Enable));
                         if (ret != Convert.ToInt32(MIB.LorlaTix.ReturnCode.Success))
                         {
                             ShowFuncErrMesage("SetRequest(MySoraClient)", ret.ToString(), msgOpt);
@@ -225,15 +225,13 @@ namespace BrBOCSwitch
                 resTitle = LangResource.OpenConstants.DisableMsg;
             }
 
-            DialogResult result = MessageBox.Show(
+            return MessageBox.Show(
                 langRes.GetResource(resTitle),
                 "",
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question,
                 MessageBoxDefaultButton.Button1,
                 msgOpt);
-
-            return result;
         }
 
         /// <summary>
@@ -272,7 +270,7 @@ namespace BrBOCSwitch
 
             int data = MIB.LorlaTix.INIT_VALUE;
             if (!string.IsNullOrEmpty(devConnectSNMPDest)
-                && MIB.LorlaTix.GetRequest(devConnectSNMPDest, MIB.LorlaTix.MIB_BOC_ENABLE, ref data) == 0)
+                && MIB.LorlaTix.GetRequest(devConnectSNMPDest, MIB.LorlaTix.MIB_BOC_ENABLE, ref data) == Convert.ToInt32(MIB.LorlaTix.ReturnCode.Success))
             {
                 //If I/F Ethernet and wlan, then connect by node name
                 ret = devConnectSNMPDest;

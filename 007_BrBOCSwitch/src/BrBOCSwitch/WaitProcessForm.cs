@@ -115,13 +115,13 @@ namespace BrBOCSwitch
             string IPAddress = null;
 
             //--- Create device search dialog.
-            WaitProcessForm p = new WaitProcessForm(macAddress);
+            WaitProcessForm form = new WaitProcessForm(macAddress);
 
             //--- Show dialog.
-            p.ShowDialog();
-            IPAddress = p.ipAddress;
+            form.ShowDialog();
+            IPAddress = form.ipAddress;
             //--- release dialog.
-            p.Dispose();
+            form.Dispose();
 
             return IPAddress;
         }

@@ -119,8 +119,8 @@ namespace DevSerach
                             deviceInfo.Add(
                                 new PairAddress()
                                 {
-                                    ipAddress = RemoveDoubleQuote(retStrArray[(int)DevConnectSNMPData.FORMAT_IPADDRESS]),
-                                    macAddress = RemoveDoubleQuote(retStrArray[(int)DevConnectSNMPData.FORMAT_MACADDRESS])
+                                    ipAddress = RemoveDoubleQuote(retStrArray[DevConnectSNMPData.FORMAT_IPADDRESS]),
+                                    macAddress = RemoveDoubleQuote(retStrArray[DevConnectSNMPData.FORMAT_MACADDRESS])
                                 }
                             );
                         }

@@ -74,9 +74,7 @@ namespace MIB
         /// </summary>
         public static int GetRequest(string dest, string oid, ref int data)
         {
-            int ret = GetRequestInt(dest, oid, out data);
-
-            return ret;
+            return GetRequestInt(dest, oid, out data);
         }
 
 
@@ -89,9 +87,7 @@ namespace MIB
 
             int funcData = 0;
 
-            int ret = SetRequestInt(dest, oid, request, out funcData);
-
-            return ret;
+            return SetRequestInt(dest, oid, request, out funcData);
         }
     }
 }

@@ -105,7 +105,7 @@ namespace SetupCommonLib
                 // last entry's NUL, so no empty item follows the split. For example, "a=1\0b=2\0"
                 // (length 8) becomes "a=1\0b=2", which splits into two entries.
                 string vs = Marshal.PtrToStringAuto(data_ptr, (int)length - 1);
-                foreach (string s in vs.ToString().Split('\0'))
+                foreach (string s in vs.Split('\0'))
                 {
                     // Each entry is expected in key=value form, and the text after the first '='
                     // is the value. A duplicate key makes Dictionary.Add throw.

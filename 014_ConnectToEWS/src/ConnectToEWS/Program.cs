@@ -18,7 +18,7 @@ namespace ConnectToEWS
         /// resource file when the type loads. resIDErrMsg below is still null at that point, so
         /// this initializer must not use it.
         /// </summary>
-        static string msgTitle = GetLandResource("EWS");
+        static string msgTitle = GetLangResource("EWS");
         static string resIDErrMsg = "ErrMsg";
 
         private static class InConstants
@@ -110,7 +110,7 @@ namespace ConnectToEWS
         /// Unknown IDs come back unchanged, so a missing resource file shows the raw ID. Each call
         /// rereads the registry and the whole file.
         /// </summary>
-        private static string GetLandResource(string resID)
+        private static string GetLangResource(string resID)
         {
             LangResourceService msgService = new LangResourceService();
             string langID = GetLangIDFromInstallerRegistry();
@@ -175,9 +175,9 @@ namespace ConnectToEWS
             const string errorCodeFmt = "CODE : ";
 
             if (string.IsNullOrEmpty(ErrorCode))
-                result = GetLandResource(resID);
+                result = GetLangResource(resID);
             else
-                result = GetLandResource(resID) + Environment.NewLine + errorCodeFmt + ErrorCode;
+                result = GetLangResource(resID) + Environment.NewLine + errorCodeFmt + ErrorCode;
 
             // Resource values are single lines, so line breaks are stored as a backslash followed
             // by n. "A\nB" with code "40010" becomes "A", "B" and "CODE : 40010" on three lines.

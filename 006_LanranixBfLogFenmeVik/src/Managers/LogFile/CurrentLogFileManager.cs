@@ -68,8 +68,7 @@ namespace Lanranix.BfLog.FenmeVik.Managers.LogFile
             // appends.
             getTargetFilePath().TouchFile(); // 空ファイル再生成
             // 「パソコンのログ収集を無効にする」設定が有効な場合はログを消して終わり
-            WinRegistryValuesService r = WinRegistryValuesService.Instance();
-            if (r.IsRefusedToUpload())
+            if (WinRegistryValuesService.Instance().IsRefusedToUpload())
             {
                 // Clear deletes every file in the log directory, including the current one;
                 // getTargetFilePath recreates it on the next write.
@@ -80,8 +79,7 @@ namespace Lanranix.BfLog.FenmeVik.Managers.LogFile
             if (UploadManager.IsConnective())
             {
                 var files = rotateManager.CollectUploadableFiles(); // 回収する
-                UploadManager um = new UploadManager(files);
-                um.Upload(SystemValues.GetClientId());
+                new UploadManager(files).Upload(SystemValues.GetClientId());
                 // Files are removed only after an upload attempt; when there is no connection the
                 // rotated files stay and are collected on a later upload.
                 rotateManager.RemoveUploadedFiles(); // 送信したファイルは消す

@@ -119,11 +119,11 @@ namespace Lanranix.BfLog.FenmeVik.Models.Log
 
         private String getMacAddress()
         {
-            var macs_enableds = NetworkInterface.GetAllNetworkInterfaces()
+            var activeAddresses = NetworkInterface.GetAllNetworkInterfaces()
                 .Where(adapter => adapter.OperationalStatus == OperationalStatus.Up)
                 .Select(adapter => adapter.GetPhysicalAddress());
 
-            return macs_enableds.First().ToString();
+            return activeAddresses.First().ToString();
         }
 
         /// <summary>

@@ -43,8 +43,7 @@ namespace Norvirex.Platform.Win32
         /// </summary>
         private static bool IsValueContained(string target, int val)
         {
-            string tempBuf = val.ToString("X").ToLower();
-            return target.Contains(tempBuf);
+            return target.Contains(val.ToString("X").ToLower());
         }
 
         /// <summary>
@@ -53,8 +52,7 @@ namespace Norvirex.Platform.Win32
         /// </summary>
         public static bool FindUsbPrintnerInterface(int vendorID, int productID, string serial, ref string interfaceName, bool bConnected)
         {
-            bool n = FindUsbPrintnerInterfaceProc(vendorID, productID, serial, ref interfaceName, bConnected, GUID_DEVINTERFACE_INTERNALDEFINITION_USBPRINT);
-            if (n) return true;
+            if (FindUsbPrintnerInterfaceProc(vendorID, productID, serial, ref interfaceName, bConnected, GUID_DEVINTERFACE_INTERNALDEFINITION_USBPRINT)) return true;
             return FindUsbPrintnerInterfaceProc(vendorID, productID, serial, ref interfaceName, bConnected, GUID_DEVINTERFACE_INTERNALDEFINITION_IPPUSBPRINT);
         }
 

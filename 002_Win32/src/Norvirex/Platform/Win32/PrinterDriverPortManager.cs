@@ -28,7 +28,7 @@ namespace Norvirex.Platform.Win32
             /// <summary>
             /// Both fields start empty rather than null.
             /// </summary>
-            public PortInfo() { string nulllstr = ""; IPAddress = HostName = nulllstr; }
+            public PortInfo() { IPAddress = HostName = ""; }
         }
     }
 }

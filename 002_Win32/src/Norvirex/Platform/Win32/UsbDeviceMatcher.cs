@@ -14,22 +14,22 @@ namespace Norvirex.Platform.Win32
             // Lowercase four-digit hex, e.g. vendor 1133 and product 49271 give
             // "vid_046d&pid_c077".
             this.m_vidPid = string.Format("vid_{0:x4}&pid_{1:x4}", vendorID, productID);
-            string empty = null;
+            string givenSerial = null;
             if (!string.IsNullOrEmpty(serial))
             {
-                empty = serial;
+                givenSerial = serial;
             }
             this.m_syntheticSerial = false;
             // A synthetic serial has exactly one '&', not first or last, and hex digits everywhere
             // else, e.g. "7&1a2b3c4d".
-            if (!(empty == null) && empty.IndexOf('&') > 0 && empty.IndexOf('&') == empty.LastIndexOf('&') && empty.IndexOf('&') < empty.Length - 1)
+            if (!(givenSerial == null) && givenSerial.IndexOf('&') > 0 && givenSerial.IndexOf('&') == givenSerial.LastIndexOf('&') && givenSerial.IndexOf('&') < givenSerial.Length - 1)
             {
                 m_syntheticSerial = true;
                 int i = 0;
-                int length = empty.Length;
+                int length = givenSerial.Length;
                 while (i < length)
                 {
-                    if (i != empty.IndexOf('&') && !Uri.IsHexDigit(empty[i]))
+                    if (i != givenSerial.IndexOf('&') && !Uri.IsHexDigit(givenSerial[i]))
                     {
                         this.m_syntheticSerial = false;
                         break;
@@ -39,7 +39,7 @@ namespace Norvirex.Platform.Win32
             }
             // Synthetic serials are not unit identifiers, so they are dropped and leave no serial
             // to match on.
-            this.m_serial = (this.m_syntheticSerial ? null : empty);
+            this.m_serial = (this.m_syntheticSerial ? null : givenSerial);
             string text = null;
             if (this.m_serial != null)
             {
@@ -76,14 +76,14 @@ namespace Norvirex.Platform.Win32
             {
                 if (array[i].IndexOf(this.m_vidPid, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
-                    string y = array[i + 1];
+                    string segment = array[i + 1];
                     // The parent-derived prefix is tried before the serial, so it wins when both
                     // match.
-                    if (this.m_parentIdPrefix != null && Module1.PathSegmentMatches(y, this.m_parentIdPrefix))
+                    if (this.m_parentIdPrefix != null && Module1.PathSegmentMatches(segment, this.m_parentIdPrefix))
                     {
                         return UsbDevicePathMatch.Parent_id_prefix_matched;
                     }
-                    if (this.m_serial != null && Module1.PathSegmentMatches(y, this.m_serial))
+                    if (this.m_serial != null && Module1.PathSegmentMatches(segment, this.m_serial))
                     {
                         return UsbDevicePathMatch.Serial_number_matched;
                     }
