@@ -626,7 +626,7 @@ namespace LorroRio
                             case AtResult.Error:
                                 // Error text always has the form "<state number>_<code>". For
                                 // example, a failure in state 15 gives "15_2001".
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2001.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2001.ToString(CultureInfo.CurrentCulture);
 
                                 return false;
                         }
@@ -642,7 +642,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -659,7 +659,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -675,7 +675,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -691,7 +691,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -707,7 +707,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -723,7 +723,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -736,12 +736,12 @@ namespace LorroRio
                     switch (atResult)
                     {
                         case AtResult.Ok:
-                            atFdis.SendQuery((int)status);
+                            atFdis.SendQuery(status);
                             status = (int)TXstatus.TXstatusWaitFDISQ;
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -771,7 +771,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2007.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2007.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -787,7 +787,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -807,7 +807,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -840,7 +840,7 @@ namespace LorroRio
                                 break;
 
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2001.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2001.ToString(CultureInfo.CurrentCulture);
 
                                 return false;
                         }
@@ -857,7 +857,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -892,7 +892,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
                             return false;
                     }
                     break;
@@ -923,12 +923,12 @@ namespace LorroRio
                                 // receive goes on waiting for a ring.
                                 if (TopClass.faxsetting.SettingDlgApplyFlg)
                                 {
-                                    TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 4003.ToString(CultureInfo.CurrentCulture);
+                                    TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 4003.ToString(CultureInfo.CurrentCulture);
                                     return false;
                                 }
                                 else
                                 {
-                                    TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 4003.ToString(CultureInfo.CurrentCulture);
+                                    TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 4003.ToString(CultureInfo.CurrentCulture);
                                     if (TopClass.faxsetting.FaxMethod == FaxMethodType.Receive)
                                     {
                                         if (TopClass.faxsetting.ConnectType == FaxConnectType.NetWork)
@@ -972,7 +972,7 @@ namespace LorroRio
                             Systemcommon.TimeoutCount = TimeoutSpan.NoResponse;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
                             return false;
                     }
                     break;
@@ -986,12 +986,12 @@ namespace LorroRio
                             // code 4003, then either a return or a fallback to waiting for a ring.
                             if (TopClass.faxsetting.SettingDlgApplyFlg)
                             {
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 4003.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 4003.ToString(CultureInfo.CurrentCulture);
                                 return false;
                             }
                             else
                             {
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 4003.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 4003.ToString(CultureInfo.CurrentCulture);
                                 if (TopClass.faxsetting.FaxMethod == FaxMethodType.Receive)
                                 {
                                     if (TopClass.faxsetting.ConnectType == FaxConnectType.NetWork)
@@ -1042,7 +1042,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -1058,7 +1058,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -1074,7 +1074,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -1090,7 +1090,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -1106,7 +1106,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -1122,7 +1122,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                             return false;
                     }
@@ -1152,7 +1152,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
                             return false;
                     }
                     break;
@@ -1176,7 +1176,7 @@ namespace LorroRio
                             }
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
                             return false;
                     }
                     break;
@@ -1207,7 +1207,7 @@ namespace LorroRio
                             break;
                         case AtResult.Error:
                             // 解析出错
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2007.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2007.ToString(CultureInfo.CurrentCulture);
                             return false;
                         // Any other result means no ring yet. The waiting flag is set, and the
                         // state stays the same for the next pass.
@@ -1302,7 +1302,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
                             return false;
                     }
                     break;
@@ -1317,7 +1317,7 @@ namespace LorroRio
                             break;
 
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
                             return false;
                     }
                     break;
@@ -1340,7 +1340,7 @@ namespace LorroRio
                             TopClass.modemdevice.ProcessReset(true);
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
                             return false;
                         }
                     break;    
@@ -1371,7 +1371,7 @@ namespace LorroRio
                                 break;
                             }
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2007.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2007.ToString(CultureInfo.CurrentCulture);
                             return false;
                     }
                     break;
@@ -1385,7 +1385,7 @@ namespace LorroRio
                             Systemcommon.TimeoutCount = TimeoutSpan.Unlimit;
                             // Success is reported through code 4004 in the message field, and the
                             // state is left unchanged.
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 4004.ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 4004.ToString(CultureInfo.CurrentCulture);
                             break;
                         case AtResult.Error:
                             return false;
@@ -1470,7 +1470,7 @@ namespace LorroRio
                                 break;
 
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
                                 return false;
                         }
                         break;
@@ -1497,7 +1497,7 @@ namespace LorroRio
                                 break;
 
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
 
                                 return false;
                         }
@@ -1520,7 +1520,7 @@ namespace LorroRio
                                 TopClass.modemdevice.Closeconnect();
                                 break;
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
                                 return false;
 
                             // For the next page, FDT is sent again directly, without dialling
@@ -1609,7 +1609,7 @@ namespace LorroRio
                                 Systemcommon.TimeoutCount = TimeoutSpan.Middle;
                                 break;
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
                                 return false;
                         }
                         break;
@@ -1622,7 +1622,7 @@ namespace LorroRio
                                 status = (int)RXstatus.RXstatusWaitFDR;
                                 break;
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
                                 return false;
                         }
                         break;
@@ -1643,7 +1643,7 @@ namespace LorroRio
                                 break;
 
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2029.ToString(CultureInfo.CurrentCulture);
                                 return false;
                             // End means no more pages. The receive timer is closed, the resolution
                             // list is copied to the job, the job is marked "END", and the state
@@ -1696,7 +1696,7 @@ namespace LorroRio
                                 status = (int)RXstatus.RXstatusWaitFDR;
                                 break;
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2010.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2010.ToString(CultureInfo.CurrentCulture);
                                 return false;
                         }
                         break;
@@ -1911,22 +1911,22 @@ namespace LorroRio
                     {
                         case FaxPageType.A4:
                             {
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + (2013).ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + (2013).ToString(CultureInfo.CurrentCulture);
                             }
                             break;
                         case FaxPageType.B4:
                             {
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + (2014).ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + (2014).ToString(CultureInfo.CurrentCulture);
                             }
                             break;
                         case FaxPageType.A3:
                             {
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + (2012).ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + (2012).ToString(CultureInfo.CurrentCulture);
                             }
                             break;
                         default:
                             {
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + (2013).ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + (2013).ToString(CultureInfo.CurrentCulture);
                             }
                             break;
 

@@ -198,7 +198,7 @@ namespace LorroRio
                             status = (int)TXstatus.TXstatusWaitATF;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_FAIL).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_FAIL).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -217,7 +217,7 @@ namespace LorroRio
                             break;
                         case AtResult.Error:
                          
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -233,7 +233,7 @@ namespace LorroRio
                             status = (int)TXstatus.TXstatusWaitATE;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -248,7 +248,7 @@ namespace LorroRio
                             status = (int)TXstatus.TXstatusWaitATM;
                             break;
                         case AtResult.Error:
-                             TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                             TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -263,7 +263,7 @@ namespace LorroRio
                             status = (int)TXstatus.TXstatusWaitATL;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -280,7 +280,7 @@ namespace LorroRio
                                                
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -295,7 +295,7 @@ namespace LorroRio
                             status = (int)TXstatus.TXstatusWaitFISQ;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_FAIL).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_FAIL).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -324,7 +324,7 @@ namespace LorroRio
                             status = (int)TXstatus.TXstatusWaitFBO;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -339,7 +339,7 @@ namespace LorroRio
                             status = (int)TXstatus.TXstatusWaitFCR;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -354,7 +354,7 @@ namespace LorroRio
                             status = (int)TXstatus.TXstatusWaitFNR;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -369,7 +369,7 @@ namespace LorroRio
                             status = (int)TXstatus.TXstatusWaitFIS;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -384,7 +384,7 @@ namespace LorroRio
                             status = (int)TXstatus.TXstatusWaitFLO;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() +"_"+ ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() +"_"+ ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -413,7 +413,7 @@ namespace LorroRio
                             status = (int)RXstatus.RXstatusWaitATH;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_FAIL).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_FAIL).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -428,7 +428,7 @@ namespace LorroRio
                             status = (int)RXstatus.RXstatusWaitATZ;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -443,7 +443,7 @@ namespace LorroRio
                             status = (int)RXstatus.RXstatusWaitATF;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -458,7 +458,7 @@ namespace LorroRio
                             status = (int)RXstatus.RXstatusWaitATE;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -473,7 +473,7 @@ namespace LorroRio
                             status = (int)RXstatus.RXstatusWaitATM;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -489,7 +489,7 @@ namespace LorroRio
 
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -505,7 +505,7 @@ namespace LorroRio
                         
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -529,7 +529,7 @@ namespace LorroRio
 
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -544,7 +544,7 @@ namespace LorroRio
                             status = (int)RXstatus.RXstatusWaitRING;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_FAIL).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_FAIL).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -564,7 +564,7 @@ namespace LorroRio
                             status = (int)RXstatus.RXstatusWaitFBO;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString( CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString( CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -584,7 +584,7 @@ namespace LorroRio
                             status = (int)RXstatus.RXstatusWaitFCR;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -599,7 +599,7 @@ namespace LorroRio
                             status = (int)RXstatus.RXstatusWaitFNR;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -614,7 +614,7 @@ namespace LorroRio
                             status = (int)RXstatus.RXstatusWaitFLO;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -629,7 +629,7 @@ namespace LorroRio
                             status = (int)RXstatus.RXstatusWaitFMS;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -656,7 +656,7 @@ namespace LorroRio
                             Systemcommon.TimeoutCount = TimeoutSpan.Unlimit;
                             break;
                         case AtResult.Error:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_HUNGUP_FAIL).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_HUNGUP_FAIL).ToString(CultureInfo.CurrentCulture);
                             return false;
                         default:
                             break;
@@ -699,7 +699,7 @@ namespace LorroRio
                                 status = (int)TXstatus.TXstatusWaitATDT;
                                 break;
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_INIT_STATE).ToString(CultureInfo.CurrentCulture);
                                 return false;
                             default:
                                 break;
@@ -733,7 +733,7 @@ namespace LorroRio
                                 // Here and in the receive path the raw codes 2008, 2009 and 2010
                                 // are used instead of FaxError members. The recorded message is
                                 // still the state number, an underscore, then the code.
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2008.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2008.ToString(CultureInfo.CurrentCulture);
                                 return false;
                             default:
                                 break;
@@ -755,7 +755,7 @@ namespace LorroRio
                                 TopClass.modemdevice.Closeconnect();
                                 break;
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_SEND_FAIL).ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_SEND_FAIL).ToString(CultureInfo.CurrentCulture);
                                 return false;
                             // For each further page the count is incremented and the page-transfer
                             // command is sent again, which goes back to the TXstatusWaitFDT state.
@@ -813,7 +813,7 @@ namespace LorroRio
                                 status = (int)RXstatus.RXstatusWaitFIS;
                                 break;
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2008.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2008.ToString(CultureInfo.CurrentCulture);
                                 return false;
                             default:
                                 break;
@@ -832,7 +832,7 @@ namespace LorroRio
                                 Systemcommon.TimeoutCount = TimeoutSpan.Middle;
                                 break;
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2008.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2008.ToString(CultureInfo.CurrentCulture);
                                 return false;
                           
                             default:
@@ -852,7 +852,7 @@ namespace LorroRio
 
                                 break;
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2008.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2008.ToString(CultureInfo.CurrentCulture);
                                 return false;
                             default:
                                 break;
@@ -873,7 +873,7 @@ namespace LorroRio
                                 Systemcommon.TimeoutCount = TimeoutSpan.DataProcess;
                                 break;
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2009.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2009.ToString(CultureInfo.CurrentCulture);
                                 return false;
                             // End means the remote has no more pages, so the line is hung up. Loop
                             // asks for the next page without moving through the data state.
@@ -908,7 +908,7 @@ namespace LorroRio
                                 Systemcommon.TimeoutCount = TimeoutSpan.NoResponse;
                                 break;
                             case AtResult.Error:
-                                TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + 2010.ToString(CultureInfo.CurrentCulture);
+                                TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + 2010.ToString(CultureInfo.CurrentCulture);
                                 return false;
                             default:
                                 break;
@@ -1022,19 +1022,19 @@ namespace LorroRio
                     switch(TopClass.faxsetting.PageType)
                     {
                         case FaxPageType.A4:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_A4).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_A4).ToString(CultureInfo.CurrentCulture);
                             break;
                         case FaxPageType.B4:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_B4).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_B4).ToString(CultureInfo.CurrentCulture);
                             break;
                         case FaxPageType.A3:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_A3).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_A3).ToString(CultureInfo.CurrentCulture);
                             break;
                         // Any page type other than A4, B4 or A3 falls through the check above with
                         // checkOk still false, so it ends up here and is reported with the A4
                         // error code.
                         default:
-                            TopClass.faxJobInfo.ErrorMessage = ((int)status).ToString() + "_" + ((int)FaxError.ID_ERR_A4).ToString(CultureInfo.CurrentCulture);
+                            TopClass.faxJobInfo.ErrorMessage = status.ToString() + "_" + ((int)FaxError.ID_ERR_A4).ToString(CultureInfo.CurrentCulture);
                             break;
 
                     }

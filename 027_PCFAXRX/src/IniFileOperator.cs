@@ -184,13 +184,13 @@ namespace PCFAXRX
         public void ChangeModelCompanyName(string filePath, string currentValue, string destValue)
         {
             string Section = MODEL;
-            StringCollection imagepathValues = GetINISection(filePath, Section);
+            StringCollection modelValues = GetINISection(filePath, Section);
             List<string> Keys = new List<string>();
             List<string> Values = new List<string>();
 
-            for (int i = 0; i < imagepathValues.Count; i++)
+            for (int i = 0; i < modelValues.Count; i++)
             {
-                string[] values = imagepathValues[i].Split('=');
+                string[] values = modelValues[i].Split('=');
                 if (values[1].ToLower() == currentValue.ToLower())
                     values[1] = destValue;
                 Keys.Add(values[0]);
@@ -206,8 +206,8 @@ namespace PCFAXRX
 
         public void DeleteConfigFile(string filePath, List<string> FileNames)
         {
-            StringCollection imagepathValues = GetINISection(filePath, MODEL);
-            if (imagepathValues.Count == 0)
+            StringCollection modelValues = GetINISection(filePath, MODEL);
+            if (modelValues.Count == 0)
             {
                 FileNames.ForEach(n => IgnoreAuthDelete(n));
             }
@@ -346,13 +346,13 @@ namespace PCFAXRX
         {
             try
             {
-                DirectoryInfo theFileInfo = new DirectoryInfo(path);
-                DirectorySecurity fileSecurity = theFileInfo.GetAccessControl();
+                DirectoryInfo theDirInfo = new DirectoryInfo(path);
+                DirectorySecurity dirSecurity = theDirInfo.GetAccessControl();
                 SecurityIdentifier everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
                 SecurityIdentifier users = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
-                fileSecurity.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.FullControl, AccessControlType.Allow));
-                fileSecurity.AddAccessRule(new FileSystemAccessRule(users, FileSystemRights.FullControl, AccessControlType.Allow));
-                theFileInfo.SetAccessControl(fileSecurity);
+                dirSecurity.AddAccessRule(new FileSystemAccessRule(everyone, FileSystemRights.FullControl, AccessControlType.Allow));
+                dirSecurity.AddAccessRule(new FileSystemAccessRule(users, FileSystemRights.FullControl, AccessControlType.Allow));
+                theDirInfo.SetAccessControl(dirSecurity);
             }
             catch
             { }

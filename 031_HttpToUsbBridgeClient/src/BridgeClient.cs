@@ -169,10 +169,10 @@ namespace HttpToUsbBridgeClient
                 {
                     // Status is detected by substring, so "200" anywhere in the reply, not only
                     // the status code, counts as success.
-                    string receiveString = "GET / ApiVersion/1.0 / CheckConnection" + "\r\n\r\n";
+                    string sendMessage = "GET / ApiVersion/1.0 / CheckConnection" + "\r\n\r\n";
                     // SendAndReceive returns an empty string on socket failure, so an unreachable
                     // port just moves the probe on rather than throwing.
-                    if (SendAndReceive(receiveString, _portNum).Contains("200"))
+                    if (SendAndReceive(sendMessage, _portNum).Contains("200"))
                     {
                         apiResult = ResultCode.NoErrors;
                         break;
@@ -215,13 +215,13 @@ namespace HttpToUsbBridgeClient
                 return Tuple.Create(ResultCode.InvalidArgument, "");
             }
 
-            string receiveString = "GET / ApiVersion/1.0 / GetDeviceUrl/VID_" + vid + "&PID_" + pid + "\r\n\r\n";
+            string sendMessage = "GET / ApiVersion/1.0 / GetDeviceUrl/VID_" + vid + "&PID_" + pid + "\r\n\r\n";
 
             try
             {
                 // Uses whatever _portNum the last CanConnectToBridge left; without a prior call
                 // this is 50000.
-                string res = SendAndReceive(receiveString, _portNum);
+                string res = SendAndReceive(sendMessage, _portNum);
 
                 // Checks run in this order, so a reply holding both "200" and "404" is treated as
                 // success.
@@ -275,7 +275,7 @@ namespace HttpToUsbBridgeClient
         {
             // One Receive into 1024 bytes: longer replies are cut off, and unused bytes decode as
             // NUL characters in the returned string.
-            byte[] sendBuffer = new byte[1024];
+            byte[] receiveBuffer = new byte[1024];
 
             try
             {
@@ -289,7 +289,7 @@ namespace HttpToUsbBridgeClient
                     socket.Send(sendMessageBuffer);
                     // Only one Receive is made, so a reply split across TCP segments yields just
                     // the first part.
-                    socket.Receive(sendBuffer);
+                    socket.Receive(receiveBuffer);
                 }
             }
             catch (Exception)
@@ -297,7 +297,7 @@ namespace HttpToUsbBridgeClient
                 return string.Empty;
             }
 
-            return Encoding.UTF8.GetString(sendBuffer);
+            return Encoding.UTF8.GetString(receiveBuffer);
         }
 
         /// <summary>

@@ -347,8 +347,8 @@ namespace TwDsUi.ViewModels
                 // custom-size dialog a second time after this setter has already shown it.
                 IsChangePaperTypeEvent = false;
                 ClearPreviewCanvas();
-                var value2 = MainWindow.s_DlgParam.deviceCap.paperTypes[value];
-                model.param.scanAreaInfo.papertype = value2;
+                var paperType = MainWindow.s_DlgParam.deviceCap.paperTypes[value];
+                model.param.scanAreaInfo.papertype = paperType;
 
                 //コンボボックスにてカスタムサイズで選択したとき、Twainドライバが管理する構造体
                 //に登録しカスタムサイズの値を取得する。
@@ -356,7 +356,7 @@ namespace TwDsUi.ViewModels
                 TwUiIfDefines.TWDSUI_PAPERSIZE docSize = new TwUiIfDefines.TWDSUI_PAPERSIZE();
                 // Custom size opens a modal dialog. Its result replaces userPaper and becomes the
                 // size used for the canvas.
-                if (value2 == TwUiIfDefines.TWDSUI_PAPERTYPE.CUSTOMSIZE)
+                if (paperType == TwUiIfDefines.TWDSUI_PAPERTYPE.CUSTOMSIZE)
                 {
                     TwUiIfDefines.TWDSUI_CUSTOMPAPERINFO info = AcquireCustomDocSize(model.param.scanAreaInfo.userPaper);
                     docSize = info.paperSize;
@@ -366,7 +366,7 @@ namespace TwDsUi.ViewModels
                 {
                     // Standard sizes are looked up by enum value, so tblPaperList must be indexed
                     // in TWDSUI_PAPERTYPE order.
-                    docSize = TwUiIfDefines.tblPaperList[(int)value2];
+                    docSize = TwUiIfDefines.tblPaperList[(int)paperType];
                 }
 
 
@@ -861,8 +861,8 @@ namespace TwDsUi.ViewModels
                     return;
                 }
 
-                MainWindowViewModel vm2 = (MainWindowViewModel)Application.Current.MainWindow.DataContext;
-                vm2.Add();
+                MainWindowViewModel mainWindowVM = (MainWindowViewModel)Application.Current.MainWindow.DataContext;
+                mainWindowVM.Add();
             }
             else
             {
@@ -882,8 +882,8 @@ namespace TwDsUi.ViewModels
                         break;
 
                     case PresetMsgBox.eBtnResult.SavePreset:
-                        MainWindowViewModel vm2 = (MainWindowViewModel)Application.Current.MainWindow.DataContext;
-                        vm2.Add();
+                        MainWindowViewModel mainWindowVM = (MainWindowViewModel)Application.Current.MainWindow.DataContext;
+                        mainWindowVM.Add();
                         break;
 
                     case PresetMsgBox.eBtnResult.Cancel:
@@ -990,10 +990,10 @@ namespace TwDsUi.ViewModels
             }
 
             //コンテンツの表示位置が表示エリアの左端よりも行き過ぎて、右端に少しだけ黒い部分が見える場合
-            double temp = PictureCanvasWidth - (PictureCanvasWidth * PreviewImageScale) - PreviewImageOffsetX;
-            if (temp > 0)
+            double rightGap = PictureCanvasWidth - (PictureCanvasWidth * PreviewImageScale) - PreviewImageOffsetX;
+            if (rightGap > 0)
             {
-                PreviewImageOffsetX += temp;
+                PreviewImageOffsetX += rightGap;
             }
 
             //　表示エリアの上部に表示位置が行き過ぎないように対応する。
@@ -1003,10 +1003,10 @@ namespace TwDsUi.ViewModels
             }
 
             //下端に行き過ぎた場合
-            double temp2 = PictureCanvasHeight - (PictureCanvasHeight * PreviewImageScale) - PreviewImageOffsetY;
-            if (temp2 > 0)
+            double bottomGap = PictureCanvasHeight - (PictureCanvasHeight * PreviewImageScale) - PreviewImageOffsetY;
+            if (bottomGap > 0)
             {
-                PreviewImageOffsetY += temp2;
+                PreviewImageOffsetY += bottomGap;
             }
 
             // Maps the rectangle into zoomed canvas space as pos * scale + offset. ZoomOutImage
@@ -1766,16 +1766,15 @@ namespace TwDsUi.ViewModels
             double PctTOP, PctBOTTOM, PctLEFT, PctRIGHT;
 
             // With a 90 or 270 degree rotation the displayed page is turned, so the paper's width
-            // and height swap before the canvas is sized. tmp is a struct copy, so it still holds
+            // and height swap before the canvas is sized. original is a struct copy, so it still holds
             // the original values while docSize is overwritten.
             if (model.param.enhanced.rotateImageAngle.Equals(AttributeLoader.MappingId(TwUiIfDefines.ORIENTATION.ROT_90)) ||
                 model.param.enhanced.rotateImageAngle.Equals(AttributeLoader.MappingId(TwUiIfDefines.ORIENTATION.ROT_270)))
             {
                 //画像を90度回転する場合、原稿領域のサイズを入れ替える
-                TwUiIfDefines.TWDSUI_PAPERSIZE tmp = new TwUiIfDefines.TWDSUI_PAPERSIZE();
-                tmp = docSize;
-                docSize.size.x = tmp.size.y;
-                docSize.size.y = tmp.size.x;
+                TwUiIfDefines.TWDSUI_PAPERSIZE original = docSize;
+                docSize.size.x = original.size.y;
+                docSize.size.y = original.size.x;
             }
             // A zero dimension (for example an undefined custom or auto size) falls back to fixed
             // table entries, chosen by the unit setting, so the canvas never gets a zero side.

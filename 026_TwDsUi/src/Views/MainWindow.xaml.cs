@@ -224,34 +224,34 @@ namespace TwDsUi.Views
 
 				// プレスキャン
 				case "PreScan":
-					MainUserControlCommonModel uc_m1 = GetUserControlVM().model;
+					MainUserControlCommonModel preScanModel = GetUserControlVM().model;
 					// ここでプレスキャン制限を調べる
-					if (uc_m1.CanScan())
+					if (preScanModel.CanScan())
 					{
 						PreScan();
 					}
 					else
 					{
-						MessageBox.Show(uc_m1.ErrorWordingWhenScanningIsNotAvailable(),
+						MessageBox.Show(preScanModel.ErrorWordingWhenScanningIsNotAvailable(),
 							App.driverName, MessageBoxButton.OK, MessageBoxImage.Error);
 					}
 					break;
 
 				// スキャン
 				case "Scan":
-					MainUserControlCommonModel uc_m2 = GetUserControlVM().model;
+					MainUserControlCommonModel scanModel = GetUserControlVM().model;
 					// ここでスキャン制限を調べる
-					if (uc_m2.CanScan())
+					if (scanModel.CanScan())
 					{
-						uc_m2.save();
-						// Command 65539 is sent in DsUiOnlyMode and 65537 otherwise; the data
+						scanModel.save();
+						// DSUI_CMD_MAINDIALOGOKPRESSED is sent in DsUiOnlyMode and DSUI_CMD_SCANSTARTPRESSED otherwise; the data
 						// source side interprets both.
-						int cmdId = (s_DlgParam.DsUiOnlyMode) ? 65539 : 65537;
+						int cmdId = (s_DlgParam.DsUiOnlyMode) ? DSUI_CMD_MAINDIALOGOKPRESSED : DSUI_CMD_SCANSTARTPRESSED;
 						SendUserProfile(cmdId);
 					}
 					else
 					{
-						MessageBox.Show(uc_m2.ErrorWordingWhenScanningIsNotAvailable(),
+						MessageBox.Show(scanModel.ErrorWordingWhenScanningIsNotAvailable(),
 							App.driverName, MessageBoxButton.OK, MessageBoxImage.Error);
 					}
 					break;
@@ -652,9 +652,9 @@ namespace TwDsUi.Views
 					}
 				}
 
-				// Command 65540 reports the current settings while closing; it is reached unless
+				// DSUI_CMD_MAINDIALOGCLOSEPRESSED reports the current settings while closing; it is reached unless
 				// the user cancelled.
-				SendUserProfile(65540);
+				SendUserProfile(DSUI_CMD_MAINDIALOGCLOSEPRESSED);
 			}
 			// Closing is always cancelled and the window hidden instead, so the same instance can
 			// be shown again.
@@ -683,7 +683,7 @@ namespace TwDsUi.Views
 			//Preを送信する処理
 			TwDsUiSample.TwUiMarshal marshal = new TwDsUiSample.TwUiMarshal();
 			PRESCANPRESSED_PARAM prescanParam = new PRESCANPRESSED_PARAM();
-			prescanParam.commandId = 65538;
+			prescanParam.commandId = DSUI_CMD_PRESCANSTARTPRESSED;
 			prescanParam.pram = ucm.param;
 
 			// パイプでのデータ送信

@@ -164,13 +164,13 @@ namespace TwDsUi.Views
                 return;
             }
 
-            // Every button reply has the same shape: command 0x10201 plus the ID of the button
+            // Every button reply has the same shape: DSUI_CMD_MESSAGEBOXCLOSED plus the ID of the button
             // pressed, marshalled to bytes and written in full to the data-source pipe before the
             // window is hidden.
             TwUiMarshal marshal = new TwUiMarshal();
             TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM closedDlgParam = new TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM
             {
-                commandId = 0x10201,
+                commandId = TwDsUiSample.TwUiIfDefines.DSUI_CMD_MESSAGEBOXCLOSED,
                 btnId = TwDsUiSample.TwUiIfDefines.ButtonID.OK,
             };
             byte[] datas = marshal.StructToByteArray(closedDlgParam, typeof(TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM));
@@ -432,7 +432,7 @@ namespace TwDsUi.Views
             TwUiMarshal marshal = new TwUiMarshal();
             TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM closedDlgParam = new TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM
             {
-                commandId = 0x10201,
+                commandId = TwDsUiSample.TwUiIfDefines.DSUI_CMD_MESSAGEBOXCLOSED,
                 btnId = TwDsUiSample.TwUiIfDefines.ButtonID.Continue,
             };
             byte[] datas = marshal.StructToByteArray(closedDlgParam, typeof(TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM));
@@ -458,7 +458,7 @@ namespace TwDsUi.Views
             TwUiMarshal marshal = new TwUiMarshal();
             TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM closedDlgParam = new TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM
             {
-                commandId = 0x10201,
+                commandId = TwDsUiSample.TwUiIfDefines.DSUI_CMD_MESSAGEBOXCLOSED,
                 btnId = TwDsUiSample.TwUiIfDefines.ButtonID.Finish
             };
             byte[] datas = marshal.StructToByteArray(closedDlgParam, typeof(TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM));
@@ -485,7 +485,7 @@ namespace TwDsUi.Views
             TwUiMarshal marshal = new TwUiMarshal();
             TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM closedDlgParam = new TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM
             {
-                commandId = 0x10201,
+                commandId = TwDsUiSample.TwUiIfDefines.DSUI_CMD_MESSAGEBOXCLOSED,
                 btnId = TwDsUiSample.TwUiIfDefines.ButtonID.Yes,
             };
             byte[] datas = marshal.StructToByteArray(closedDlgParam, typeof(TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM));
@@ -511,7 +511,7 @@ namespace TwDsUi.Views
             TwUiMarshal marshal = new TwUiMarshal();
             TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM closedDlgParam = new TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM
             {
-                commandId = 0x10201,
+                commandId = TwDsUiSample.TwUiIfDefines.DSUI_CMD_MESSAGEBOXCLOSED,
                 btnId = TwDsUiSample.TwUiIfDefines.ButtonID.No,
             };
             byte[] datas = marshal.StructToByteArray(closedDlgParam, typeof(TwDsUiSample.TwUiIfDefines.CLOSEDDIALOG_PARAM));

@@ -230,18 +230,18 @@ namespace SoftwareInstallLib
             configInfo.AddUiSelectedParameterInfo(uiParam);
 
             string company = configInfo["Series", "Company"];
-            IntPtr windowHandle1 = FindWindow("QualeNia_Dialog", null);
-            if (windowHandle1 == IntPtr.Zero)
+            IntPtr windowHandle = FindWindow("QualeNia_Dialog", null);
+            if (windowHandle == IntPtr.Zero)
             {
                 // The title fallback is "<company> Utilities", for example "X Utilities" for
                 // company "X".
-                windowHandle1 = FindWindow(null, company +" Utilities");
+                windowHandle = FindWindow(null, company +" Utilities");
             }
 
-            if (windowHandle1 != IntPtr.Zero)
+            if (windowHandle != IntPtr.Zero)
             {
                 Debug.WriteLine("Closes the brLauncer software.");
-                SendMessage(windowHandle1, WindowsMessage.WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+                SendMessage(windowHandle, WindowsMessage.WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
                 Thread.Sleep(500);
             }
         }

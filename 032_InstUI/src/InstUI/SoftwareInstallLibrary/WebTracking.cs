@@ -41,9 +41,8 @@ namespace InstUI.SoftwareInstallLibrary
 
         public static WebTracking GetInstance()
         {
-            WebTracking tmp = (instance != null) ? instance : new WebTracking();
-            instance = tmp;
-            return tmp;
+            instance = instance ?? new WebTracking();
+            return instance;
         }
 
         private WebTracking()

@@ -288,16 +288,16 @@ namespace InstUI.ViewModel
         /// <returns></returns>
         public ConnectInterface ButtonSetting(Bitmap Bitmap, SearchDeviceLib.ConnectType Type)
         {
-            ConnectInterface interface1 = new ConnectInterface();
+            ConnectInterface connectInterface = new ConnectInterface();
             IntPtr hBitmap = Bitmap.GetHbitmap();
             // CreateBitmapSourceFromHBitmap copies the pixels, so the handle can be deleted right
             // after this line.
-            interface1.Image = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            connectInterface.Image = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
             DeleteObject(hBitmap);
             // The button is hidden when this connection type's bit is clear in InstallableIF.
-            interface1.Visibility = (MainViewModel.InstallableIF & (int)Type) != 0 ? Visibility.Visible : Visibility.Collapsed;
+            connectInterface.Visibility = (MainViewModel.InstallableIF & (int)Type) != 0 ? Visibility.Visible : Visibility.Collapsed;
 
-            return interface1;
+            return connectInterface;
         }
 
         private ImageSource GetImageSource(string imagePath, SearchDeviceLib.ConnectType Type)
