@@ -15,7 +15,7 @@ namespace SharePointLib
     /// </summary>
     public class DORRAVELSharePoint
     {
-        #region MyRegion
+        #region Win32 calls and fields
 
         [DllImport("user32.dll")]
         static extern int GetWindowLong(IntPtr hwnd, int index);
@@ -58,7 +58,7 @@ namespace SharePointLib
 
         #endregion
 
-        #region MyRegion
+        #region Internal Function
 
         /// <summary>
         /// コンストラクタ
@@ -96,16 +96,14 @@ namespace SharePointLib
                 webReq.AllowAutoRedirect = false;
                 webRes = (HttpWebResponse)webReq.GetResponse();
 
-                string statusDescription = string.Empty;
-
                 HttpStatusCode status = webRes.StatusCode;
                 // Only one 302 hop is followed; any other 3xx falls through as a failure.
                 if (status == HttpStatusCode.Found)
                 {
-                    HttpWebRequest webReq1;
-                    webReq1 = (HttpWebRequest)WebRequest.Create(webRes.Headers.Get("Location"));
-                    webReq1.Credentials = CredentialCache.DefaultNetworkCredentials;
-                    webRes = (HttpWebResponse)webReq1.GetResponse();
+                    HttpWebRequest redirectReq;
+                    redirectReq = (HttpWebRequest)WebRequest.Create(webRes.Headers.Get("Location"));
+                    redirectReq.Credentials = CredentialCache.DefaultNetworkCredentials;
+                    webRes = (HttpWebResponse)redirectReq.GetResponse();
 
                     status = webRes.StatusCode;
                 }
@@ -219,15 +217,13 @@ namespace SharePointLib
                 webReq.AllowAutoRedirect = false;
                 webRes = (HttpWebResponse)webReq.GetResponse();
 
-                string statusDescription = string.Empty;
-
                 HttpStatusCode status = webRes.StatusCode;
                 if (status == HttpStatusCode.Found)
                 {
-                    HttpWebRequest webReq1;
-                    webReq1 = (HttpWebRequest)WebRequest.Create(webRes.Headers.Get("Location"));
-                    webReq1.Credentials = CredentialCache.DefaultNetworkCredentials;
-                    webRes = (HttpWebResponse)webReq1.GetResponse();
+                    HttpWebRequest redirectReq;
+                    redirectReq = (HttpWebRequest)WebRequest.Create(webRes.Headers.Get("Location"));
+                    redirectReq.Credentials = CredentialCache.DefaultNetworkCredentials;
+                    webRes = (HttpWebResponse)redirectReq.GetResponse();
 
                     status = webRes.StatusCode;
                 }
@@ -811,15 +807,13 @@ namespace SharePointLib
                 webReq.AllowAutoRedirect = false;
                 webRes = (HttpWebResponse)webReq.GetResponse();
 
-                string statusDescription = string.Empty;
-
                 HttpStatusCode status = webRes.StatusCode;
                 if (status == HttpStatusCode.Found)
                 {
-                    HttpWebRequest webReq1;
-                    webReq1 = (HttpWebRequest)WebRequest.Create(webRes.Headers.Get("Location"));
-                    webReq1.Credentials = objNetworkCredential;
-                    webRes = (HttpWebResponse)webReq1.GetResponse();
+                    HttpWebRequest redirectReq;
+                    redirectReq = (HttpWebRequest)WebRequest.Create(webRes.Headers.Get("Location"));
+                    redirectReq.Credentials = objNetworkCredential;
+                    webRes = (HttpWebResponse)redirectReq.GetResponse();
 
                     status = webRes.StatusCode;
                 }

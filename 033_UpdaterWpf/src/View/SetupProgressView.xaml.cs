@@ -107,17 +107,17 @@ namespace Updater.Wpf.View
         /// </summary>
         private void DoInstall()
         {
-            var intPtr = IntPtr.Zero;
+            var windowHandle = IntPtr.Zero;
 
             // Error handling :
             // *UnauthorizedAccessException := Doesn't have valid admin privilege
             // *Win32Exception := No program can launch with current file format
             {
                 // ウィンドウハンドルを取得
-                intPtr = new WindowInteropHelper(this).Handle;
+                windowHandle = new WindowInteropHelper(this).Handle;
 
                 // インストール処理
-                var psi = CreateStartInfo(this.setupFilePath, intPtr);
+                var psi = CreateStartInfo(this.setupFilePath, windowHandle);
                 _ = Task.Run(() =>
                 {
                     Process proc = null;

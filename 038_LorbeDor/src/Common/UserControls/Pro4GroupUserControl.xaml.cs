@@ -95,7 +95,7 @@ namespace LorbeDor.Common.UserControls
 
     public object EditMenuCommandParameter
     {
-      get { return (object)GetValue(EditMenuCommandParameterProperty); }
+      get { return GetValue(EditMenuCommandParameterProperty); }
       set { SetValue(EditMenuCommandParameterProperty, value); }
     }
 
@@ -107,7 +107,7 @@ namespace LorbeDor.Common.UserControls
 
     public object DeleteMenuCommandParameter
     {
-      get { return (object)GetValue(DeleteMenuCommandParameterProperty); }
+      get { return GetValue(DeleteMenuCommandParameterProperty); }
       set { SetValue(DeleteMenuCommandParameterProperty, value); }
     }
 
@@ -116,7 +116,7 @@ namespace LorbeDor.Common.UserControls
     /// </summary>
     private void EditMenuItem_Click(object sender, RoutedEventArgs e)
     {
-      (EditMenuCommand as ICommand)?.Execute(EditMenuCommandParameter);
+      EditMenuCommand?.Execute(EditMenuCommandParameter);
     }
 
     /// <summary>
@@ -125,7 +125,7 @@ namespace LorbeDor.Common.UserControls
     /// </summary>
     private void DeleteMenuItem_Click(object sender, RoutedEventArgs e)
     {
-      (DeleteMenuCommand as ICommand)?.Execute(DeleteMenuCommandParameter);
+      DeleteMenuCommand?.Execute(DeleteMenuCommandParameter);
     }
   }
 }

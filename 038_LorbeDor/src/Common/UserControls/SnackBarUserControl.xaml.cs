@@ -63,7 +63,7 @@ namespace LorbeDor.Common.UserControls
     /// </summary>
     public static readonly DependencyProperty IsActiveProperty =
         DependencyProperty.Register(nameof(IsActive), typeof(bool), typeof(SnackBarUserControl),
-            new FrameworkPropertyMetadata((bool)false,
+            new FrameworkPropertyMetadata(false,
                 FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
                 OnIsActiveChanged));
 
@@ -93,7 +93,7 @@ namespace LorbeDor.Common.UserControls
     /// </summary>
     public static readonly DependencyProperty ShowIndicatorProperty =
         DependencyProperty.Register(nameof(ShowIndicator), typeof(bool), typeof(SnackBarUserControl),
-            new FrameworkPropertyMetadata((bool)false,
+            new FrameworkPropertyMetadata(false,
                 FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
                 OnShowIndicatorChanged));
 

@@ -22,8 +22,7 @@ namespace LorbeDor.Common.UserControls
         {
             get
             {
-                var value = (string)GetValue( TitleProperty );
-                return value;
+                return (string)GetValue( TitleProperty );
             }
             set
             {
@@ -57,8 +56,7 @@ namespace LorbeDor.Common.UserControls
         {
             get
             {
-                var value = (string)GetValue( MessageProperty );
-                return value;
+                return (string)GetValue( MessageProperty );
             }
             set
             {
@@ -77,8 +75,7 @@ namespace LorbeDor.Common.UserControls
         {
             get
             {
-                var value = (MessageType)GetValue( MessageTypeProperty );
-                return value;
+                return (MessageType)GetValue( MessageTypeProperty );
             }
             set
             {
