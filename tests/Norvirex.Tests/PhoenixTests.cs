@@ -122,6 +122,41 @@ namespace Norvirex.Tests
             }
         }
 
+        /// <summary>Answers the device capability request once with the given schema (the stand-in has one fixed answer).</summary>
+        private static async Task<System.Collections.ArrayList> DeviceCapabilities(string schema)
+        {
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string node = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (var http = new HttpListener())
+            {
+                http.Prefixes.Add("http://" + node + "/");
+                http.Start();
+                http.GetContextAsync().ContinueWith(request =>
+                {
+                    byte[] body = System.Text.Encoding.UTF8.GetBytes("<Capability xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:schema>" + schema + "</xs:schema></Capability>");
+                    request.Result.Response.ContentType = "text/xml";
+                    request.Result.Response.OutputStream.Write(body, 0, body.Length);
+                    request.Result.Response.Close();
+                });
+                return await new BrPhoenixControlImpl(new BrSerioControlImpl.Config().setNodeName(node).setUA("test"), false).getDeviceCapabilities();
+            }
+        }
+
+        [Fact]
+        public async Task DeviceCapabilities_TypesAfterAnAnnotationAreRead()
+        {
+            var caps = await DeviceCapabilities("<xs:simpleType name=\"A\"/><xs:annotation/><xs:simpleType name=\"B\"/><xs:annotation/>");
+            Assert.Equal(new[] { "A", "B" }, ((Dictionary<string, List<Dictionary<string, string>>>)caps[0]).Keys);
+        }
+
+        [Fact]
+        public async Task DeviceCapabilities_ADuplicateTypeIsAnError()
+        {
+            await Assert.ThrowsAsync<BrPhoenixIOException>(() => DeviceCapabilities("<xs:simpleType name=\"A\"/><xs:simpleType name=\"A\"/><xs:annotation/>"));
+        }
+
         [Fact]
         public async Task MibOverHttp_ReadsValuesAndReportsErrors()
         {
@@ -141,6 +176,21 @@ namespace Norvirex.Tests
             Assert.Null(value);
             Assert.Equal("1.3.6.1.2.1.1.5.0", mib.Original);
             Assert.Equal(HttpStatusCode.InternalServerError, error);
+        }
+
+        [Fact]
+        public async Task MibOverHttp_LeavesOtherConnectionsCertificateCheck()
+        {
+            await MibViaHttpClient.GetMibAsync("127.0.0.1:1", new BrMIB("1.3.6.1.2.1.1.5.0"));
+            // no callback for the whole program: other HTTPS connections keep the default check
+            Assert.Null(ServicePointManager.ServerCertificateValidationCallback);
+        }
+
+        [Fact]
+        public void GroupMembers_WithTheSameContactId_AreOneKey()
+        {
+            var members = new HashSet<BrBaMember> { new BrBaMember { baContactId = "speed.standard.5.2" }, new BrBaMember { baContactId = "speed.standard.5.2" } };
+            Assert.Single(members);
         }
     }
 }

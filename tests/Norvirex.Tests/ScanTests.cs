@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Norvirex.Common.Device;
 using Norvirex.Common.DeviceControl;
 using Norvirex.Connection.Network;
@@ -75,6 +76,45 @@ namespace Norvirex.Tests
                 {
                     Assert.Equal(new[] { "I", "X", "R" }, scanner.Log.Where(l => l.Contains(" SCAN ")).Select(l => l.Split(' ')[2]));
                 }
+            }
+        }
+
+        [Fact]
+        public void Cancel_TheDevicesAnswerIsNotTakenAsTheNextCommandsReply()
+        {
+            using (StandIn.Start("--snmp-port off --raw-port off --lpr-port off --http-port off"))
+            using (var client = new ZenreNiaScanCommandClient())
+            {
+                Assert.True(client.Connect("127.0.0.1"));
+                Assert.Equal(BrScanState.Success, client.RequestCommand(new BrScanCommandCancelScan()));
+                var context = new BrScanCommandContext();
+                context.setDocumentSize(BrMediaSize.ISO_A4);
+                var info = new BrScanCommandGetScannerInformation(context);
+                var reply = Task.Run(() => client.RequestCommand(info));
+                Assert.True(reply.Wait(10000), "no complete reply");
+                Assert.Equal(BrScanState.Success, reply.Result);
+                Assert.Equal(827, info.getResult().mMaxWidthPixel);
+            }
+        }
+
+        [Fact]
+        public void PageWithCorners_IsCutToTheAreaTheCornersMark()
+        {
+            var files = new List<string>();
+            var processor = new BrScanImageProcessor(new BrScanImageProcessor.BrScanImageProcessorContext(), TestFiles.Cache(TestFiles.Folder()),
+                (file, page) => { lock (files) files.Add(file.GetAbsolutePath()); });
+            processor.Start();
+            // a white Gray8 page of 200 x 100 pixels; its corners mark the top left 120 x 60
+            processor.AddImage(new BrScanImage
+            {
+                Data = Enumerable.Repeat((byte)255, 200 * 100).ToArray(), Stride = 200, PageIndex = 1,
+                Format = BrScanCommandParameters.BrScanImageDataFormat.Bitmap_Gray8,
+                CornerInfo = new BrScanImage.ImageCornerInfo { RightTopX = 120, LeftBottomY = 60, RightBottomX = 120, RightBottomY = 60 },
+            });
+            processor.Terminate();
+            using (var bmp = new Bitmap(Assert.Single(files)))
+            {
+                Assert.Equal(new Size(120, 60), bmp.Size);
             }
         }
     }

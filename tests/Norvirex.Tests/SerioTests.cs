@@ -37,6 +37,14 @@ namespace Norvirex.Tests
         }
 
         [Fact]
+        public void CopyScanDuplex_LongEdgeReadsBackAsSet()
+        {
+            var copy = new BrIoCopy();
+            copy.setScanDocumentDuplex(BrDocumentDuplex.TwoSidedLongEdge);
+            Assert.Equal(BrDocumentDuplex.TwoSidedLongEdge, copy.getScanDocumentDuplex());
+        }
+
+        [Fact]
         public async Task RemoteCopyAndScanToFtp_EventsReachTheListener()
         {
             using (var device = StandIn.Start("--snmp-port off --raw-port off --lpr-port off --scan-port off --http-port 0"))
@@ -107,6 +115,33 @@ namespace Norvirex.Tests
             // nothing listens: the session error, not a null reference
             IBrSerioControl none = Current.CreateSerioClient(new BrSerioControlImpl.Config().setNodeName("127.0.0.1:1").setUA("test"));
             await Assert.ThrowsAsync<BrSerioIOException>(() => none.CreateSession());
+        }
+
+        [Fact]
+        public async Task Request_TimedOutOnce_IsSentAgain()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var device = Task.Run(() =>
+            {
+                // the first connection gets no answer, the second one the reply
+                using (var silent = listener.AcceptTcpClient())
+                using (var second = listener.AcceptTcpClient())
+                {
+                    var stream = second.GetStream();
+                    stream.Read(new byte[4096], 0, 4096);
+                    byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                    stream.Write(reply, 0, reply.Length);
+                }
+            });
+            var request = System.Net.WebRequest.CreateHttp("http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port + "/");
+            request.Timeout = 1000;
+            using (BrHttpResponse response = await new BrHttpRequest(request, null, 2).Execute())
+            {
+                Assert.Equal(System.Net.HttpStatusCode.OK, response.StatusCode);
+            }
+            await device;
+            listener.Stop();
         }
 
         [Fact]

@@ -485,7 +485,7 @@ namespace Norvirex.DataControl
                 return BrDocumentDuplex.UNKNOWN;
             }
 
-            // The value "True" always maps back to TwoSidedShortEdge, because the stored flag does
+            // The value "True" always maps back to TwoSidedLongEdge, because the stored flag does
             // not record which edge was requested.
             if (!Boolean.Parse(duplexScanEnable.ToLower()))
             {
@@ -493,7 +493,7 @@ namespace Norvirex.DataControl
             }
             else
             {
-                return BrDocumentDuplex.TwoSidedShortEdge;
+                return BrDocumentDuplex.TwoSidedLongEdge;
             }
             
         }

@@ -357,8 +357,8 @@ namespace Norvirex.DataControl
 
         /// <summary>
         /// With loop true, each attribute of the node starts a new entry: the previous pending name
-        /// and its collected nodes are committed first. With loop false, the pending entry is
-        /// committed without starting a new one. A duplicate name makes Dictionary.Add throw.
+        /// and its collected nodes are committed first. With loop false, the pending entry, if any,
+        /// is committed and nothing is left pending. A duplicate name makes Dictionary.Add throw.
         /// </summary>
         public void addTypeDictionary(XmlNode xmlNode, ref string previewValue, List<Dictionary<string, string>> tempNodeList, bool loop)
         {
@@ -378,11 +378,12 @@ namespace Norvirex.DataControl
                     previewValue = attribute.Value;
                 }
             }
-            else
+            else if (previewValue != string.Empty)
             {
                 typeDictionary.Add(previewValue, tempNodeList);
                 typeDictionary = BrDeepCopyUtil.DeepCloneForDataControl(typeDictionary);
                 tempNodeList.Clear();
+                previewValue = string.Empty;
             }
         }
 
@@ -514,9 +515,10 @@ namespace Norvirex.DataControl
                         getChildNodes(xmlNode.ChildNodes);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                Console.WriteLine(ex.Message);
+                // An error ends the walk and reaches getDeviceCapabilities, which reports it.
+                throw;
             }
         }
 

@@ -94,9 +94,7 @@ namespace Norvirex.DataControl {
         }
 
         public override int GetHashCode() {
-            // The hash mixes in base.GetHashCode, which is reference-based, so equal objects by
-            // Equals can still hash differently.
-            return (Namespaces != null ? Namespaces.GetHashCode() : 0) ^ base.GetHashCode();
+            return (Namespaces != null ? Namespaces.GetHashCode() : 0);
         }
 
         /// <summary>

@@ -49,9 +49,9 @@ namespace Norvirex.IO
         }
 
         /// <summary>
-        /// Pass-through socket that appends every byte run sent or received to files under
-        /// SaveDirectoryBase. Consecutive sends share one Send_N file and consecutive receives
-        /// share one Receive_N file.
+        /// Pass-through socket that appends every byte run sent or received to files in its own
+        /// numbered folder under SaveDirectoryBase. Consecutive sends share one Send_N file and
+        /// consecutive receives share one Receive_N file.
         /// </summary>
         public class BrSocketRecorder : IBrSocket
         {
@@ -78,7 +78,7 @@ namespace Norvirex.IO
                     throw new IOException("No Directory");
                 }
                 _dirNum++;
-                this.SaveDirectory = SaveDirectoryBase;
+                this.SaveDirectory = SaveDirectoryBase.CreateNewFolder(_dirNum.ToString());
                 _socket = socket;
             }
 

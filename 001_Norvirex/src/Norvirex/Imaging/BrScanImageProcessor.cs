@@ -327,7 +327,7 @@ namespace Norvirex.Imaging
                 BrPoint[] points = new BrPoint[3];
                 points[0] = new BrPoint(info.LeftTopX, info.LeftTopY);
                 points[1] = new BrPoint(info.RightTopX, info.RightTopY);
-                points[2] = new BrPoint(info.RightTopX, info.RightTopY);
+                points[2] = new BrPoint(info.LeftBottomX, info.LeftBottomY);
 
                 creator.DeskewImage(brimage, points);
             }

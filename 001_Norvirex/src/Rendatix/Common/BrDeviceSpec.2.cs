@@ -43,7 +43,7 @@ namespace Rendatix.Common
         {
             // The printer spec is derived from the model type and media size together, so the same
             // family can yield A3 or A4 profiles.
-            return new BrDeviceSpec { DeviceType = modelType, PrinterSpec = BrPrinterSpec.PrinterSpec(modelType, mediaSize), ScannerSpec = null };
+            return new BrDeviceSpec { DeviceType = modelType, PrinterSpec = BrPrinterSpec.PrinterSpec(modelType, mediaSize), ScannerSpec = BrScanenrSpec.ScannerSpec(modelType, scanDocumentSizeSupport, aDFSupport) };
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace Rendatix.Common
         /// </summary>
         private static BrDeviceSpec BHML11Series(BrDeviceModelType modelType, BrMediaSize mediaSize, BrScanDocumentSizeSupport scanDocumentSizeSupport, BrScanDuplexSupport scanDuplexSupport, BrADFSupport aDFSupport)
         {
-            return new BrDeviceSpec { DeviceType = modelType, PrinterSpec = BrPrinterSpec.PrinterSpec(modelType, mediaSize), ScannerSpec = null };
+            return new BrDeviceSpec { DeviceType = modelType, PrinterSpec = BrPrinterSpec.PrinterSpec(modelType, mediaSize), ScannerSpec = BrScanenrSpec.ScannerSpec(modelType, scanDocumentSizeSupport, aDFSupport, scanDuplexSupport) };
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace Rendatix.Common
         /// </summary>
         private static BrDeviceSpec BHmini11Series(BrDeviceModelType modelType, BrADFSupport aDFSupport)
         {
-            return new BrDeviceSpec { DeviceType = modelType, PrinterSpec = BrPrinterSpec.PrinterSpec(modelType, BrMediaSize.ISO_A4), ScannerSpec = null };
+            return new BrDeviceSpec { DeviceType = modelType, PrinterSpec = BrPrinterSpec.PrinterSpec(modelType, BrMediaSize.ISO_A4), ScannerSpec = BrScanenrSpec.ScannerSpec(modelType, BrScanDocumentSizeSupport.A4, aDFSupport) };
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace Rendatix.Common
         /// </summary>
         private static BrDeviceSpec BHS13Series(BrADFSupport aDFSupport)
         {
-            return new BrDeviceSpec { DeviceType = BrDeviceModelType.BHS13, PrinterSpec = BrPrinterSpec.PrinterSpec(BrDeviceModelType.BHS13, BrMediaSize.ISO_A4), ScannerSpec = null };
+            return new BrDeviceSpec { DeviceType = BrDeviceModelType.BHS13, PrinterSpec = BrPrinterSpec.PrinterSpec(BrDeviceModelType.BHS13, BrMediaSize.ISO_A4), ScannerSpec = BrScanenrSpec.ScannerSpec(BrDeviceModelType.BHS13, BrScanDocumentSizeSupport.A4, aDFSupport) };
         }
 
         /// <summary>

@@ -144,11 +144,11 @@ namespace Rendatix.Common
         public BrAutoDocumentSizeScanSupport AutoDocumentSizeScamSupport { get; set; }
 
         /// <summary>
-        /// Only the 9-series model types produce a scanner spec; every other type, including those
-        /// that have a printer spec, returns null. The document size and feeder support passed in
-        /// are copied into the result unchanged.
+        /// Returns null for any model type not listed. The feeder support passed in is copied into
+        /// the result unchanged; the document size only for the 9 and M/L 11 series, the duplex
+        /// support only for the M/L 11 series.
         /// </summary>
-        public static BrScanenrSpec ScannerSpec(BrDeviceModelType type, BrScanDocumentSizeSupport scanDocumentSizeSupport, BrADFSupport aDFSupport)
+        public static BrScanenrSpec ScannerSpec(BrDeviceModelType type, BrScanDocumentSizeSupport scanDocumentSizeSupport, BrADFSupport aDFSupport, BrScanDuplexSupport scanDuplexSupport = BrScanDuplexSupport.Off)
         {
             switch (type)
             {
@@ -159,6 +159,14 @@ namespace Rendatix.Common
                 case BrDeviceModelType.BHmini9e2:
                 case BrDeviceModelType.BH9e3:
                     return BH9Series(scanDocumentSizeSupport, aDFSupport);
+                case BrDeviceModelType.BHmini11:
+                case BrDeviceModelType.BHmini11dash:
+                    return BHmini11Series(aDFSupport);
+                case BrDeviceModelType.BHM11:
+                case BrDeviceModelType.BHL11:
+                    return BHML11Series(scanDocumentSizeSupport, aDFSupport, scanDuplexSupport);
+                case BrDeviceModelType.BHS13:
+                    return BHS13Series(aDFSupport);
                 default:
                     return null;
             }
@@ -180,13 +188,13 @@ namespace Rendatix.Common
                 AutoDocumentSizeScamSupport = BrAutoDocumentSizeScanSupport.Off,
             };
         }
-        private static BrScanenrSpec BHML11Series(BrScanDocumentSizeSupport scanDocumentSizeSupport, BrADFSupport aDFSupport)
+        private static BrScanenrSpec BHML11Series(BrScanDocumentSizeSupport scanDocumentSizeSupport, BrADFSupport aDFSupport, BrScanDuplexSupport scanDuplexSupport)
         {
             return new BrScanenrSpec()
             {
                 ScannerModelType = BrScannerModelType.MFCScanner,
                 ScanDocumentSizeSupport = scanDocumentSizeSupport,
-                ScanDuplexSupport = BrScanDuplexSupport.Off,
+                ScanDuplexSupport = scanDuplexSupport,
                 SupportScanColor = new List<BrColorProcessing>() { BrColorProcessing.BlackAndWhite, BrColorProcessing.Grayscale, BrColorProcessing.FullColor },
                 ADFSupport = aDFSupport,
                 ScanHorizontalAlignment = BrHorizontalAlignment.Left,

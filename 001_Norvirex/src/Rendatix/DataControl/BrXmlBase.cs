@@ -52,9 +52,6 @@ namespace Rendatix.DataControl
         public override int GetHashCode()
         {
             int result = Namespaces != null ? Namespaces.GetHashCode() : 0;
-            // Mixing in the reference-based base hash makes two objects that are Equals usually
-            // hash differently, so they should not be used as dictionary keys.
-            result = result ^ base.GetHashCode();
             return result;
         }
 

@@ -49,15 +49,15 @@ namespace Rendatix.IO
             public static IBrDirectoryInfo SaveDirectoryBase = null;
             private static int _dirNum = 0;
             /// <summary>
-            /// Throws IOException when SaveDirectoryBase has not been set; all recorders share that
-            /// one directory.
+            /// Throws IOException when SaveDirectoryBase has not been set; each recorder writes to its
+            /// own numbered folder under it.
             /// </summary>
             public BrSocketRecorder(IBrSocket socket)
             {
                 if (SaveDirectoryBase == null)
                     throw new IOException("No Directory");
                 _dirNum++;
-                SaveDirectory = SaveDirectoryBase;
+                SaveDirectory = SaveDirectoryBase.CreateNewFolder(_dirNum.ToString());
                 _socket = socket;
             }
             private IBrSocket _socket;

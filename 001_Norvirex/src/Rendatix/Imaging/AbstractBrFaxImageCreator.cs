@@ -187,8 +187,7 @@ namespace Rendatix.Imaging
             BrInchSize paperSize   = destSize.PaperSize;   // [in]
             BrInchPoint paperPoint = destSize.ImageOffset; // [in]
 
-            // Standard gives 0.5 and every other setting gives 1.0, so Superfine does not scale
-            // height here.
+            // Standard gives 0.5, Fine 1.0 and Superfine 2.0.
             float heightScale = CalculateHeightScale(faxParam.Quality);
             BrAffineMatrix newDeviceMatrix = BrAffineMatrix.MakeScalingMatrix(1, heightScale);
 
@@ -294,6 +293,9 @@ namespace Rendatix.Imaging
                     break;
                 case BrFaxResolution.Fine:
                     heightDpi = FAX_FINE_DPI;
+                    break;
+                case BrFaxResolution.Superfine:
+                    heightDpi = FAX_SUPERFINE_DPI;
                     break;
             }
 

@@ -4,8 +4,8 @@ using System.IO;
 namespace Norvirex.Common.DeviceControl
 {
 	/// <summary>
-	/// Cancels a scan by sending a bare ESC R; commit writes the request itself and reports success
-	/// as soon as any bytes are written.
+	/// Cancels a scan by sending a bare ESC R; commit writes the request itself, reads the device's
+	/// acknowledgement byte and reports success once the request is written.
 	/// </summary>
 	public class BrScanCommandCancelScan : BrScanCommand
 	{
@@ -84,12 +84,14 @@ namespace Norvirex.Common.DeviceControl
 		public override BrScanState commit(IBrConnection sock)
 		{
 			byte[] request = mCommand.toByteArray();
-			// A write that returns zero or less is treated as a lost connection; no response is
-			// read here.
+			// A write that returns zero or less is treated as a lost connection.
 			if (sock.Write(request, 0, request.Length) <= 0)
 			{
 				return BrScanState.ErrorScanConnectionFailure;
 			}
+			// The device's one-byte acknowledgement is read here, so that it is not taken as the
+			// next command's reply.
+			sock.Read(new byte[1], 0, 1);
 			return BrScanState.Success;
 		}
 		protected override Command getCommand()

@@ -16,7 +16,9 @@ namespace Norvirex.Common.DeviceControl
         private static readonly HttpClientHandler handler = new HttpClientHandler()
         {
             AllowAutoRedirect = false,
-            Credentials = new NetworkCredential("Public", "YOUR_PASSWORD")
+            Credentials = new NetworkCredential("Public", "YOUR_PASSWORD"),
+            // Accept any SSL certificate of the device, for these requests only
+            ServerCertificateCustomValidationCallback = (request, certification, chain, errors) => { return true; }
         };
 
         private static HttpClient httpClient = new HttpClient(handler, disposeHandler: false);
@@ -67,10 +69,6 @@ namespace Norvirex.Common.DeviceControl
                 // Concatenate url for HTTP request
                 string http_address = protocol + "://" + address + "/phoenix/device_info?src=template";
                 
-
-                // Accept any SSL certificate
-                ServicePointManager.ServerCertificateValidationCallback = (sender, certification, chain, errors) => { return true; };
-                ServicePointManager.ServerCertificateValidationCallback = (sender, certification, chain, errors) => { return true; };
 
                 
                 // Add default request header without adding duplicates

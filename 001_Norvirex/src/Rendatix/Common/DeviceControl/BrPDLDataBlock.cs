@@ -60,14 +60,12 @@ namespace Rendatix.Common.DeviceControl
     /// </summary>
     public virtual void Reset()
     {
-      // End-of-streams is cleared only when a stream was open, so a fully read block with no open
-      // stream keeps returning 0.
       mCancel = false;
+      mEndOfStreams = false;
       if (null != mStream)
       {
         mStream.Dispose();
         mStream = null;
-        mEndOfStreams = false;
       }
     }
 

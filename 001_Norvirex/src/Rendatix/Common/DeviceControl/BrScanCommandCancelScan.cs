@@ -6,8 +6,8 @@ using System.Linq;
 namespace Rendatix.Common.DeviceControl
 {
     /// <summary>
-    /// Cancel sends ESC R and does not wait for a reply; success means only that the write accepted
-    /// some bytes.
+    /// Cancel sends ESC R and reads the device's one-byte reply; success means only that the write
+    /// accepted some bytes.
     /// </summary>
     public class BrScanCommandCancelScan : BrScanCommand
     {
@@ -60,7 +60,7 @@ namespace Rendatix.Common.DeviceControl
         }
 
         /// <summary>
-        /// Overrides the base loop so a cancel never blocks on a read from a busy device.
+        /// Overrides the base loop: one write, then one read of the single reply byte.
         /// </summary>
         public override BrScanState commit(IBrConnection sock)
         {
@@ -72,6 +72,8 @@ namespace Rendatix.Common.DeviceControl
             }
             else
             {
+                // The reply is read so that it is not taken as the next command's reply.
+                sock.Read(new byte[1], 0, 1);
                 return BrScanState.Success;
             }
         }
