@@ -77,7 +77,7 @@ unsafe internal partial class Module1 {
                         catch (OutOfMemoryException)
                         {
                             // fall back to the smallest possible growth
-                            IntPtr buf1 = new IntPtr((int)(*__pexit_list_size * 4 + 8));
+                            IntPtr buf1 = new IntPtr((int)(*__pexit_list_size * 4 + 16));
                             IntPtr buf2 = new IntPtr((void*)__entry_begin);
                             IntPtr ptr3 = Marshal.ReAllocHGlobal(buf2, buf1);
 

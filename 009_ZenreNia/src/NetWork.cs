@@ -215,7 +215,7 @@ namespace ZenreNia
 
         /// <summary>
         /// Only the disposing path releases anything; the finalizer path does nothing. The thread
-        /// is aborted only while its state is exactly Running.
+        /// is aborted while it is alive.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
@@ -249,7 +249,7 @@ namespace ZenreNia
 
                 // CA1065
                 // Move this method call to the static Main method, or to a method such as Stop that is only called from within the assembly.
-                if (this.mMainJob != null && this.mMainJob.ThreadState == ThreadState.Running)
+                if (this.mMainJob != null && this.mMainJob.IsAlive)
                 {
                     try
                     {
@@ -465,7 +465,7 @@ namespace ZenreNia
             }
 
             // CA1065 Move this method call to the static Main method, or to a method such as Stop that is only called from within the assembly.
-            if (this.mMainJob != null && this.mMainJob.ThreadState == ThreadState.Running && this.mMainJob.ThreadState == ThreadState.Background)
+            if (this.mMainJob != null && this.mMainJob.IsAlive)
             {
                 this.mMainJob.Abort();
             }

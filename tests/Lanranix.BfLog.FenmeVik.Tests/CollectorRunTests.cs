@@ -139,6 +139,26 @@ namespace Lanranix.BfLog.FenmeVik.Tests
             Assert.Equal("LoggerAdded", Assert.Single(readLines(Path.Combine(logDir, "bflog.log")))["common.functionId"]);
         }
 
+        [Fact]
+        public void ASendWhoseConnectTimesOutFreesTheSendMutex()
+        {
+            closeCollectors();
+            string prefix = "/" + Environment.UserName + "/";
+            using (var producer = new Mutex(false, prefix + "BfLogProducer"))
+            using (var sending = new Mutex(false, prefix + "BfLogPipeConnectiong"))
+            {
+                // Held here, the collector counts as running: none starts and the send finds no pipe.
+                producer.WaitOne(0);
+                new BfLogger().ForceUpload();
+                Thread.Sleep(1000);
+                Assert.True(sending.WaitOne(15000));
+                // Held until the error entry's send gives up waiting, so nothing is left sending.
+                Thread.Sleep(6000);
+                sending.ReleaseMutex();
+                producer.ReleaseMutex();
+            }
+        }
+
         /// <summary>
         /// Runs the caller's part, then FinalizeApp; true when every collector that was running
         /// before FinalizeApp has ended. Copies that the last sends started afterwards (under Mono

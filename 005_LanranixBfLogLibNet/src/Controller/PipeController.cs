@@ -120,9 +120,16 @@ namespace Lanranix.BfLog.Lib.Net.Controller
                         // An abandoned mutex throws here rather than returning.
                         if (running.WaitOne(5000, false))
                         {
-                            // Throws TimeoutException after five seconds; the mutex is then still
-                            // held until disposal.
-                            namedPipeClientStream.Connect(5000);
+                            // Throws TimeoutException after five seconds; the mutex is released first.
+                            try
+                            {
+                                namedPipeClientStream.Connect(5000);
+                            }
+                            catch (TimeoutException)
+                            {
+                                running.ReleaseMutex();
+                                throw;
+                            }
                             writer.Write(message);
                             writer.Flush();
                             // Waits until the collector has read everything, so the next sender
