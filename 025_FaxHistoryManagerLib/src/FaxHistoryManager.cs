@@ -828,7 +828,7 @@ namespace FaxHistoryManagerLib
 
                         
                         // SetEveryone skips a grant that fails (Mono has no Windows ACLs); the catch
-                        // below would otherwise retry this load for ever.
+                        // below would otherwise drop the history just loaded.
                         new ModifyFaxHistory(path).SetEveryone(path);
                     }
 
@@ -836,8 +836,7 @@ namespace FaxHistoryManagerLib
                 }
                 catch (Exception)
                 {
-                    System.Threading.Thread.Sleep(1000);
-                    return Xml2Object(filePath, type);
+                    return null;
                 }
             }
             else

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Threading.Tasks;
 using FaxHistoryManagerLib;
 using Xunit;
 
@@ -27,6 +28,24 @@ namespace FaxHistoryManagerLib.Tests
             Assert.Equal("fax2.tif", loader.Manager.History[1].Filename);
             Assert.True(loader.Manager.History[1].Flag);
             Assert.Equal(File.ReadAllText(backup), File.ReadAllText(path));
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void LockedHistoryLoadsAsEmptyInsteadOfWaitingForever()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, "History.xml");
+            new ModifyFaxHistory(path).WriteHistory(new FaxItem("2026/12/13 10:00", "0123", "PC", "fax1.tif", true, false,
+                new List<string> { "p1.tif" }, 1, "TIFF", "12KB", dir, ""));
+
+            using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                var load = Task.Run(() => new FaxHistoryManager().InitHistory(path));
+                Assert.True(load.Wait(5000));
+                Assert.Equal(0, load.Result);
+            }
             Directory.Delete(dir, true);
         }
     }

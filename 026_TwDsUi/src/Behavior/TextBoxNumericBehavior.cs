@@ -123,11 +123,12 @@ namespace TwDsUi.Behavior
 		/// 貼り付け
 		/// </summary>
 		private void SettingHandler( object sender, DataObjectSettingDataEventArgs e ) {
-			if ( e.DataObject.GetDataPresent( DataFormats.Text ) ) {
+			if ( e.IsDragDrop && e.DataObject.GetDataPresent( DataFormats.Text ) ) {
 				var pastetext = e.DataObject.GetData( DataFormats.Text ).ToString( );
 				if ( pastetext != string.Empty ) {
-					// This builds the text with the pasted content removed rather than added, so
-					// it differs from PastingHandler.
+					// SettingData is raised when the selection is copied or dragged, not pasted.
+					// Only a drag can move the text out of the box, so only a drag checks the text
+					// that would be left; a copy leaves the box as it is.
 					var newText = AssociatedObject.Text.Replace( pastetext, "" );
 					e.Handled = !ValidateText( newText );
 				}

@@ -304,7 +304,7 @@ namespace TwDsUi.ViewModels
 				}
 				return ret;
 			}
-			// Both branches write AUTOSIZE, so setting false never changes the paper type.
+			// Unchecking leaves auto size for the device's maximum area.
 			set
 			{
 				if ( true == value )
@@ -317,7 +317,7 @@ namespace TwDsUi.ViewModels
 				{
 					if (this.model.param.scanAreaInfo.papertype != TwDsUiSample.TwUiIfDefines.TWDSUI_PAPERTYPE.AUTOSIZE)
 						return;
-					this.model.param.scanAreaInfo.papertype = TwDsUiSample.TwUiIfDefines.TWDSUI_PAPERTYPE.AUTOSIZE;
+					this.model.param.scanAreaInfo.papertype = TwDsUiSample.TwUiIfDefines.TWDSUI_PAPERTYPE.DEVICEMAX;
 				}
 				this.RaisePropertyChanged("autosizeIsChecked");
 			}

@@ -121,11 +121,15 @@ namespace InstUI.ViewModel
 
           // Yes means install anyway. No leads to a second prompt where Yes asks for a recommended
           // IP, No keeps the device unchanged and Cancel aborts. The first dialog's Yes therefore
-          // lands in the same Yes case below as the second dialog's Yes.
+          // takes the No case below, as the second dialog's No does.
           MessageBoxResult result = MessageBox.Show(MSG_NAME_RESOLUTION, Title_NAME, MessageBoxButton.YesNo, MessageBoxImage.Warning);
           if (result == MessageBoxResult.No)
           {
             result = MessageBox.Show(MSG_IPADDRESS_ERROR, Title_NAME, MessageBoxButton.YesNoCancel, MessageBoxImage.Warning);
+          }
+          else
+          {
+            result = MessageBoxResult.No;
           }
 
           switch (result)
