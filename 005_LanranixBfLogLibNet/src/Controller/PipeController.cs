@@ -120,30 +120,29 @@ namespace Lanranix.BfLog.Lib.Net.Controller
                         // An abandoned mutex throws here rather than returning.
                         if (running.WaitOne(5000, false))
                         {
-                            // Throws TimeoutException after five seconds; the mutex is released first.
+                            // Connect throws TimeoutException after five seconds; the mutex is
+                            // released on that path too.
                             try
                             {
                                 namedPipeClientStream.Connect(5000);
+                                writer.Write(message);
+                                writer.Flush();
+                                // Waits until the collector has read everything, so the next sender
+                                // cannot interleave with this message.
+                                try
+                                {
+                                    namedPipeClientStream.WaitForPipeDrain();
+                                }
+                                catch (PlatformNotSupportedException)
+                                {
+                                    // Mono cannot wait for the drain; the collector reads each
+                                    // connection to its end before it takes the next one.
+                                }
                             }
-                            catch (TimeoutException)
+                            finally
                             {
                                 running.ReleaseMutex();
-                                throw;
                             }
-                            writer.Write(message);
-                            writer.Flush();
-                            // Waits until the collector has read everything, so the next sender
-                            // cannot interleave with this message.
-                            try
-                            {
-                                namedPipeClientStream.WaitForPipeDrain();
-                            }
-                            catch (PlatformNotSupportedException)
-                            {
-                                // Mono cannot wait for the drain; the collector reads each
-                                // connection to its end before it takes the next one.
-                            }
-                            running.ReleaseMutex();
                         }
                     }
                 }
