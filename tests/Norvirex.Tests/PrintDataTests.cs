@@ -155,6 +155,24 @@ namespace Norvirex.Tests
         }
 
         [Theory]
+        [InlineData(BrPrintCollate.OFF, 1, 3)]
+        [InlineData(BrPrintCollate.ON, 3, 1)]
+        public void PclBuilder_CopiesAreSetsOnlyWhenCollated(BrPrintCollate collate, int jobs, int copiesPerJob)
+        {
+            string dir = TestFiles.Folder();
+            var param = new BrPrintParameters { encoding = BrPrinterPDL.PCL_BrMonochrome, quality = BrPrintOutputQuality.Normal, copyCount = 3, collate = collate };
+            BrPrintPDLBuilderBase builder = BrPrintPDLBuilderFactory.createPDLBuilder(BrDeviceSpec.StoredDeviceInfo("MFC-9420CN"), param, new NoCallback(), TestFiles.Cache(dir));
+            builder.ImageFiles = new List<IBrFileInfo> { Current.FileSystem.CreateBrFileInfo(TestFiles.Page(dir, "a.png", ImageFormat.Png)) };
+
+            string text = Encoding.GetEncoding("iso-8859-1").GetString(TestFiles.Read(builder.BuildStream()));
+
+            // each job is one set; the PCL copy count makes each page that many times
+            string[] jobTexts = text.Split(new[] { "@PJL ENTER LANGUAGE=PCL" }, StringSplitOptions.None).Skip(1).ToArray();
+            Assert.Equal(jobs, jobTexts.Length);
+            Assert.All(jobTexts, job => Assert.Contains("\u001B&l" + copiesPerJob + "X", job));
+        }
+
+        [Theory]
         [InlineData(BrPrinterModelType.PRINT_LASER)]
         [InlineData(BrPrinterModelType.PRINT_INKJET)]
         public void PageOffset_IsHalfTheMarginOfThePrintableArea(BrPrinterModelType printerType)

@@ -117,5 +117,17 @@ namespace Norvirex.Tests
                 Assert.Equal(new Size(120, 60), bmp.Size);
             }
         }
+
+        [Fact]
+        public void PageThatCannotBeSaved_FailsTerminate()
+        {
+            string cache = Path.Combine(TestFiles.Folder(), "cache");
+            var processor = new BrScanImageProcessor(new BrScanImageProcessor.BrScanImageProcessorContext(), TestFiles.Cache(Path.GetDirectoryName(cache)), (file, page) => { });
+            // the storage folder is gone when the page is saved
+            Directory.Delete(cache);
+            processor.Start();
+            processor.AddImage(new BrScanImage { Data = new byte[200 * 100], Stride = 200, PageIndex = 1, Format = BrScanCommandParameters.BrScanImageDataFormat.Bitmap_Gray8 });
+            Assert.ThrowsAny<System.Exception>(() => processor.Terminate());
+        }
     }
 }

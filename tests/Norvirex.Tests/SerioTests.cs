@@ -152,6 +152,14 @@ namespace Norvirex.Tests
         }
 
         [Fact]
+        public void JobStatusChangedEvent_TextHoldsItsValues()
+        {
+            var ev = (BrSerioEvent)new XmlSerializer(typeof(BrSerioEvent)).Deserialize(new StringReader("<SerioEvent version='1'><JobStatusChanged status='1'>" +
+                "<UserOptionIndex><Option>1</Option></UserOptionIndex><Description>Tray 2 empty</Description></JobStatusChanged></SerioEvent>"));
+            Assert.Contains("Tray 2 empty", Assert.Single(ev.getReceivedEventList()).ToString());
+        }
+
+        [Fact]
         public async Task MultipartReply_PartKeepsItsNameHeadersAndBytes()
         {
             // a preamble, a quoted boundary, a filename after the name, a header value with ':'

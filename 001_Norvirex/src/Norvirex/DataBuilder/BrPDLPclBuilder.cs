@@ -140,7 +140,7 @@ namespace Norvirex.DataBuilder
             pages.Add(blockEnd);
 
             //Clone
-            if ((parameters.collate == BrPrintCollate.OFF) && parameters.copyCount > 1)
+            if ((parameters.collate == BrPrintCollate.ON) && parameters.copyCount > 1)
             {
                 int pageCount = pages.Count;
 
@@ -397,7 +397,7 @@ namespace Norvirex.DataBuilder
             pages.Add(blockEnd);
 
             //Clone
-            if ((parameters.collate == BrPrintCollate.OFF) && parameters.copyCount > 1)
+            if ((parameters.collate == BrPrintCollate.ON) && parameters.copyCount > 1)
             {
                 int pageCount = pages.Count;
 
@@ -647,11 +647,11 @@ namespace Norvirex.DataBuilder
                 //Multicopy
                 int copyCount = mParameters.copyCount;
 
-                // With collation off, the copies are produced by resending whole blocks, so the
+                // With collation on, the copies are produced by resending whole blocks, so the
                 // PCL copy count must stay 1 or each page would be multiplied twice.
-                if (mParameters.collate == BrPrintCollate.OFF)
+                if (mParameters.collate == BrPrintCollate.ON)
                 {
-                    // If Collate is turned off, the device will create
+                    // If Collate is turned on, the builder will create
                     // the copies, so we must specify 1 for copies here.
                     copyCount = 1;
                 }

@@ -8,8 +8,10 @@ namespace Norvirex.DataControl
     ///    adapter for jsonarray
     /// </summary>
     [DataContractAttribute]
+    [KnownType(typeof(BrJsonObject))]
     public class BrJsonArray
     {
+        [DataMember]
         List<object> mData;
 
         /// <summary>

@@ -11,8 +11,10 @@ namespace Norvirex.DataControl
     ///    adapter for json
     /// </summary>
     [DataContractAttribute]
+    [KnownType(typeof(BrJsonArray))]
     public class BrJsonObject
     {
+        [DataMember]
         Dictionary<string, object> mData;
 
         /// <summary>

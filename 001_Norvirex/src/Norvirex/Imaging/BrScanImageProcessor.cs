@@ -93,8 +93,8 @@ namespace Norvirex.Imaging
         }
         /// <summary>
         /// Lets the worker finish the pages still queued, wakes it if it is waiting, then blocks
-        /// until it exits. Calling this from the callback would wait on its own task and never
-        /// return.
+        /// until it exits; a page that failed is thrown here as an AggregateException. Calling
+        /// this from the callback would wait on its own task and never return.
         /// </summary>
         public void Terminate()
         {
@@ -163,8 +163,8 @@ namespace Norvirex.Imaging
             }
         }
         /// <summary>
-        /// Worker loop. Any exception ends it quietly, so the remaining pages are not converted and
-        /// no further callbacks are made.
+        /// Worker loop. Any exception ends it, so the remaining pages are not converted and no
+        /// further callbacks are made; it fails the task, so Terminate throws it.
         /// </summary>
         public void ImageProcessTask()
         {
@@ -220,6 +220,7 @@ namespace Norvirex.Imaging
             catch (Exception ex)
             {
                 string err_mes = ex.Message;
+                throw;
             }
         }
         /// <summary>
@@ -275,7 +276,7 @@ namespace Norvirex.Imaging
                     imageHeight = ((int)image.Data.Length / (int)image.Stride);
                     break;
                 default:
-                    // ImageProcessTask catches this exception, which ends the run.
+                    // This exception ends the run and reaches the caller through Terminate.
                     throw new System.IO.IOException("Unknown Scan Image Data Format");
             }
 

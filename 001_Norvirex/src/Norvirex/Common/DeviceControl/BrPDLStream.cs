@@ -82,9 +82,11 @@ namespace Norvirex.Common.DeviceControl
                 mIndex++;
                 // Past the last block, read stays 0 and marks the end of the stream. The next block
                 // is read through Read itself, so an empty block is passed over like a finished one.
+                // It is rewound first, as a block listed again for a copy was read to its end.
                 if (mIndex < mData.Count)
                 {
                     mCurrentBlock = mData[mIndex];
+                    mCurrentBlock.Reset();
                     read = Read(buffer, offset, length);
                 }
             }

@@ -2085,11 +2085,10 @@ namespace Rendatix.Common.DeviceControl
 								}
 								break;
 							default:
-								// Unknown keys are skipped by two bytes per unit of the length
-								// byte, so the length is read as a count of two-byte units and not
-								// as a byte count. For example, key 0x05 with length 3 skips 6
+								// Unknown keys are skipped by their length byte, a byte count as
+								// for key 0x01. For example, key 0x05 with length 3 skips 3
 								// bytes.
-								index += 2 * keyLength;
+								index += keyLength;
 								break;
 						}
 					}

@@ -70,11 +70,13 @@ namespace Rendatix.Common.DeviceControl
           return bytes;
         }
 
-        // Past the last block, bytes stays at 0 to signal the end.
+        // Past the last block, bytes stays at 0 to signal the end. Each block is rewound first,
+        // as a block listed again for a copy was read to its end.
         mIndex++;
         while (mIndex < mData.Count)
         {
           mCurrentBlock = mData[mIndex];
+          mCurrentBlock.Reset();
           bytes = mCurrentBlock.Read(buffer, offset, length);
           if (bytes > 0)
           {
