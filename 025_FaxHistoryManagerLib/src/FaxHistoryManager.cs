@@ -595,6 +595,7 @@ namespace FaxHistoryManagerLib
             catch (Exception e)
             {
                 string errmessage=e.Message;
+                throw;
             }
 
         }
@@ -776,7 +777,7 @@ namespace FaxHistoryManagerLib
                 catch (InvalidOperationException ex)
                 {
                     string errorMessage = ex.Message;
-                    return;
+                    throw;
                 }
             }
         }

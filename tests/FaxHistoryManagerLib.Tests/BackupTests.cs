@@ -48,5 +48,23 @@ namespace FaxHistoryManagerLib.Tests
             }
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void NewRecordThatCannotBeWrittenToALockedHistoryThrows()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, "History.xml");
+            var modify = new ModifyFaxHistory(path);
+            modify.WriteHistory(new FaxItem("2026/12/13 10:00", "0123", "PC", "fax1.tif", true, false,
+                new List<string> { "p1.tif" }, 1, "TIFF", "12KB", dir, ""));
+
+            using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.Throws<IOException>(() => modify.WriteHistory(new FaxItem("2026/12/13 11:00", "0456", "PC", "fax2.tif", true, false,
+                    new List<string> { "q1.tif" }, 1, "TIFF", "5KB", dir, "")));
+            }
+            Directory.Delete(dir, true);
+        }
     }
 }

@@ -34,5 +34,21 @@ namespace FaxHistoryManagerLib.Tests
             Assert.True(second.UnRead);
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void SaveThatCannotBeWrittenThrows()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, "History.xml");
+            var saver = new FaxHistoryManager();
+            saver.InitHistory(path);
+            // A sender name cut in the middle of a surrogate pair cannot be written as XML.
+            saver.AddNewFaxItem(new FaxItem("2026/12/13 10:00", "Office \ud83d", "PC", "fax1.tif", true, false,
+                new List<string> { "p1.tif" }, 1, "TIFF", "12KB", dir, ""));
+
+            Assert.Throws<System.InvalidOperationException>(() => saver.SaveFile(path));
+            Directory.Delete(dir, true);
+        }
     }
 }

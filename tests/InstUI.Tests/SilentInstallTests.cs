@@ -103,5 +103,22 @@ namespace InstUI.Tests
                 Assert.Equal("1", pcfaxrx[key, "ForceIP"]);
             }
         }
+
+        [Fact]
+        public void RemoteSetupAndPreviousPcFaxReceiveWhosePackagesFailReportFailure()
+        {
+            using (InstallFixture install = new InstallFixture())
+            {
+                install.SilentInstall("127.0.0.1");
+                string exceptionDat = Path.Combine(install.Root, "exception.dat");
+                File.WriteAllText(exceptionDat, "[FilePath]\nRemoteSetup=packages\\RemoteSetup.msi\n");
+                install.Param.datFilesInfo["ExceptionDat"] = exceptionDat;
+                File.Delete(Path.Combine(install.InstallerFolder, "packages", "PCFaxRx_prev.msi"));
+                SoftwareInstallLib.SoftwareInstallProcessFactory factory = new SoftwareInstallLib.SoftwareInstallProcessFactory(install.Param);
+
+                Assert.Equal(20, factory.Create("RemoteSetup").Install());
+                Assert.Equal(20, factory.Create("PcFaxRx_prev").Install());
+            }
+        }
     }
 }

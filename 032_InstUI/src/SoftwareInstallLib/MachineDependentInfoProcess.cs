@@ -681,9 +681,9 @@ namespace SoftwareInstallLib
                 brMfInfo.WriteRegNumberData("RSP", installed.ToString(), FUiParam.modelIFKey);
                 InstalledInformationRegistry installedInfo = new InstalledInformationRegistry();
                 installedInfo.WriteFeatureInstalledStatus("RemoteSetup", installed, FUiParam.modelIFKey, GetCompanyName(FUiParam));
-                // Path.GetDirectoryName of the empty path that a failed install leaves is passed
-                // on as is.
-                RemoteSetupSetting.WriteBrMfRsIfIni(Path.GetDirectoryName(installedPath), GetConfigFileData(FUiParam, "Model", "ModelName"), FUiParam.modelIFKey, FUiParam.deviceInfo.nodeName, FUiParam.deviceInfo.ipAddress);
+                // The empty path that a failed install leaves is passed on as an empty folder, so
+                // nothing is written.
+                RemoteSetupSetting.WriteBrMfRsIfIni(string.IsNullOrEmpty(installedPath) ? string.Empty : Path.GetDirectoryName(installedPath), GetConfigFileData(FUiParam, "Model", "ModelName"), FUiParam.modelIFKey, FUiParam.deviceInfo.nodeName, FUiParam.deviceInfo.ipAddress);
                 return result;
             }
         }
@@ -735,7 +735,7 @@ namespace SoftwareInstallLib
                 brMfInfo.WriteRegNumberData("FAXRX", installed.ToString(), FUiParam.modelIFKey);
                 InstalledInformationRegistry installedInfo = new InstalledInformationRegistry();
                 installedInfo.WriteFeatureInstalledStatus("PcFaxRx_prev", installed, FUiParam.modelIFKey, GetCompanyName(FUiParam));
-                PCFaxRxSetting.WritePCFaxRxIni(Path.GetDirectoryName(installedPath), GetConfigFileData(FUiParam, "Model", "ModelName"), FUiParam.modelIFKey, FUiParam.deviceInfo.nodeName, FUiParam.deviceInfo.ipAddress);
+                PCFaxRxSetting.WritePCFaxRxIni(string.IsNullOrEmpty(installedPath) ? string.Empty : Path.GetDirectoryName(installedPath), GetConfigFileData(FUiParam, "Model", "ModelName"), FUiParam.modelIFKey, FUiParam.deviceInfo.nodeName, FUiParam.deviceInfo.ipAddress);
                 return result;
             }
         }
