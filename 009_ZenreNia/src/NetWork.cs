@@ -556,7 +556,7 @@ namespace ZenreNia
             // Set first so SnmpTimer stops resending the registration. bWait blocks a second
             // connect while one is pending and is cleared only by Reset.
             m_blReceiving = true;
-            if (mSock.Connected == false && bWait == false)
+            if ((mSock == null || mSock.Connected == false) && bWait == false)
             {
                 IPAddress ipAddress = IPAddress.Parse(((UdpServer)sender).remoteIp);
 

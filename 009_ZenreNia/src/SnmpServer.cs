@@ -36,8 +36,8 @@ namespace ZenreNia
         // 送受信Buffer
         private List<byte[]> lstTransBuffer = new List<byte[]>();
         /// <summary>
-        /// One 0/1 flag per rewritten length byte. A 1 means a byte was inserted before that length
-        /// byte, which moves every later position by one.
+        /// One count per rewritten length: the bytes inserted before its last byte (0; 1 for 0x81;
+        /// 2 for 0x82 and the high byte), which move every later position by as many.
         /// </summary>
         private List<int> pjs = new List<int>();
 
@@ -368,7 +368,7 @@ namespace ZenreNia
                 bytesMsgArray = Encoding.GetEncoding(int.Parse(stringBuilder.ToString())).GetBytes(message);
             }
 
-            // Flags and inserts are computed only while the set request is at its base size;
+            // Counts and inserts are computed only while the set request is at its base size;
             // inserts change its length. The first message sent therefore fixes the layout used by
             // later calls.
             if (this.lstTransBuffer[2].Length == 53 + offset)
@@ -382,14 +382,13 @@ namespace ZenreNia
             Buffer.BlockCopy(lstTransBuffer[2], 0, resendData, 0, lstTransBuffer[2].Length);
             Buffer.BlockCopy(bytesMsgArray, 0, resendData, lstTransBuffer[2].Length, bytesMsgArray.Length);
 
-            // Each rewritten byte holds the count of bytes after it. With offset 0, no inserts and
-            // a 60-byte message, len is 113 and the bytes become 111, 96, 82, 80 and 60.
-            // Convert.ToByte throws above 255.
-            resendData[1 + pjs[0]] = Convert.ToByte((len - 2 - pjs[0]).ToString());
-            resendData[16 + offset + pjs[0] + pjs[1]] = Convert.ToByte((len - 17 - offset - pjs[0] - pjs[1]).ToString());
-            resendData[30 + offset + pjs[0] + pjs[1] + pjs[2]] = Convert.ToByte((len - 31 - offset - pjs[0] - pjs[1] - pjs[2]).ToString());
-            resendData[32 + offset + pjs[0] + pjs[1] + pjs[2] + pjs[3]] = Convert.ToByte((len - 33 - offset - pjs[0] - pjs[1] - pjs[2] - pjs[3]).ToString());
-            resendData[52 + offset + pjs[0] + pjs[1] + pjs[2] + pjs[3] + pjs[4]] = Convert.ToByte((len - 53 - offset - pjs[0] - pjs[1] - pjs[2] - pjs[3] - pjs[4]).ToString());
+            // Each rewritten length holds the count of bytes after it. With offset 0, no inserts
+            // and a 60-byte message, len is 113 and the lengths become 111, 96, 82, 80 and 60.
+            SetLength(resendData, 1 + pjs[0], len - 2 - pjs[0]);
+            SetLength(resendData, 16 + offset + pjs[0] + pjs[1], len - 17 - offset - pjs[0] - pjs[1]);
+            SetLength(resendData, 30 + offset + pjs[0] + pjs[1] + pjs[2], len - 31 - offset - pjs[0] - pjs[1] - pjs[2]);
+            SetLength(resendData, 32 + offset + pjs[0] + pjs[1] + pjs[2] + pjs[3], len - 33 - offset - pjs[0] - pjs[1] - pjs[2] - pjs[3]);
+            SetLength(resendData, 52 + offset + pjs[0] + pjs[1] + pjs[2] + pjs[3] + pjs[4], len - 53 - offset - pjs[0] - pjs[1] - pjs[2] - pjs[3] - pjs[4]);
 
             try
             {
@@ -412,21 +411,35 @@ namespace ZenreNia
         }
 
         /// <summary>
-        /// Returns a new array one byte longer, with 129 at pos and the rest shifted right.
+        /// Writes a length whose last byte is at pos; above 255 its high byte goes before it,
+        /// after the 0x82 that BufferChange inserted.
         /// </summary>
-        private byte[] AddByte(byte[] by, int pos)
+        private static void SetLength(byte[] data, int pos, int length)
         {
-            byte[] longer = new byte[by.Length + 1];
+            data[pos] = (byte)length;
+            if (length > 255)
+            {
+                data[pos - 1] = (byte)(length >> 8);
+            }
+        }
+
+        /// <summary>
+        /// Returns a new array count bytes longer, with 128 + count (0x81 or 0x82) at pos, room
+        /// for a high byte after it when count is 2, and the rest shifted right.
+        /// </summary>
+        private byte[] AddByte(byte[] by, int pos, int count)
+        {
+            byte[] longer = new byte[by.Length + count];
 
             Buffer.BlockCopy(by, 0, longer, 0, pos);
-            longer[pos] = 129;
-            Buffer.BlockCopy(by, pos, longer, pos + 1, by.Length - pos);
+            longer[pos] = (byte)(128 + count);
+            Buffer.BlockCopy(by, pos, longer, pos + count, by.Length - pos);
 
             return longer;
         }
 
         /// <summary>
-        /// Each position adds the earlier flags, because an insert moves everything after it; the
+        /// Each position adds the earlier counts, because an insert moves everything after it; the
         /// order of the checks matters.
         /// </summary>
         private void BufferChange(List<int> results, int offset)
@@ -435,43 +448,43 @@ namespace ZenreNia
 
             lstTransBuffer[2].CopyTo(tempBytes, 0);
 
-            if (results[0] == 1)
+            if (results[0] > 0)
             {
-                tempBytes = AddByte(tempBytes, 1);
+                tempBytes = AddByte(tempBytes, 1, results[0]);
             }
-            if (results[1] == 1)
+            if (results[1] > 0)
             {
-                tempBytes = AddByte(tempBytes, 16 + offset + results[0]);
+                tempBytes = AddByte(tempBytes, 16 + offset + results[0], results[1]);
             }
-            if (results[2] == 1)
+            if (results[2] > 0)
             {
-                tempBytes = AddByte(tempBytes, 30 + offset + results[0] + results[1]);
+                tempBytes = AddByte(tempBytes, 30 + offset + results[0] + results[1], results[2]);
             }
-            if (results[3] == 1)
+            if (results[3] > 0)
             {
-                tempBytes = AddByte(tempBytes, 32 + offset + results[0] + results[1] + results[2]);
+                tempBytes = AddByte(tempBytes, 32 + offset + results[0] + results[1] + results[2], results[3]);
             }
-            if (results[4] == 1)
+            if (results[4] > 0)
             {
-                tempBytes = AddByte(tempBytes, 52 + offset + results[0] + results[1] + results[2] + results[3]);
+                tempBytes = AddByte(tempBytes, 52 + offset + results[0] + results[1] + results[2] + results[3], results[4]);
             }
 
             lstTransBuffer[2] = tempBytes;
         }
 
         /// <summary>
-        /// With length 143 and offset 0, 141 gives 1,0,0,0,0. Convert.ToByte throws once length - 2
-        /// or length - 2 - offset passes 255.
+        /// With length 143 and offset 0, 141 gives 1,0,0,0,0. Inner lengths are counted first,
+        /// because their inserts lengthen the outer ones.
         /// </summary>
         private List<int> pcNameJudge(int length, int offset)
         {
             List<int> results = new List<int>();
 
-            int result128 = Convert.ToByte((length - 2).ToString()) < 128 ? 0 : 1;
-            int result143 = Convert.ToByte((length - 2 - offset).ToString()) < 143 ? 0 : 1;
-            int result157 = Convert.ToByte((length - 2 - offset).ToString()) < 157 ? 0 : 1;
-            int result159 = Convert.ToByte((length - 2 - offset).ToString()) < 159 ? 0 : 1;
-            int result179 = Convert.ToByte((length - 2 - offset).ToString()) < 179 ? 0 : 1;
+            int result179 = LengthBytes(length - 53 - offset);
+            int result159 = LengthBytes(length - 33 - offset + result179);
+            int result157 = LengthBytes(length - 31 - offset + result159 + result179);
+            int result143 = LengthBytes(length - 17 - offset + result157 + result159 + result179);
+            int result128 = LengthBytes(length - 2 + result143 + result157 + result159 + result179);
 
             results.Add(result128);
             results.Add(result143);
@@ -480,6 +493,15 @@ namespace ZenreNia
             results.Add(result179);
 
             return results;
+        }
+
+        /// <summary>
+        /// Bytes a length needs before its last byte: none below 128, 0x81 below 256, else 0x82
+        /// and the high byte.
+        /// </summary>
+        private static int LengthBytes(int length)
+        {
+            return length < 128 ? 0 : (length < 256 ? 1 : 2);
         }
 
         /// <summary>

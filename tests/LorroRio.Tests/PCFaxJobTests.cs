@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Xunit;
+using ZenreNia;
 
 namespace LorroRio.Tests
 {
@@ -107,6 +108,45 @@ namespace LorroRio.Tests
                 job.ReceiveStart();
                 WaitMessage(m => m.EndsWith("_4003"), 30000);
                 Assert.Contains("AT AT+BRFAXSTART1 name=THIRTEEN-PC13 length=13", device.Log);
+            }
+        }
+
+        [Fact]
+        public void LongPcNameIsRegisteredWithTwoByteLengths()
+        {
+            string name = new string('P', 150);
+            using (FaxDevice device = new FaxDevice())
+            using (PCFaxJob job = NewJob(device, TempFolder(), false))
+            {
+                job.FaxSettingInfo().PcName = name;
+                job.ReceiveStart();
+                Assert.EndsWith("_4003", WaitMessage(m => m.Contains("_") && !m.EndsWith("_4000"), 30000));
+                Assert.Contains("SNMP SET 1.3.6.1.4.1.2435.2.3.9.2.101.2.12.3.0 = TYPE=BR;BUTTON=PCFAX;USER=\"" + name + "\"", device.Log);
+            }
+        }
+
+        [Fact]
+        public void NetWorkMadeWithoutPcNameConnectsWhenSignalled()
+        {
+            using (FaxDevice device = new FaxDevice())
+            {
+                // The registration text is shared by all instances; one made with a PC name sets it.
+                new NetWork("TESTPC").Dispose();
+                using (NetWork net = new NetWork())
+                {
+                    net.Set(device.Ip, 54923);
+                    InSendNet.InSendJob = true;
+                    try
+                    {
+                        Assert.Equal(0, net.Open("MFC-STANDIN"));
+                        device.WaitFor("CONNECTED", 20000);
+                    }
+                    finally
+                    {
+                        InSendNet.InSendJob = false;
+                        net.Close();
+                    }
+                }
             }
         }
 
