@@ -10,7 +10,7 @@ namespace Rendatix.Tests
 {
     /// <summary>
     /// Runs stubs/DeviceStandIn on free 127.0.0.1 ports with a copy of examples/Query2/query2-device.txt
-    /// and points the library's SNMP and PJL ports at it.
+    /// (and the rows added below) and points the library's SNMP and PJL ports at it.
     /// </summary>
     public sealed class DeviceStandInFixture : IDisposable
     {
@@ -27,6 +27,13 @@ namespace Rendatix.Tests
             System.IO.Directory.CreateDirectory(Directory);
             TablePath = Path.Combine(Directory, "device.txt");
             File.Copy(Path.Combine(root, "examples", "Query2", "query2-device.txt"), TablePath);
+            // Rows of the older fax receive-mode table (modes 1 and 2) and one paper feeding tray.
+            File.AppendAllLines(TablePath, new[]
+            {
+                "1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.61.6.1.2.1 INTEGER 1",
+                "1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.61.6.1.2.2 INTEGER 2",
+                "1.3.6.1.2.1.43.8.2.1.13.1.1 OCTET STRING \"TRAY1\"",
+            });
 
             var exe = Path.Combine(root, "stubs", "DeviceStandIn", "bin", "Debug", "net48", "DeviceStandIn.exe");
             _process = Process.Start(new ProcessStartInfo("mono",

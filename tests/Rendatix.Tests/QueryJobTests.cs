@@ -1,15 +1,21 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using Norvirex.AppDevKit.Query2.Communication.Common.Factory.Network;
 using Norvirex.AppDevKit.Query2.Communication.Network.Connection.Real;
+using Norvirex.AppDevKit.Query2.Communication.Network.PJL.CommunicationByPJL;
+using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB;
+using Norvirex.AppDevKit.Query2.Communication.Network.Snmp.SnmpCore;
 using Norvirex.AppDevKit.Query2.Device.DeviceInfo.Supply;
 using Norvirex.AppDevKit.Query2.Device.Network;
 using Norvirex.AppDevKit.Query2.LibraryInterface;
 using Norvirex.AppDevKit.Query2.LibraryInterface.Real;
 using Norvirex.AppDevKit.Query2.LibraryInterface.SDK;
+using Norvirex.Common.Device;
 using Xunit;
 
 namespace Rendatix.Tests
@@ -156,6 +162,43 @@ namespace Rendatix.Tests
                 Assert.Equal(saved.SupportParams, restored.SupportParams);
                 Assert.Equal("30016", (await QueryXmlAsync(restored, QueryParam.GetStatus)).Element("StatusCode").Value);
             }
+        }
+
+        [Fact]
+        public async Task SavedUsbScannerService_RestoresAndQueries()
+        {
+            var list = Path.Combine(_device.Directory, "usbdevices.txt");
+            File.WriteAllText(list, $"0x04F9|0x0370|E00000001|Rendatix|Stand-in MFP-L2000|scan|||{NetworkCommunicationByPJL.Port}\n");
+            Environment.SetEnvironmentVariable("USB_DEVICE_LIST", list);
+            var created = await QueryServiceEx.CreateServiceForUsbScannerDeviceAsync(0x04F9, 0x0370, Culture);
+            Assert.Equal(QueryState.Success, created.Result);
+            QueryCapabilities saved;
+            using (var service = created.Value)
+            {
+                saved = service.GetQueryCapabilities();
+            }
+            using (var restored = QueryServiceEx.RestoreService(saved))
+            {
+                Assert.Equal("30016", (await QueryXmlAsync(restored, QueryParam.GetStatus)).Element("StatusCode").Value);
+            }
+        }
+
+        [Fact]
+        public async Task FaxReceiveModeSupport_ReadsTheModeTable()
+        {
+            var modes = new RendatixOIDs.OID_FaxReceiveModeSupport();
+            await new SnmpCommunication(new ZenreNiaClientFactory(), 1024).QueryMIBAsync(BrIPAddress.Create("127.0.0.1"), modes);
+            Assert.Equal(new List<int> { 1, 2 }, modes.GetValue());
+        }
+
+        [Fact]
+        public async Task FeedingTrays_QueriedTwice_GivesTheTraysOnce()
+        {
+            var snmp = new SnmpCommunication(new ZenreNiaClientFactory(), 1024);
+            var trays = new RendatixOIDs.OID_PrintPaperFeedingTraysSupport();
+            await snmp.QueryMIBAsync(BrIPAddress.Create("127.0.0.1"), trays);
+            await snmp.QueryMIBAsync(BrIPAddress.Create("127.0.0.1"), trays);
+            Assert.Equal(new List<BrPaperFeedingTray> { BrPaperFeedingTray.Tray1 }, trays.GetValue());
         }
     }
 }

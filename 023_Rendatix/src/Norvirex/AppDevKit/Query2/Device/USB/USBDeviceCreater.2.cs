@@ -149,8 +149,7 @@ namespace Norvirex.AppDevKit.Query2.Device.USB
         {
             var btUsbCommunication = new FenviRa(venderID, productID, guid, true);
             var usbCommuncation = new UsbCommunicationByPJL(btUsbCommunication, deviceInfoAndStatusCommand.StatusInformationPJLCommand.PjlCommandBaseStrings, communicationTimeout);
-            // The destination is "VID_xxxx&PID_xxxx", which is not a printer name, so Create
-            // cannot restore a scanner device from it.
+            // The destination is "VID_xxxx&PID_xxxx", which Create splits back into the two IDs.
             return new USBDevice(string.Format("{0}&{1}", venderID, productID), usbCommuncation, deviceInfoAndStatusCommand.DeviceInformation, deviceInfoAndStatusCommand.StatusInformationPJLCommand, new FirmVersionPJLCommand());
         }
 
@@ -163,8 +162,13 @@ namespace Norvirex.AppDevKit.Query2.Device.USB
             // and only a new connection is opened.
             IStatusInformationPJLCommand statusInformationPJLCommand = new StatusInformationPJLCommadCreater().Create(obj.StatusInformationPJLCommand);
             DeviceInfoAndStatusCommand deviceInfoAndStatusCommand = new DeviceInfoAndStatusCommand() { DeviceInformation = obj.DeviceInformation, StatusInformationPJLCommand = statusInformationPJLCommand };
-            // Always goes through the printer-name path, so Destination is treated as a printer
-            // name.
+            // A scanner's destination holds its IDs, which are opened by ID with the GUID its
+            // creation through QueryServiceEx used; any other destination is a printer name.
+            var ids = obj.Destination.Split('&');
+            if (ids.Length == 2 && ids[0].StartsWith("VID_") && ids[1].StartsWith("PID_"))
+            {
+                return CreateDevice(ids[0], ids[1], ScannerWinUSBGuids.FitModelWinUSBGuid, deviceInfoAndStatusCommand, obj.CommunicationTimeout);
+            }
             return CreateDevice(obj.Destination, deviceInfoAndStatusCommand, obj.CommunicationTimeout);
         }
 

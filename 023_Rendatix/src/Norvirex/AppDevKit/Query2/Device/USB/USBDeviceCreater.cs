@@ -166,13 +166,19 @@ namespace Norvirex.AppDevKit.Query2.Device.USB
         }
 
         /// <summary>
-        /// Rebuilds a device from saved settings without querying it. The printer-name path is
-        /// always used, so obj.Destination is handed to the connection as a printer name.
+        /// Rebuilds a device from saved settings without querying it. A scanner's joined IDs are
+        /// opened by ID with ScannerWinUSBGuids.FitModelWinUSBGuid; any other obj.Destination is
+        /// handed to the connection as a printer name.
         /// </summary>
         public static IDevice Create(USBDeviceDeviceSerializableObject obj)
         {
             var statusInformationPJLCommand = new StatusInformationPJLCommadCreater().Create(obj.StatusInformationPJLCommand);
             var deviceInfoAndStatusCommand = new DeviceInfoAndStatusCommand { DeviceInformation = obj.DeviceInformation, StatusInformationPJLCommand= statusInformationPJLCommand };
+            var ids = obj.Destination.Split('&');
+            if (ids.Length == 2 && ids[0].StartsWith("VID_") && ids[1].StartsWith("PID_"))
+            {
+                return CreateDevice(ids[0], ids[1], ScannerWinUSBGuids.FitModelWinUSBGuid, deviceInfoAndStatusCommand, obj.CommunicationTimeout);
+            }
             return CreateDevice(obj.Destination, deviceInfoAndStatusCommand, obj.CommunicationTimeout);
         }
 

@@ -15,7 +15,7 @@ namespace Norvirex.AppDevKit.Query2.Device.USB
     public class USBDeviceDeviceSerializableObject : SerializableObject
     {
         /// <summary>
-        /// Handed back to USBDeviceCreater.Create as the printer name for the rebuilt connection.
+        /// Handed back to USBDeviceCreater.Create: a printer name, or a scanner's joined IDs.
         /// </summary>
         [DataMember]
         public string Destination { get; set; }

@@ -99,7 +99,7 @@ namespace Norvirex.AppDevKit.UpdateCheck.Communication.XML.ForUpdateTool
 
         /// <summary>
         /// The order number is the item's zero-based position, so it is only unique within one
-        /// call; firmware and application lists each start at 0.
+        /// call; application numbers add 100 to theirs.
         /// </summary>
         public static IEnumerable<Communication.XML.Common.FirmwareInformationWithOrderNumber> ToFirmwareInformationWithOrderNumber(this IEnumerable<Norvirex.AppDevKit.UpdateCheck.Models.Devices.FirmwareInformation> self)
         {

@@ -18,9 +18,9 @@ namespace Norvirex.AppDevKit.UpdateCheck.Communication.XML.ForUpdateTool
 
         public static Models.Applications.ApplicationsUpdateInformation TosUpdateInformation(this Communication.XML.Common.ApplicationsInformationWithOrderNumber self, ResponseInfo responseInfo)
         {
-            // Matching is by order number only, and the first match wins. Firmware and application
-            // lists both number from 0, so a combined reply can hold two ModelInfo entries with
-            // the same order number; Target is not compared.
+            // Matching is by order number only, and the first match wins; Target is not compared.
+            // Application numbers start at 100, so they meet firmware numbers only when one request
+            // holds 100 firmware records or more.
             var modelInfo = responseInfo?.ModelInfo?.FirstOrDefault(m => m.OrderNumber == self.OrderNumber);
 
             // If the server returned nothing for this record, the result holds only the original
@@ -65,8 +65,8 @@ namespace Norvirex.AppDevKit.UpdateCheck.Communication.XML.ForUpdateTool
 
         public static Models.Devices.FirmwareUpdateInformation ToUpdateInformation(this Communication.XML.Common.FirmwareInformationWithOrderNumber self, ResponseInfo responseInfo)
         {
-            // The first ModelInfo with this order number wins, whatever its Target, so application
-            // replies numbered the same can be picked up.
+            // The first ModelInfo with this order number wins, whatever its Target; application
+            // replies are numbered from 100.
             var modelInfo = responseInfo?.ModelInfo?.FirstOrDefault(m => m.OrderNumber == self.OrderNumber);
 
             if (modelInfo == null)

@@ -643,9 +643,10 @@ namespace Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB
             internal override void InitializeQuery()
             {
                 base.InitializeQuery();
-                // Dictionary.Add throws on a duplicate key. This happens if two trays share a
-                // MibName, or if this runs twice on the same instance while names are still left
-                // over from the first call.
+                // Names left over and trays found by an earlier query of this instance are dropped
+                // first. Dictionary.Add throws on a duplicate key if two trays share a MibName.
+                mFeedingTrays.Clear();
+                mRetValue = null;
                 mFeedingTrays.Add(BrPaperFeedingTrayExtention.MibName(
                     BrPaperFeedingTray.AutoTray), BrPaperFeedingTray.AutoTray);
                 mFeedingTrays.Add(BrPaperFeedingTrayExtention.MibName(
@@ -751,6 +752,8 @@ namespace Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB
             internal override void InitializeQuery()
             {
                 base.InitializeQuery();
+                mEjectionTray.Clear();
+                mRetValue = null;
                 mEjectionTray.Add(BrPaperEjectionTrayExtention.MibName(
                     BrPaperEjectionTray.Auto), BrPaperEjectionTray.Auto);
                 mEjectionTray.Add(BrPaperEjectionTrayExtention.MibName(
@@ -1367,7 +1370,7 @@ namespace Norvirex.AppDevKit.Query2.Communication.Network.Snmp.MIB
             /// コンストラクタ
             /// </summary>
             public OID_FaxReceiveModeSupport()
-                : base(MIBQueryType.Scalar, "1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.61.1")
+                : base("1.3.6.1.4.1.2435.2.3.9.4.2.1.5.5.61.6.1.2", 5)
             {
                 this.OidType = PredefinedOidType.OID_FaxReceiveModeSupport;
             }
