@@ -8,15 +8,22 @@ namespace FaxHistoryManagerLib.Tests
 {
     public class BackupTests
     {
-        [Fact]
-        public void CorruptHistoryLoadsFromTheBackupAndIsRestored()
+        // A history file in a new temp folder, holding one received fax.
+        static ModifyFaxHistory HistoryWithOneFax(out string dir, out string path)
         {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            string path = Path.Combine(dir, "History.xml");
+            path = Path.Combine(dir, "History.xml");
             var modify = new ModifyFaxHistory(path);
             modify.WriteHistory(new FaxItem("2026/12/13 10:00", "0123", "PC", "fax1.tif", true, false,
                 new List<string> { "p1.tif" }, 1, "TIFF", "12KB", dir, ""));
+            return modify;
+        }
+
+        [Fact]
+        public void CorruptHistoryLoadsFromTheBackupAndIsRestored()
+        {
+            var modify = HistoryWithOneFax(out string dir, out string path);
             modify.WriteHistory(new FaxItem("2026/12/13 11:00", "0456", "PC", "fax2.tif", true, true,
                 new List<string> { "q1.tif" }, 1, "TIFF", "5KB", dir, ""));
             string backup = Path.Combine(dir, "History_bk.xml");
@@ -34,11 +41,7 @@ namespace FaxHistoryManagerLib.Tests
         [Fact]
         public void LockedHistoryLoadsAsEmptyInsteadOfWaitingForever()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            string path = Path.Combine(dir, "History.xml");
-            new ModifyFaxHistory(path).WriteHistory(new FaxItem("2026/12/13 10:00", "0123", "PC", "fax1.tif", true, false,
-                new List<string> { "p1.tif" }, 1, "TIFF", "12KB", dir, ""));
+            HistoryWithOneFax(out string dir, out string path);
 
             using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
             {
@@ -52,12 +55,7 @@ namespace FaxHistoryManagerLib.Tests
         [Fact]
         public void NewRecordThatCannotBeWrittenToALockedHistoryThrows()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            string path = Path.Combine(dir, "History.xml");
-            var modify = new ModifyFaxHistory(path);
-            modify.WriteHistory(new FaxItem("2026/12/13 10:00", "0123", "PC", "fax1.tif", true, false,
-                new List<string> { "p1.tif" }, 1, "TIFF", "12KB", dir, ""));
+            var modify = HistoryWithOneFax(out string dir, out string path);
 
             using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
             {
